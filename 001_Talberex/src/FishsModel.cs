@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class FishsModel
+{
+    public FishsModel()
+    {
+    }
+
+    public void Initialize()
+    {
+        
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+using Talberex.Net.Handler;
+using Talberex.Net.Package;
+using LitJson;
+using LuaFramework;
+using Talberex;
+
+/// <summary>
+/// http业务处理器
+/// </summary>
+public class HttpHandlerMgr
+{
+    HandlerFactory<IHandler> _httpHandlerFactory;
+
+    public HttpHandlerMgr()
+    {
+
+    }
+
+    public void Initialize()
+    {
+        _httpHandlerFactory = new HandlerFactory<IHandler>("Talberex.Controller.Handler", "Assembly-CSharp");
+
+    }
+
+    public void Handle(string evt, int stats)
+    {
+        IHandler _httpHandler = _httpHandlerFactory.Create(evt, string.Empty, string.Empty, "Handler");
+        if (_httpHandler != null)
+        {
+
+            _httpHandler.Execute(stats);
+            _httpHandler.Reset();
+
+        }
+    }
+}

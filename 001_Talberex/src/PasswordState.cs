@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PasswordState : MonoBehaviour {
+
+    [SerializeField]
+    private Sprite _show;
+
+    [SerializeField]
+    private Sprite _hide;
+
+    [SerializeField]
+    private Image _img_mark;
+
+    private Toggle _toggle;
+    
+    /// <summary>
+    /// Every enable adds another listener; each one sets the same sprite, so repeats only cost
+    /// calls.
+    /// </summary>
+    void OnEnable() {
+        _toggle = GetComponent<Toggle>();
+        _toggle.onValueChanged.AddListener((b) => {
+            if (b) {
+                _img_mark.sprite = _show;
+            } else {
+                _img_mark.sprite = _hide;
+            }
+        });
+    }
+}

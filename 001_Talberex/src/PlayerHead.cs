@@ -1,0 +1,30 @@
+using Talberex;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PlayerHead : MonoBehaviour {
+    RawImage img_Head;
+    public bool isUse;
+
+    public void Init(int userID) {
+        img_Head = GetComponentInChildren<RawImage>();
+        img_Head.texture = AppPlayerData.GetHeadPic(userID);
+    }
+
+    public void Hide() {
+        gameObject.SetActive(false);
+        isUse = false;
+    }
+    /// <summary>
+    /// A duration of 0 or less keeps the head visible until Hide is called; otherwise a new Show
+    /// restarts the timer.
+    /// </summary>
+    public void Show(float duration = 1) {
+        isUse = true;
+        gameObject.SetActive(true);
+        if (duration > 0) {
+            CancelInvoke();
+            Invoke("Hide", duration);
+        }
+    }
+}

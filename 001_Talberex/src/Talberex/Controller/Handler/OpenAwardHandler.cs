@@ -1,0 +1,19 @@
+using Talberex.Controller.Handler;
+using Talberex.Model;
+using UniRx;
+using strange.extensions.injector.api;
+using Flappy;
+using Flappy.UI;
+
+namespace Talberex.Controller.Handler
+{
+    /// <summary>
+    /// Execute has an empty body, so this event changes nothing.
+    /// </summary>
+    internal class OpenAwardHandler : HandlerBase
+    {
+        public override void Execute(object data)
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Net.Sockets;
+using Talberex.Data;
+
+namespace Talberex.Net.Package
+{
+    //===========================================================================
+    //
+    // PackageBase
+    //
+    //===========================================================================
+    [System.Serializable()]
+    public abstract class PackageBase : IPackage {
+
+        #region Contructor
+        protected PackageBase() {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+/// <summary>
+/// Empty component with no behaviour.
+/// </summary>
+public class TalberexUIEffect : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+[RequireComponent(typeof(Toggle))]
+public class ToggleTrigger : MonoBehaviour, IPointerClickHandler
+{
+	public bool Interactable = true;
+	public void OnPointerClick(PointerEventData eventData)
+	{
+        if(!Interactable)
+        {
+			return;
+        }
+		Toggle toggle = GetComponent<Toggle>();
+		bool isOn = toggle.isOn;
+		toggle.isOn = !isOn;
+	}
+}

@@ -1,0 +1,59 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+/// <summary>
+/// 参数设定类
+/// </summary>
+public class ShowUITipsKeyWithCallbackArgs
+{
+    /// <summary> 提示的语言表key </summary>
+    public string Key;
+    /// <summary> 倒计时结束后的回调 </summary>
+    public Action Callback;
+}
+
+/// <summary>
+/// 带回调的tips，常用于没有网络时3s之后的提示
+/// </summary>
+public class UITipsKeyWithCallback : FlappyUIPage
+{
+    private MonoTools _restltTimeMono;
+    private Text _txt_Tip;
+
+    public UITipsKeyWithCallback() : base(UIType.Normal, UIMode.DoNothing, UICollider.None)
+    { }
+
+    public override void Awake(GameObject go)
+    {
+        _restltTimeMono = MonoTools.GetMono(true, "MonoTools");
+
+        _txt_Tip = this.transform.Find("img_bg/txt_Tip").GetComponent<Text>();
+        // 设置字体
+        _txt_Tip.font = LanguageMgr.instance.SystemFont;
+    }
+
+    public override void Refresh()
+    {
+        var args = data as ShowUITipsKeyWithCallbackArgs;
+        _txt_Tip.text = $"{LanguageMgr.instance.GetText(args.Key)}";
+
+        // Restarting on the shared MonoTools means a second Refresh within 2s drops the earlier
+        // callback, so only the newest one runs.
+        _restltTimeMono.StopAllCoroutines();
+        _restltTimeMono.StartCoroutine(RestltTime(args.Callback));
+    }
+
+    IEnumerator RestltTime(Action callback)
+    {
+        yield return UnityConstant.wait2s;
+        // The page hides first, then the callback, which may be null, runs.
+        Hide();
+        if (callback != null)
+        {
+            callback();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ZeroScale : MonoBehaviour {
+
+    void Hit()
+    {
+        // Zero scale hides the object without deactivating it.
+        transform.localScale = UnityConstant.v3Zero;
+    }
+}
