@@ -16,7 +16,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // evt
         {
             global::System.Int32 val = (global::System.Int32)value.evt;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             // WriteInt32 sign-extends negative numbers to 64 bits before varint encoding. A
             // negative value therefore always costs 10 bytes, while a value from 0 to 127 costs 1.
             global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
@@ -24,7 +24,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // code
         {
             global::System.Int32 val = (global::System.Int32)value.code;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         // servicetime
@@ -48,7 +48,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             // assigned, so 0 and "not sent" cannot be told apart on the wire.
             if(val != default(global::System.Int32))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }
@@ -769,7 +769,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // stats
         {
             global::System.Int32 val = (global::System.Int32)value.stats;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
@@ -826,13 +826,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // userid
         {
             global::System.Int32 val = (global::System.Int32)value.userid;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         // place
         {
             global::System.Int32 val = (global::System.Int32)value.place;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         // master
@@ -842,7 +842,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             // unassigned. Only non-zero values actually travel.
             if(val != default(global::System.Int32))
             {
-                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                 global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
             }
         }

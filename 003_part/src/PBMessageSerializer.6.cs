@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using PBMessage.EVT;
+using static PBMessage.EVT;
 using ProtoBuf;
 using ProtoBuf.Meta;
 

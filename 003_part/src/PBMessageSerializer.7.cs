@@ -99,22 +99,22 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
       // drop, so it throws instead.
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20305_UInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20305_UInfo), obj.GetType());
       int tmp0 = obj.userid;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
       int tmp1 = obj.state;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
       int tmp2 = obj.wealth;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
       int tmp3 = obj.bullet;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp3, writer);
       int tmp4 = obj.score;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp4, writer);
       int tmp5 = obj.scoreTotal;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp5, writer);
       string tmp6 = obj.nickname;
       // Null and empty nicknames are both omitted. The reader then never assigns the field, so it
@@ -205,13 +205,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   static void Write(PBMessage.EVT.evt_20306 obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20306)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20306), obj.GetType());
       int tmp0 = obj.userid;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
       int tmp1 = obj.fishId;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
       bool tmp2 = obj.capture;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteBoolean(tmp2, writer);
       ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
   }
@@ -250,12 +250,12 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   static void Write(PBMessage.EVT.evt_20307 obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20307)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20307), obj.GetType());
       int tmp0 = obj.userid;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
       // Rotation goes out as a plain int32 varint, not zigzag. A value of 90 takes one byte, but
       // any negative value is sign-extended and takes ten bytes.
       int tmp1 = obj.rotation;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
       ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
   }
@@ -288,7 +288,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   static void Write(PBMessage.EVT.evt_20401 obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20401)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20401), obj.GetType());
       int tmp0 = obj.stats;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
       // Each Goods is written as its own length-delimited field 2 record, not as a packed block. A
       // null list and an empty list both write nothing, so a reader cannot distinguish them.
@@ -356,22 +356,22 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
       int tmp0 = obj.no;
       // When no is 0 nothing is sent, so on read the field keeps the new instance's initial value.
       if(tmp0 != default(int)) {
-          ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+          ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
           ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
       }
       int tmp1 = obj.num;
       if(tmp1 != default(int)) {
-          ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+          ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
           ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
       }
       int tmp2 = obj.total;
       if(tmp2 != default(int)) {
-          ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+          ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
           ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
       }
       int tmp3 = obj.limit;
       if(tmp3 != default(int)) {
-          ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+          ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
           ProtoBuf.ProtoWriter.WriteInt32(tmp3, writer);
       }
       ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
@@ -421,7 +421,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   static void Write(PBMessage.EVT.evt_20402 obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20402)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20402), obj.GetType());
       int tmp0 = obj.stats;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
       ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
   }
@@ -452,13 +452,13 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   static void Write(PBMessage.EVT.evt_XYZ obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_XYZ)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_XYZ), obj.GetType());
       int tmp0 = obj.x;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
       int tmp1 = obj.y;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
       int tmp2 = obj.z;
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
       ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
   }
@@ -505,7 +505,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   /// The key is the index that GetKeyImpl returned from knownTypes, so these cases must stay in the
   /// same order as that table. A key with no case here writes nothing and raises no error.
   /// </summary>
-  protected internal override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
+  protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
       switch (key) {
           // The casts assume the key and the runtime type agree. A mismatch throws
           // InvalidCastException here, before any byte is written.

@@ -10,7 +10,7 @@ public sealed partial class PBMessageSerializer : TypeModel
     /// Reads one message whose type was resolved to key through knownTypes below. Each case must
     /// cast to the type registered under the same number, or the cast throws InvalidCastException.
     /// </summary>
-    protected internal override object Deserialize(int key, object value, ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoReader source)
     {
         // Keys run 0 to 44 with no gaps, one case per knownTypes entry, so adding a message type
         // needs a new case here and a matching Add below.
