@@ -70,7 +70,7 @@ public class AccountLoginCommand : Command
                 {
                     //登录成功
                     Debug.Log("HTTP登录成功！");
-                    if (jda.Contains("token"))
+                    if (jda.ContainsKey("token"))
                     {
                         AppBaseData.Token = jda["token"].ToString();
                     }

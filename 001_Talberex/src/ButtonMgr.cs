@@ -1,5 +1,4 @@
 using Flappy;
-using TinySDK;
 using UnityEngine;
 
 public class ButtonMgr : MonoBehaviour

@@ -69,12 +69,12 @@ public class Buy : MonoBehaviour {
                     int price = int.Parse(list[i]["price"].ToString());
                     print(">>>price" + price);
                     int count = 0;
-                    if (list[i].Contains("count"))
+                    if (list[i].ContainsKey("count"))
                     {
                         count = int.Parse(list[i]["count"].ToString());
                     }
                     string desc = string.Empty;
-                    if (list[i].Contains("desc"))
+                    if (list[i].ContainsKey("desc"))
                     {
                         desc = list[i]["desc"].ToString();
                     }
@@ -153,7 +153,7 @@ public class Buy : MonoBehaviour {
                         //支付购买成功
                         CodelessIAPStoreListener.Instance.StoreController.ConfirmPendingPurchase(pd);
                         int gold = int.Parse(libjs["gold"].ToString());
-                        if (libjs.Contains("gift"))
+                        if (libjs.ContainsKey("gift"))
                         {
                             int gift = int.Parse(libjs["gift"].ToString());
                         }
@@ -210,7 +210,7 @@ public class Buy : MonoBehaviour {
                         //支付购买成功
                         CodelessIAPStoreListener.Instance.StoreController.ConfirmPendingPurchase(pd);
                         int gold = int.Parse(libjs["gold"].ToString());
-                        if (libjs.Contains("gift"))
+                        if (libjs.ContainsKey("gift"))
                         {
                             int gift = int.Parse(libjs["gift"].ToString());
                         }

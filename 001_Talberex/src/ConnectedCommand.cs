@@ -2,7 +2,6 @@ using Talberex;
 using Talberex.NetWork;
 using Flappy;
 using Flappy.UI;
-using Fishing.Control.Action;
 using UnityEngine;
 using UniRx;
 using strange.extensions.command.impl;

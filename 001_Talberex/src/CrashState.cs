@@ -1,4 +1,3 @@
-using Flappy.Utils.Timer;
 using UnityEngine;
 
 

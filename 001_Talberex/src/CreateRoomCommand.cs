@@ -3,12 +3,8 @@ using Talberex.NetWork;
 using Flappy;
 using Flappy.Framework.Tools;
 using Flappy.UI;
-using SimpleFramework.Manager;
 using UnityEngine;
 using strange.extensions.command.impl;
-using Hotfix.NetWork.Tool;
-using Hotfix.Talberex.NetWork;
-using CreateRoomArgs = PBMessage.CMD.cmd_10205;
 using PBMessage_CMD = PBMessage.CMD;
 
 public class CreateRoomCommand : Command

@@ -1,6 +1,5 @@
 using Talberex;
 using Talberex.NetWork;
-using SocketToolkit;
 using UnityEngine;
 using strange.extensions.command.impl;
 

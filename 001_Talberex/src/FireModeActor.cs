@@ -1,6 +1,5 @@
 using UnityEngine;
 using SWS;
-using Flappy.Utils.Timer;
 using strange.extensions.mediation.impl;
 
 /// <summary>

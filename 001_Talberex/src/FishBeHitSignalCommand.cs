@@ -1,6 +1,5 @@
 using Talberex;
 using Talberex.NetWork;
-using Fishing.Model;
 using PBMessage_CMD = PBMessage.CMD;
 using UnityEngine;
 using strange.extensions.command.impl;

@@ -2,7 +2,6 @@ using strange.extensions.context.impl;
 using UnityEngine;
 using strange.extensions.command.impl;
 using UnityEngine.SceneManagement;
-using DatabaseProject;
 
 /// <summary>
 /// Context of the main scene
@@ -67,7 +66,7 @@ public class FishingRoot : ContextView
         }
 
         //This round not connected
-        DatabaseProject.AppPlayerData.HasConnected = false;
+        AppPlayerData.HasConnected = false;
     }
 
     #endregion

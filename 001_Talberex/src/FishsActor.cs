@@ -5,9 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using SWS;
 using System.Collections.Generic;
-using Flappy.DataStructure;
 using System.Linq;
-using Flappy.Utils.Db;
 
 /// <summary>
 /// Fish action handling

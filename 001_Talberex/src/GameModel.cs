@@ -1,6 +1,5 @@
 using UniRx;
 using UnityEngine;
-using Jalsanex.Game.Utility;
 using Flappy.UI;
 
 /// <summary>

@@ -10,7 +10,6 @@ using System;
 using Talberex;
 using Talberex.NetWork;
 using System.Text;
-using Talberex.Security;
 using LitJson;
 
 public class General : MonoBehaviour {

@@ -1,4 +1,3 @@
-using BehaviorTree;
 using SWS;
 using UniRx;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using Talberex.Net.Handler;
 using Talberex.Net.Package;
 using LitJson;
-using LuaFramework;
 using Talberex;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Hotfix.Talberex.NetWork;
 using Talberex;
 using Talberex.NetWork;
 using Flappy;

@@ -3,11 +3,9 @@ using Talberex;
 using Talberex.NetWork;
 using Flappy;
 using Flappy.UI;
-using Flappy.Lobby;
 using System;
 using UnityEngine;
 using strange.extensions.command.impl;
-using Flappy.Configs;
 
 /// <summary>
 /// Checks the network, looks for an idle server, then logs in by the chosen type; only the guest

@@ -1,5 +1,3 @@
-using Hotfix.NetWork.Tool;
-using Hotfix.Talberex.NetWork;
 using Talberex;
 using Talberex.NetWork;
 using Flappy;

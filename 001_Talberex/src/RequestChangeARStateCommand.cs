@@ -32,7 +32,7 @@ public class RequestChangeARStateCommand : Command
         {
             param_10213 = msgBody,
             cmd = 10213,
-            timestamp = Talberex.TalberexTools.instance.Get13TimeStamp()
+            timestamp = TalberexTools.instance.Get13TimeStamp()
         };
 
         WebSocketPoxy.Send(msg);

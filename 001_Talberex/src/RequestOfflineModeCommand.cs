@@ -1,24 +1,16 @@
 using Talberex;
 using Flappy;
 using Flappy.UI;
-using SocketToolkit;
 using Assets;
 using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using strange.extensions.command.impl;
-using Fishing.Model;
 using PBMessage_CMD = PBMessage.CMD;
 using UniRx;
 using Stats;
 using DG.Tweening;
-using Hotfix.Framework.Utils;
-using Fishing.Control.Command;
-using UInfo = PBMessage.CMD.cmd_10202.UInfo;
-using GameStats = PBMessage.CMD.cmd_10204.GameStats;
-using Flappy.Lobby;
-using Fishing.Control.Action;
 using UnityEngine.UI;
 using Fishing.Control.Signal;
 

@@ -1,4 +1,3 @@
-using Hotfix.Talberex.NetWork;
 using Flappy;
 using Flappy.UI;
 using System;

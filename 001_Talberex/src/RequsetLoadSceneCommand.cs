@@ -1,9 +1,6 @@
-using Hotfix.Talberex.NetWork;
 using Talberex;
 using Flappy;
 using Flappy.UI;
-using Fishing.Model;
-using SocketToolkit;
 using Assets;
 using UnityEngine;
 using strange.extensions.command.impl;

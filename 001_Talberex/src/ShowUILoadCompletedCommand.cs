@@ -1,16 +1,12 @@
 using Talberex;
-using Talberex.C;
 using Fishing;
 using Flappy;
 using Flappy.UI;
-using SocketToolkit;
 using Assets;
-using SimpleFramework.Manager;
 using UnityEngine;
 using System;
 using System.Collections;
 using strange.extensions.command.impl;
-using Loader = LuaInterface.LuaFileUtils;
 using Talberex.NetWork;
 
 public class ShowUILoadCompletedCommand : Command

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Fire-and-forget wrapper: each call starts a stats coroutine on the shared MonoTools host and
 /// never waits for its result.
 /// </summary>
-public class StatsSDK {
+public class StatsSDK : IStatsSDK {
 
     private StatsLogger _statsLogger;
 
@@ -13,8 +13,11 @@ public class StatsSDK {
 
     public string Port = "5001";
 
+    /// <summary>
+    /// The logger reports to the stats gateway on the game server's host, at Port.
+    /// </summary>
     public StatsSDK() {
-
+        _statsLogger = StatsLogger.GetIns(1, "talberex-stats", SystemInfo.deviceUniqueIdentifier, General.instance.IP + ":" + Port, "talberex-Stats", "1.0.0");
     }
 
     public void Initialize() {
@@ -61,6 +64,18 @@ public class StatsSDK {
     /// </summary>
     public void Use(string userId, string goodsNo) {
 
+    }
+
+    public void Use(string userId, string goodsNo, int num) {
+        _monoTools.StartCoroutine(_statsLogger.Use(userId, goodsNo, num));
+    }
+
+    public void Give(string userId, string goodsNo, int num) {
+        _monoTools.StartCoroutine(_statsLogger.Give(userId, goodsNo, num));
+    }
+
+    public void Point(string userId, string point) {
+        _monoTools.StartCoroutine(_statsLogger.Point(userId, point));
     }
 
     public void Buy(string userId, string goodsNo, int num, int amount) {

@@ -11,6 +11,6 @@ public class Tail : MonoBehaviour {
         go.transform.position = Camera.main.ScreenToWorldPoint(new Vector3(from.position.x, from.position.y,2));
         Vector3 to = Camera.main.ScreenToWorldPoint(new Vector3(toPosition.x, toPosition.y, 2));
         Movement movement = go.GetComponent<Movement>();
-        movement.MoveTo(to,2);
+        movement.MoveTo(to,2, null);
     }
 }

@@ -18,6 +18,7 @@ public class UICreateRoom : FlappyUIPage {
     public override void Awake(GameObject go) {
         ((strange.extensions.context.impl.CrossContext)strange.extensions.context.impl.Context.firstContext).injectionBinder.injector.Inject(this);
         roomSet = transform.GetComponentInChildren<RoomSet>();
+        roomSet.Init();
         ButtonClose = transform.Find("Image/ButtonClose").GetComponent<Button>();
         ButtonClose.onClick.AddListener(OnButtonClose);
 

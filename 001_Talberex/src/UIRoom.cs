@@ -126,7 +126,7 @@ public class UIRoom : FlappyUIPage
         }
         else
         {
-            this.ShowPage<UITipsKeyFlyAway>("Twoormorepeoplecanstartthegame");
+            ShowPage<UITipsKeyFlyAway>("Twoormorepeoplecanstartthegame");
         }
     }
 

@@ -1,7 +1,6 @@
 using Flappy;
 using UnityEngine;
 using strange.extensions.command.impl;
-using Fishing.Control.Command;
 using Fishing.Control.Signal;
 
 public class UISettleConfirmCommand : Command

@@ -1,6 +1,4 @@
-using Fairy;
 using Flappy.UI;
-using GameCoreServer;
 using strange.extensions.context.impl;
 using UniRx;
 using UnityEngine;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Flappy.UI;
 
 /// <summary>
 /// 一直停留的提示

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Flappy.UI;
 
 /// <summary>
 /// 一直停留的提示,并且末尾添加...

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Flappy.UI;
 
 /// <summary>
 /// 参数设定类

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using Flappy.UI;
 
 /// <summary>
 /// 参数设定类

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Flappy.UI;
 
 /// <summary>
 /// 包含一个数值的提示UI，数值为payload，显示时间为2s

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
+using Flappy.UI;
 
 /// <summary>
 /// 参数设定类

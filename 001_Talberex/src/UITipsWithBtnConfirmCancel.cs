@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Flappy.UI;
 
 /// <summary>
 /// 参数设定类

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
+using Flappy.UI;
 
 /// <summary>
 /// 天梯赛当前财富值显示

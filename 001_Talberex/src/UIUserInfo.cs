@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Flappy.UI;
 /// <summary>
 /// 用户信息更新
 /// </summary>

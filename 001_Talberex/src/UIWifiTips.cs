@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Flappy.UI;
 /// <summary>
 /// WIFI信号连接
 /// </summary>

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using Flappy.UI;
 using Talberex.NetWork;
-using Talberex.UI;
 using LitJson;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
@@ -84,12 +83,12 @@ public class User : MonoBehaviour
                     int status = int.Parse(jsonData["status"].ToString());
                     if (status == 0)
                     {
-                        if (jsonData.Contains("token"))
+                        if (jsonData.ContainsKey("token"))
                         {
                             AppBaseData.Token = jsonData["token"].ToString();
                             Debug.Log("================================================AppPlayerData.Token received");
                         }
-                        if (jsonData.Contains("userid"))
+                        if (jsonData.ContainsKey("userid"))
                         {
                             var userid = int.Parse(jsonData["userid"].ToString());
                             Debug.Log("================1set  AppPlayerData.uinfo.Userid:" + userid);
@@ -190,34 +189,34 @@ public class User : MonoBehaviour
                     string sign_ = TalberexTools.instance.GetMD5(www.text);
                     if (sign_.Equals(www.responseHeaders["Authorization"]))
                     {
-                        if (jsonData.Contains("userid"))
+                        if (jsonData.ContainsKey("userid"))
                         {
                             AppPlayerData.uinfo.Userid = int.Parse(jsonData["userid"].ToString());
                             Debug.Log("================0set  AppPlayerData.uinfo.Userid:" + AppPlayerData.uinfo.Userid);
                         }
-                        if (jsonData.Contains("nickname"))
+                        if (jsonData.ContainsKey("nickname"))
                         {
                             AppPlayerData.uinfo.Nickname = TalberexTools.ModifyGuestUsername(jsonData["nickname"].ToString());
                         }
-                        if (jsonData.Contains("gold"))
+                        if (jsonData.ContainsKey("gold"))
                         {
                             AppPlayerData.Gold = int.Parse(jsonData["gold"].ToString());
                         }
-                        if (jsonData.Contains("firstRecharge"))
+                        if (jsonData.ContainsKey("firstRecharge"))
                         {
                             int firstRecharge = int.Parse(jsonData["firstRecharge"].ToString());
                             AppPlayerData.IsFirstBuy = firstRecharge == 1 ? true : false;
                         }
 
-                        if (jsonData.Contains("autoShoot"))
+                        if (jsonData.ContainsKey("autoShoot"))
                         {
                             AppPlayerData.AutoShoot = int.Parse(jsonData["autoShoot"].ToString());
                         }
-                        if (jsonData.Contains("lockFish"))
+                        if (jsonData.ContainsKey("lockFish"))
                         {
                             AppPlayerData.LockFish = int.Parse(jsonData["lockFish"].ToString());
                         }
-                        if (jsonData.Contains("headimg"))
+                        if (jsonData.ContainsKey("headimg"))
                         {
                             string head = jsonData["headimg"].ToString();
                             Debug.Log((new System.Text.StringBuilder()).Append("headimg").Append(head).ToString());
@@ -353,7 +352,7 @@ public class User : MonoBehaviour
                             JsonData user = JsonMapper.ToObject(listArr[i][j]["user"].ToJson());
                             Users users = TalberexTools.instance.JsonToUsers(user);
                             int date = 0;
-                            if (listArr[i][j].Contains("date"))
+                            if (listArr[i][j].ContainsKey("date"))
                             {
                                 date = int.Parse(listArr[i][j]["date"].ToString());
                             }
@@ -416,7 +415,7 @@ public class User : MonoBehaviour
                     int status = int.Parse(jsonData["status"].ToString());
                     if (status == 0)
                     {
-                        if (jsonData.Contains("token"))
+                        if (jsonData.ContainsKey("token"))
                         {
                             string token = jsonData["token"].ToString();
                             AppBaseData.Token = token;
@@ -609,7 +608,7 @@ public class User : MonoBehaviour
                     Debug.Log("status:" + status);
                     if (status == 0)
                     {
-                        if (jsonData.Contains("token"))
+                        if (jsonData.ContainsKey("token"))
                         {
                             string token = jsonData["token"].ToString();
                             AppBaseData.Token = token;

@@ -236,7 +236,7 @@ namespace Talberex.NetWork
                 };
         }
 
-        public virtual Dictionary<string, string> GetHeaders(string sign)
+        public virtual Dictionary<string, string> GetHeaders(string sign = null)
         {
             if (headers.ContainsKey("Authorization"))
             {

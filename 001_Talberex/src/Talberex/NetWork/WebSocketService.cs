@@ -125,7 +125,7 @@ namespace Talberex.NetWork
         private void StartAsyncHeartBeat()
         {
             Action action = new Action(this.AsyncHeartBeat);
-            action.BeginInvoke(new AsyncCallback(this.AsyncHeartBeatCallback), null);
+            System.Threading.Tasks.Task.Run(action).ContinueWith(this.AsyncHeartBeatCallback);
         }
 
         private void AsyncHeartBeatCallback(IAsyncResult result)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Talberex.Controller.Handler;
 using Flappy.UI;
-using Talberex.Model;
 using strange.extensions.injector.api;
 using UniRx;
 

@@ -1,5 +1,4 @@
 using Talberex.Controller.Handler;
-using Talberex.Model;
 using strange.extensions.injector.api;
 using Flappy;
 using Flappy.UI;

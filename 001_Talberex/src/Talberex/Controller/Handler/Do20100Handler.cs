@@ -4,14 +4,12 @@ using strange.extensions.signal.impl;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using Flappy;
-using Flappy.Bundle;
 using Flappy.UI;
 using Flappy.Framework.Tools;
 using PBMessage;
 using Talberex.NetWork;
 using UnityEngine.SceneManagement;
 using UnityEngine;
-using Flappy.SDK;
 
 #endregion
 

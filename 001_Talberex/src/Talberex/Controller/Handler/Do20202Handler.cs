@@ -4,7 +4,6 @@ using strange.extensions.signal.impl;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using Flappy;
-using Flappy.Bundle;
 using Flappy.UI;
 using Flappy.Framework.Tools;
 using PBMessage;

@@ -4,15 +4,11 @@ using strange.extensions.signal.impl;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using Flappy;
-using Flappy.Bundle;
 using Flappy.UI;
-using Flappy.Analytics;
 using Flappy.Framework.Tools;
 using PBMessage;
 using Talberex.NetWork;
 using UnityEngine;
-using Flappy.Analytics.Define;
-using Flappy.SDK;
 
 #endregion
 

@@ -1,6 +1,5 @@
 using Flappy.Framework.Tools;
 using Talberex.Controller.Handler;
-using Talberex.Model;
 using strange.extensions.injector.api;
 using PBMessage;
 using Flappy;

@@ -1,7 +1,6 @@
 using System;
 using Flappy.Framework.Tools;
 using Talberex.Controller.Handler;
-using Talberex.Model;
 using PBMessage;
 using UnityEngine.SceneManagement;
 using Flappy;

@@ -4,14 +4,10 @@ using strange.extensions.signal.impl;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using Flappy;
-using Flappy.Bundle;
 using Flappy.UI;
 using Flappy.Framework.Tools;
 using PBMessage;
 using Talberex.NetWork;
-using Flappy.SDK;
-using Flappy.Analytics.Define;
-using Flappy.Analytics;
 using UnityEngine.SceneManagement;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 namespace Talberex.Controller.Handler {
 using UniRx;
 using Talberex.Controller.Handler;
-using Talberex.Model;
 using strange.extensions.injector.api;
 
 using JetBrains.Annotations;

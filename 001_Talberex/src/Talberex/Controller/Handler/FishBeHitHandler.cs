@@ -3,7 +3,6 @@ namespace Talberex.Controller.Handler {
 using System;
 using UniRx;
 using Talberex.Controller.Handler;
-using Talberex.Model;
 using strange.extensions.injector.api;
 using DG.Tweening;
 using UnityEngine;

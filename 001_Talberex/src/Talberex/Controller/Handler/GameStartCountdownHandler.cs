@@ -34,7 +34,7 @@ namespace Talberex.Controller.Handler
                 Rotation = new XYZ(),
                 Scale = new XYZ()
             };
-            var fish = Fishs.instance.CreateAttackFish(info);
+            var fish = Fishs.instance.CreateAttackFish(info, false);
             fish.StartAttack();
             // Placed 30 units along the camera's forward, taken as a direction from the origin,
             // and turned to face the camera.

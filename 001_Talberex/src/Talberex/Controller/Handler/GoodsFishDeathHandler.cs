@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Talberex.Controller.Handler;
-using Talberex.Model;
 using strange.extensions.injector.api;
 using Flappy;
 using Flappy.UI;

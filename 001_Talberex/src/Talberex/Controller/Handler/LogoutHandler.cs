@@ -5,19 +5,13 @@ using strange.extensions.implicitBind;
 using strange.extensions.signal.impl;
 using strange.extensions.context.api;
 using strange.extensions.pool.api;
-using PBLog;
 using Flappy;
-using Flappy.Bundle;
 using strange.framework.api;
-using Flappy.Framework.Async;
 using PBMessage;
-using Flappy.Framework.Updater;
 using strange.extensions.signal.impl;
 using UnityEngine.Purchasing;
-using Flappy.Framework.Async.Task;
 using Talberex.NetWork;
 using UnityEngine.SceneManagement;
-using Flappy.Analytics;
 using Flappy.Framework.Tools;
 
 namespace Talberex.Controller.Handler

@@ -1,6 +1,5 @@
 using System;
 using Talberex.Controller.Handler;
-using Talberex.Model;
 using strange.extensions.injector.api;
 using Flappy;
 using Flappy.UI;

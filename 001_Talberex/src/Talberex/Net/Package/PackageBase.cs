@@ -1,6 +1,5 @@
 using System;
 using System.Net.Sockets;
-using Talberex.Data;
 
 namespace Talberex.Net.Package
 {

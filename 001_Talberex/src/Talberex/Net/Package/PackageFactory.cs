@@ -1,4 +1,3 @@
-using Talberex.Data;
 using Flappy.Platform.Util;
 
 namespace Talberex.Net.Package

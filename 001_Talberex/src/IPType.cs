@@ -1,0 +1,8 @@
+/// <summary>
+/// Which entry of General's server address list is used.
+/// </summary>
+public enum IPType
+{
+    Intranet,
+    Internet
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Payment channel the player chose for a purchase.
+/// </summary>
+public enum PayType
+{
+    WeChat,
+    Google,
+    Alipay
+}

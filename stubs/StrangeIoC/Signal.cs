@@ -1,0 +1,84 @@
+// Stand-in for StrangeIoC: signals with no, one or two payload values.
+using System;
+using System.Collections.Generic;
+
+namespace strange.extensions.signal.impl
+{
+    /// <summary>A signal without payload.</summary>
+    public class Signal : BaseSignal
+    {
+        private readonly List<Action> listeners = new List<Action>();
+
+        public void AddListener(Action callback)
+        {
+            AddUnique(listeners, callback);
+        }
+
+        public void RemoveListener(Action callback)
+        {
+            listeners.Remove(callback);
+        }
+
+        public void Dispatch()
+        {
+            Call(listeners, l => l(), new object[0]);
+        }
+
+        public override Type[] GetTypes()
+        {
+            return new Type[0];
+        }
+    }
+
+    /// <summary>A signal with one payload value.</summary>
+    public class Signal<T> : BaseSignal
+    {
+        private readonly List<Action<T>> listeners = new List<Action<T>>();
+
+        public void AddListener(Action<T> callback)
+        {
+            AddUnique(listeners, callback);
+        }
+
+        public void RemoveListener(Action<T> callback)
+        {
+            listeners.Remove(callback);
+        }
+
+        public void Dispatch(T type1)
+        {
+            Call(listeners, l => l(type1), new object[] { type1 });
+        }
+
+        public override Type[] GetTypes()
+        {
+            return new[] { typeof(T) };
+        }
+    }
+
+    /// <summary>A signal with two payload values.</summary>
+    public class Signal<T, U> : BaseSignal
+    {
+        private readonly List<Action<T, U>> listeners = new List<Action<T, U>>();
+
+        public void AddListener(Action<T, U> callback)
+        {
+            AddUnique(listeners, callback);
+        }
+
+        public void RemoveListener(Action<T, U> callback)
+        {
+            listeners.Remove(callback);
+        }
+
+        public void Dispatch(T type1, U type2)
+        {
+            Call(listeners, l => l(type1, type2), new object[] { type1, type2 });
+        }
+
+        public override Type[] GetTypes()
+        {
+            return new[] { typeof(T), typeof(U) };
+        }
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for UnityEngine.Gyroscope (Unity engine): there is no gyroscope device; it reports no rotation.
+namespace UnityEngine
+{
+    public class Gyroscope
+    {
+        public bool enabled { get; set; }
+
+        public Quaternion attitude
+        {
+            get { return Quaternion.identity; }
+        }
+
+        public Vector3 rotationRateUnbiased
+        {
+            get { return Vector3.zero; }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+// Stand-in for UnityEngine.TextAnchor (Unity engine): where a Text sits in its box.
+namespace UnityEngine
+{
+    /// <summary>The alignment of a UI Text.</summary>
+    public enum TextAnchor
+    {
+        UpperLeft = 0,
+        UpperCenter = 1,
+        UpperRight = 2,
+        MiddleLeft = 3,
+        MiddleCenter = 4,
+        MiddleRight = 5,
+        LowerLeft = 6,
+        LowerCenter = 7,
+        LowerRight = 8
+    }
+}
