@@ -7,7 +7,7 @@ public class PlayerHead : MonoBehaviour {
     public bool isUse;
 
     public void Init(int userID) {
-        img_Head = GetComponentInChildren<RawImage>();
+        img_Head = GetComponentInChildren<RawImage>(true);
         img_Head.texture = AppPlayerData.GetHeadPic(userID);
     }
 

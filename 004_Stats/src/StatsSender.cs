@@ -25,17 +25,17 @@ namespace Stats
 
             if (Application.platform == RuntimePlatform.WindowsEditor)
             {
-                DirPath = Application.dataPath + "\\" + "stats";
+                DirPath = Application.dataPath + "/" + "stats";
             }
             else
             {
-                DirPath = Application.persistentDataPath + "\\" + "stats";
+                DirPath = Application.persistentDataPath + "/" + "stats";
             }
 
             Debug.Log(DirPath);
 
-            LogFilePath = DirPath + "\\" + AppId + ".log";
-            SignFilePath = DirPath + "\\" + AppId;
+            LogFilePath = DirPath + "/" + AppId + ".log";
+            SignFilePath = DirPath + "/" + AppId;
 
             Debug.LogFormat("DirPath={0}", DirPath);
             Debug.LogFormat("LogFilePath={0}", LogFilePath);

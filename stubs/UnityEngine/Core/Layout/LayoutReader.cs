@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Loader;
 using System.Text;
 
 namespace UnityEngine
@@ -265,12 +266,15 @@ namespace UnityEngine
                     return cached;
                 }
             }
-            List<Assembly> assemblies = new List<Assembly>(AppDomain.CurrentDomain.GetAssemblies());
+            // Only the load context of this engine: a test may run several games side by side, each in
+            // a context of its own.
+            AssemblyLoadContext context = AssemblyLoadContext.GetLoadContext(typeof(Object).Assembly) ?? AssemblyLoadContext.Default;
+            List<Assembly> assemblies = new List<Assembly>(context.Assemblies);
             if (!assemblies.Exists(a => a.GetName().Name == "Assembly-CSharp"))
             {
                 try
                 {
-                    assemblies.Add(Assembly.Load("Assembly-CSharp"));
+                    assemblies.Add(context.LoadFromAssemblyName(new AssemblyName("Assembly-CSharp")));
                 }
                 catch (Exception)
                 {

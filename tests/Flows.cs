@@ -1,0 +1,43 @@
+using System.IO;
+using System.Text.Json;
+using Xunit;
+
+/// <summary>
+/// Steps that many tests take on the way to what they check, done as a user does them.
+/// </summary>
+public static class Flows
+{
+    /// <summary>The English text of a localisation key, as the game shows it.</summary>
+    public static string Text(string key)
+    {
+        string path = Path.Combine(System.AppContext.BaseDirectory, "Resources", "3DFishingLocalization.json");
+        foreach (JsonElement row in JsonDocument.Parse(File.ReadAllText(path)).RootElement.GetProperty("Languages").EnumerateArray())
+        {
+            if (row.GetProperty("Key").GetString() == key)
+            {
+                return row.GetProperty("English").GetString();
+            }
+        }
+        throw new Xunit.Sdk.XunitException("no localisation key " + key);
+    }
+
+    /// <summary>From the start to the lobby of a player who has not signed in (the rename page closed).</summary>
+    public static void ToOfflineLobby(Game game)
+    {
+        Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign", 60), "no offline lobby:\n" + game.Tail);
+        if (game.Screen().Contains("UIRename/img_bg/btn_Comfire"))
+        {
+            game.Do("click UIRename/img_bg/btn_Comfire");
+        }
+    }
+
+    /// <summary>Signs in as a guest from the offline lobby and waits for the online lobby.</summary>
+    public static void SignInAsGuest(Game game)
+    {
+        ToOfflineLobby(game);
+        game.Do("click UIOfflineMode/btn_Sign");
+        game.Do("toggle UISign/GameObject/Toggle on");
+        game.Do("click UISign/Guest");
+        Assert.True(game.WaitForScreen("UIUserInfo/img_UserID/Userid", 40), "no online lobby:\n" + game.Tail);
+    }
+}

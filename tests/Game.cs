@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
+using System.Text;
+
+/// <summary>
+/// One run of the program, as the Player starts it: the game and the engine stand-in loaded afresh in
+/// a load context of their own (so each run begins with the statics of a new process, and two runs
+/// can play side by side), started at scene Load on a data folder of its own, driven by the typed
+/// commands. What the game prints is kept in <see cref="Log"/>.
+/// </summary>
+public sealed class Game : IDisposable
+{
+    private sealed class Context : AssemblyLoadContext
+    {
+        protected override Assembly Load(AssemblyName name)
+        {
+            if (name.Name == "Stubs" || name.Name == "Assembly-CSharp")
+            {
+                return LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll"));
+            }
+            return null;
+        }
+    }
+
+    private readonly Context _context = new Context();
+    private readonly Type _host;
+    private readonly StringBuilder _log = new StringBuilder();
+
+    public string Data { get; }
+
+    public Game(string data = null)
+    {
+        Data = data ?? Path.Combine(Path.GetTempPath(), "talberex-test-" + Guid.NewGuid().ToString("N"));
+        _host = _context.LoadFromAssemblyName(new AssemblyName("Stubs")).GetType("UnityEngine.Host", true);
+        using (_context.EnterContextualReflection())
+        {
+            _host.GetProperty("Output").SetValue(null, TextWriter.Synchronized(new StringWriter(_log)));
+            string home = AppContext.BaseDirectory;
+            Call("Start", Data, Path.Combine(home, "Resources"), Path.Combine(home, "Scenes"), "Load");
+        }
+    }
+
+    /// <summary>Everything the game printed so far.</summary>
+    public string Log
+    {
+        get { lock (_log) { return _log.ToString(); } }
+    }
+
+    /// <summary>The end of the log, for failure messages.</summary>
+    public string Tail
+    {
+        get { string log = Log; return log.Length > 6000 ? log.Substring(log.Length - 6000) : log; }
+    }
+
+    private object Call(string method, params object[] args)
+    {
+        using (_context.EnterContextualReflection())
+        {
+            try
+            {
+                return _host.GetMethod(method).Invoke(null, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+    }
+
+    /// <summary>One typed command, as a line on the Player's standard input.</summary>
+    public void Do(string command)
+    {
+        Call("Execute", command);
+    }
+
+    /// <summary>Lets frames run in real time.</summary>
+    public void Wait(float seconds)
+    {
+        Call("Wait", seconds);
+    }
+
+    /// <summary>What the `screen` command prints now.</summary>
+    public string Screen()
+    {
+        int start = Log.Length;
+        Do("screen");
+        return Log.Substring(start);
+    }
+
+    /// <summary>Runs frames until the condition holds; false when the time is up.</summary>
+    public bool WaitUntil(Func<bool> condition, float seconds = 30)
+    {
+        Func<bool> check = () => condition();
+        return (bool)Call("WaitUntil", check, seconds);
+    }
+
+    /// <summary>Runs frames until the screen shows the text.</summary>
+    public bool WaitForScreen(string text, float seconds = 30)
+    {
+        return WaitUntil(() => Screen().Contains(text), seconds);
+    }
+
+    /// <summary>Runs frames until the game has printed the text since the given log position.</summary>
+    public bool WaitForLog(string text, float seconds = 30, int from = 0)
+    {
+        return WaitUntil(() => Log.IndexOf(text, from, StringComparison.Ordinal) >= 0, seconds);
+    }
+
+    /// <summary>A static member (field or property) of a game or engine type in this run.</summary>
+    public object Static(string type, string member)
+    {
+        using (_context.EnterContextualReflection())
+        {
+            Type t = Type.GetType(type + ", Assembly-CSharp") ?? Type.GetType(type + ", Stubs");
+            const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+            PropertyInfo property = t.GetProperty(member, all);
+            return property != null ? property.GetValue(null) : t.GetField(member, all).GetValue(null);
+        }
+    }
+
+    /// <summary>Sets a static property of the engine stand-in's Host (e.g. NetworkReachable).</summary>
+    public void SetHost(string property, object value)
+    {
+        using (_context.EnterContextualReflection())
+        {
+            _host.GetProperty(property).SetValue(null, value);
+        }
+    }
+
+    /// <summary>Quits the program (OnApplicationQuit, OnDestroy, PlayerPrefs saved).</summary>
+    public void Dispose()
+    {
+        Do("quit");
+    }
+}

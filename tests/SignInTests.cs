@@ -1,0 +1,94 @@
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// Jobs 3 to 7: signing in as a guest or with an account, the sign-in services the code names,
+/// the online lobby, signing out and quitting.
+/// </summary>
+[Collection("online")]
+public class SignInTests
+{
+    private readonly GameServer _server;
+
+    public SignInTests(GameServer server)
+    {
+        _server = server;
+    }
+
+    [Fact]
+    public void GuestSignInNeedsTheAgreementThenOpensTheOnlineLobby()
+    {
+        using (var game = new Game())
+        {
+            Flows.ToOfflineLobby(game);
+            game.Do("click UIOfflineMode/btn_Sign");
+            game.Do("toggle UISign/GameObject/Toggle off");
+            game.Do("click UISign/Guest");
+            Assert.True(game.WaitForScreen(Flows.Text("Pleasereadandagreetotheagreement"), 5));
+
+            game.Do("toggle UISign/GameObject/Toggle on");
+            game.Do("click UISign/Guest");
+            Assert.True(game.WaitForScreen("UILobby/Lobby/btn_CreateRoom", 40), game.Tail);
+
+            string userid = game.Static("AppPlayerData", "uinfo").GetType().GetProperty("Userid").GetValue(game.Static("AppPlayerData", "uinfo")).ToString();
+            string screen = game.Screen();
+            Assert.Contains("UIUserInfo/img_UserID/Userid  text=\"" + userid + "\"", screen);
+            Assert.DoesNotContain("UISign/Guest", screen);
+            Assert.True(_server.WaitForLog("u" + userid + " ws connected", 5));
+        }
+    }
+
+    [Fact]
+    public void AccountSignInChecksThePasswordAndKeepsTheNames()
+    {
+        string name = "diver" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
+        using (var game = new Game())
+        {
+            Flows.ToOfflineLobby(game);
+            game.Do("click UIOfflineMode/btn_Login");
+            Assert.True(game.WaitForScreen("UILogin/img_bg/btn_Comfirm", 20), game.Tail);
+            game.Do("click UILogin/img_bg/btn_Comfirm");
+            Assert.True(game.WaitForScreen(Flows.Text("Theaccountorpasswordcannotbeempty"), 5), game.Tail);
+
+            game.Do("type UILogin/img_bg/InputFieldNickname " + name);
+            game.Do("type UILogin/img_bg/InputFieldPassword secret1");
+            game.Do("click UILogin/img_bg/btn_Comfirm");
+            Assert.True(game.WaitForScreen("UIUserInfo/Nickname", 40), game.Tail);
+        }
+        using (var game = new Game())
+        {
+            Flows.ToOfflineLobby(game);
+            game.Do("click UIOfflineMode/btn_Login");
+            Assert.True(game.WaitForScreen("UILogin/img_bg/btn_Comfirm", 20), game.Tail);
+            game.Do("type UILogin/img_bg/InputFieldNickname " + name);
+            game.Do("type UILogin/img_bg/InputFieldPassword wrong");
+            // The eye toggle shows the password in plain text.
+            game.Do("toggle UILogin/img_bg/InputFieldPassword/Toggle on");
+            Assert.Contains("input=\"wrong\"", game.Screen());
+            game.Do("click UILogin/img_bg/btn_Comfirm");
+            Assert.True(game.WaitForScreen(Flows.Text("Wrongaccountorpassword"), 20), game.Tail);
+            Assert.Contains("\"Username0\": \"" + name + "\"", File.ReadAllText(Path.Combine(game.Data, "PlayerPrefs.json")).Replace(",", ""));
+        }
+    }
+
+    [Fact]
+    public void FacebookGoesToTheSdkAndSigningOutReturnsToTheOfflineLobby()
+    {
+        using (var game = new Game())
+        {
+            Flows.ToOfflineLobby(game);
+            game.Do("click UIOfflineMode/btn_Sign");
+            game.Do("toggle UISign/GameObject/Toggle on");
+            int from = game.Log.Length;
+            game.Do("click UISign/FaceBook");
+            Assert.True(game.WaitForLog("FbLogin", 5, from));
+
+            game.Do("click UISign/Guest");
+            Assert.True(game.WaitForScreen("UIUserInfo/btn_Back", 40), game.Tail);
+            game.Do("click UIUserInfo/btn_Back");
+            Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign", 30), game.Tail);
+            Assert.False((bool)game.Static("AppPlayerData", "HasLogin"));
+            Assert.True(_server.WaitForLog("quitLogin", 5));
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System.IO;
+using Xunit;
+
+/// <summary>
+/// Jobs 1, 2 and 31: the start from the logo to the lobby, with the models and settings loaded,
+/// and the offline nickname.
+/// </summary>
+[Collection("online")]
+public class StartTests
+{
+    [Fact]
+    public void FirstStartFetchesTheServerDataAndOpensTheOfflineLobby()
+    {
+        using (var game = new Game())
+        {
+            Flows.ToOfflineLobby(game);
+            string log = game.Log;
+            Assert.Contains("getIdleServer", log);
+            Assert.Contains("AssetDownloadCompletedSignalCommand", log);
+            // SubmarineModel starts with the default pearls of ConstantsConfig ([3] = 5).
+            Assert.Contains("UIOfflineUserInfo/Pearl/Text  text=\"5\"", game.Screen());
+        }
+    }
+
+    [Fact]
+    public void LaterStartsSkipTheServerAndKeepTheStoredSettings()
+    {
+        string data;
+        using (var game = new Game())
+        {
+            Flows.ToOfflineLobby(game);
+            data = game.Data;
+        }
+        // A setting kept in PlayerPrefs (music off) is loaded by AppInit at the next start.
+        string prefs = Path.Combine(data, "PlayerPrefs.json");
+        File.WriteAllText(prefs, File.ReadAllText(prefs).Replace("\"3DFishing_BGM\": 0", "\"3DFishing_BGM\": 1"));
+
+        using (var game = new Game(data))
+        {
+            Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign", 60));
+            Assert.DoesNotContain("getIdleServer", game.Tail);
+            Assert.Equal(1, game.Static("AppSettingInfo", "BgmFlag"));
+        }
+    }
+
+    [Fact]
+    public void NoNetworkAtTheFirstStartOffersRetry()
+    {
+        using (var game = new Game())
+        {
+            game.SetHost("NetworkReachable", false);
+            Assert.True(game.WaitForScreen(Flows.Text("ThenetworkisnotavailableClickoktotryagain"), 20));
+            game.SetHost("NetworkReachable", true);
+            game.Do("click UITipsWithBtn/Image/GameObject/Buttons/ButtonConfirm");
+            Flows.ToOfflineLobby(game);
+        }
+    }
+
+    [Fact]
+    public void TheNicknameChosenOnTheFirstVisitIsKept()
+    {
+        using (var game = new Game())
+        {
+            Assert.True(game.WaitForScreen("UIRename/img_bg/btn_Comfire", 60));
+            game.Do("type UIRename/img_bg/InputField Nemo");
+            game.Do("click UIRename/img_bg/btn_Comfire");
+            Assert.True(game.WaitForScreen("UIOfflineUserInfo/Nickname  text=\"Nemo\"", 5), game.Screen());
+            game.Dispose();
+            Assert.Contains("\"Name\": \"Nemo\"", File.ReadAllText(Path.Combine(game.Data, "PlayerPrefs.json")));
+        }
+    }
+}
