@@ -34,7 +34,7 @@ public class SignInTests
             string screen = game.Screen();
             Assert.Contains("UIUserInfo/img_UserID/Userid  text=\"" + userid + "\"", screen);
             Assert.DoesNotContain("UISign/Guest", screen);
-            Assert.True(_server.WaitForLog("u" + userid + " ws connected", 5));
+            Assert.True(game.WaitUntil(() => _server.Log.Contains("u" + userid + " ws connected"), 5));
         }
     }
 
@@ -88,7 +88,7 @@ public class SignInTests
             game.Do("click UIUserInfo/btn_Back");
             Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign", 30), game.Tail);
             Assert.False((bool)game.Static("AppPlayerData", "HasLogin"));
-            Assert.True(_server.WaitForLog("quitLogin", 5));
+            Assert.True(game.WaitUntil(() => _server.Log.Contains("quitLogin"), 5));
         }
     }
 }

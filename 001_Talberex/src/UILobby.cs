@@ -26,11 +26,14 @@ public class UILobby : FlappyUIPage
         _btn_MatchEntrance.onClick.AddListener(() => { RequsetLoadScene.Dispatch("Match"); });
 
         _btn_CreateRoom = transform.Find("Lobby/btn_CreateRoom").GetComponent<Button>();
-        _btn_CreateRoom.onClick.AddListener(ShowPage<UICreateRoom>);
+        _btn_CreateRoom.onClick.AddListener(OnClickCreateRoom);
 
         _btn_JoinRoom = transform.Find("Lobby/btn_JoinRoom").GetComponent<Button>();
-        // The keypad page is for touch screens; elsewhere the number is typed into UIJoinRoom.
-        _btn_JoinRoom.onClick.AddListener(() => { if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) ShowPage<UIJoinRoomWithKeyboard>(); else ShowPage<UIJoinRoom>(); });
+        _btn_JoinRoom.onClick.AddListener(ShowPage<UIJoinRoomWithKeyboard>);
+
+        // The room settings page and the typed room number page have their own entries.
+        transform.Find("Lobby/btn_RoomSettings").GetComponent<Button>().onClick.AddListener(ShowPage<UICreateRoom>);
+        transform.Find("Lobby/btn_RoomNumber").GetComponent<Button>().onClick.AddListener(ShowPage<UIJoinRoom>);
 
         _btn_Trainning = transform.Find("Lobby/btn_SingleTraining").GetComponent<Button>();
         // Training is routed upward by message. Some parent must handle OnQuickGameBoxClick.

@@ -282,7 +282,7 @@ namespace GameServer
             return "20208 status 0 room " + room.Id + " place " + seat.Place + " cd " + r.cd + (isNew ? " (+20201 to the others)" : "");
         }
 
-        /// <summary>10213 -> 20213 to every member; status 1 not in a room that waits (or a round count the config does not allow), 2 not the owner.</summary>
+        /// <summary>10213 -> 20213 to the other members (an error only to the sender); status 1 not in a room that waits (or a round count the config does not allow), 2 not the owner.</summary>
         string Settings(Account acc, CMD.cmd_10213 p)
         {
             Room room = RoomOf(acc);
@@ -300,8 +300,11 @@ namespace GameServer
             room.Ar = p.ar;
             evt.param_20213.count = p.count;
             evt.param_20213.ar = p.ar;
-            ToAll(room, evt);
-            return "20213 status 0 rounds " + p.count + " ar " + p.ar + " to all";
+            // Only the others hear of it: the owner's client already shows what it asked for, and
+            // an echo would set its toggles again and send the next request (a request still in
+            // flight would then bounce back and forth).
+            ToOthers(room, acc, evt);
+            return "20213 status 0 rounds " + p.count + " ar " + p.ar + " to the others";
         }
 
         /// <summary>
