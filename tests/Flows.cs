@@ -1,5 +1,8 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -39,5 +42,30 @@ public static class Flows
         game.Do("toggle UISign/GameObject/Toggle on");
         game.Do("click UISign/Guest");
         Assert.True(game.WaitForScreen("UIUserInfo/img_UserID/Userid", 40), "no online lobby:\n" + game.Tail);
+    }
+
+    /// <summary>Lets several runs play side by side until the condition holds; false when the time is up.</summary>
+    public static bool WaitUntil(Func<bool> condition, float seconds, params Game[] games)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!condition())
+        {
+            if (clock.Elapsed.TotalSeconds > seconds)
+            {
+                return false;
+            }
+            foreach (Game game in games)
+            {
+                game.Wait(0.05f);
+            }
+        }
+        return true;
+    }
+
+    /// <summary>The text that the screen shows on the object at that path (empty when none).</summary>
+    public static string TextAt(Game game, string path)
+    {
+        Match match = Regex.Match(game.Screen(), Regex.Escape(path) + "  text=\"([^\"]*)\"");
+        return match.Success ? match.Groups[1].Value : "";
     }
 }

@@ -41,10 +41,8 @@ public class OfflineGameStartCommand : Command
 
         CreateFishs(SimulationServer.DispenseFishWave());
 
-        // The clock runs on a host of this scene, so it stops when the scene goes.
-        MonoTools mono = MonoTools.GetMono(false, "OfflineGameRound");
-        mono.StopAllCoroutines();
-        mono.StartCoroutine(RoundClock());
+        // The clock runs on an actor of the scene, so it stops when the scene goes.
+        ActorModel.GetActor<FishsActor>().StartCoroutine(RoundClock());
     }
 
     private IEnumerator RoundClock()

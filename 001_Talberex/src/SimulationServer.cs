@@ -35,14 +35,6 @@ public class SimulationServer
     }
 
     /// <summary>
-    /// The number of swimming fish, of all configs.
-    /// </summary>
-    public int FishCount
-    {
-        get { return fishIdDictionary.Values.Sum(ids => ids.Count); }
-    }
-
-    /// <summary>
     /// Hands out count new fish of one config, each on a random route that the config does not
     /// ignore, with the config's full life, and records them as swimming. An unknown config id
     /// gives none.
@@ -124,6 +116,14 @@ public class SimulationServer
         {
             fishIdDictionary[configId].Remove(fishId);
         }
+    }
+
+    /// <summary>
+    /// The number of swimming fish, of all configs.
+    /// </summary>
+    private int FishCount
+    {
+        get { return fishIdDictionary.Values.Sum(ids => ids.Count); }
     }
 
     private int SwimCount(int configId)

@@ -309,7 +309,7 @@ namespace UnityEngine
             for (int i = all.Count - 1; i >= 0; i--)
             {
                 GameObject go = all[i];
-                if (!go.activeInHierarchy)
+                if (!go.activeInHierarchy || !Shown(go.transform))
                 {
                     continue;
                 }
@@ -461,13 +461,27 @@ namespace UnityEngine
         }
 
         /// <summary>Prints every active object's path with its UI values.</summary>
+        /// <summary>False for an object hidden by a zero scale (its own or a parent's), as the game hides
+        /// many pages and widgets: such an object cannot be seen or pressed.</summary>
+        private static bool Shown(Transform t)
+        {
+            for (; t != null; t = t.parent)
+            {
+                if (t.localScale.x == 0 || t.localScale.y == 0)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
         private static void Screenshot()
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("--- screen (").Append(SceneManagement.SceneManager.GetActiveScene().name).Append(") ---");
             foreach (GameObject go in Engine.LiveObjects())
             {
-                if (go.transform.parent == null && go.activeInHierarchy)
+                if (go.transform.parent == null && go.activeInHierarchy && Shown(go.transform))
                 {
                     Describe(go, sb);
                 }
@@ -512,7 +526,7 @@ namespace UnityEngine
             }
             foreach (Transform child in go.transform.m_Children.ToArray())
             {
-                if (child.gameObject.activeSelf)
+                if (child.gameObject.activeSelf && Shown(child))
                 {
                     Describe(child.gameObject, sb);
                 }

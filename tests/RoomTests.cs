@@ -1,0 +1,102 @@
+using Xunit;
+
+/// <summary>
+/// Jobs 8 to 15: rooms on the game server - create, join by number, the members seen by each
+/// other, the settings of the owner, start, leave, and the match entrance.
+/// </summary>
+[Collection("online")]
+public class RoomTests
+{
+    private const string RoomId = "UIRoom/img_bg/img_RoomID/RoomId";
+
+    private static void Keypad(Game game, string digits)
+    {
+        foreach (char digit in digits)
+        {
+            game.Do("click UIJoinRoomWithKeyboard/Image/Keyboard/" + digit);
+        }
+    }
+
+    /// <summary>The room number that a room page shows ("Room 0042" gives "0042").</summary>
+    private static string Room(Game game)
+    {
+        return System.Text.RegularExpressions.Regex.Match(Flows.TextAt(game, RoomId), "[0-9]+").Value;
+    }
+
+    [Fact]
+    public void TwoPlayersMeetInARoomThatTheOwnerSetsUp()
+    {
+        using (var owner = new Game())
+        using (var guest = new Game())
+        {
+            Flows.SignInAsGuest(owner);
+            Flows.SignInAsGuest(guest);
+
+            owner.Do("click UILobby/Lobby/btn_CreateRoom");
+            Assert.True(owner.WaitUntil(() => Room(owner).Length > 0, 20), owner.Tail);
+            string room = Room(owner);
+            owner.Do("click UIRoom/img_bg/btn_Controller/btn_Start");
+            Assert.True(owner.WaitForScreen(Flows.Text("Twoormorepeoplecanstartthegame"), 5));
+
+            // A number with no room gives a tip and clears the keypad.
+            guest.Do("click UILobby/Lobby/btn_JoinRoom");
+            Keypad(guest, room == "9999" ? "9998" : "9999");
+            Assert.True(guest.WaitForScreen(Flows.Text("tips1001"), 10), guest.Tail);
+            Assert.Equal("", Flows.TextAt(guest, "InputNumber/Digit1"));
+
+            Keypad(guest, room);
+            Assert.True(Flows.WaitUntil(() => Room(guest) == room, 20, guest, owner), guest.Tail);
+            string guestName = Flows.TextAt(guest, "UIUserInfo/Nickname");
+            Assert.True(Flows.WaitUntil(() => Flows.TextAt(owner, "Seat2/Info/img_Nickname_bg/Nickname") == guestName, 10, owner, guest), owner.Tail);
+
+            // The owner picks three rounds: the member's page follows, with its pearl cost.
+            owner.Do("toggle UIRoom/img_bg/RoomSet/Round/3 on");
+            Assert.True(Flows.WaitUntil(() => guest.Screen().Contains("RoomSet/Round/3  toggle=on"), 10, owner, guest), guest.Tail);
+            Assert.Equal("3", Flows.TextAt(owner, "btn_Start/img_Pearl_bg/Text"));
+
+            // The member leaves; the owner sees the seat empty.
+            guest.Do("click UIRoom/img_bg/btn_Close");
+            Assert.True(Flows.WaitUntil(() => Flows.TextAt(owner, "Seat2/Info/img_Nickname_bg/Nickname") != guestName, 10, owner, guest), owner.Tail);
+            Assert.DoesNotContain("UIRoom/img_bg/btn_Close", guest.Screen());
+        }
+    }
+
+    [Fact]
+    public void ARoomWhoseOwnerLeavesIsDisbanded()
+    {
+        using (var owner = new Game())
+        using (var guest = new Game())
+        {
+            Flows.SignInAsGuest(owner);
+            Flows.SignInAsGuest(guest);
+            owner.Do("click UILobby/Lobby/btn_RoomSettings");
+            owner.Do("click UICreateRoom/Image/ButtonConfirm");
+            Assert.True(owner.WaitUntil(() => Room(owner).Length > 0, 20), owner.Tail);
+            string room = Room(owner);
+
+            guest.Do("click UILobby/Lobby/btn_RoomNumber");
+            guest.Do("click UIJoinRoom/Image/Button");
+            Assert.True(guest.WaitForScreen(Flows.Text("tips1012"), 5));
+            guest.Do("type UIJoinRoom/Image/InputField " + room);
+            guest.Do("click UIJoinRoom/Image/Button");
+            Assert.True(Flows.WaitUntil(() => Room(guest) == room, 20, guest, owner), guest.Tail);
+
+            owner.Do("click UIRoom/img_bg/btn_Close");
+            Assert.True(Flows.WaitUntil(() => guest.Screen().Contains(Flows.Text("tips1005")), 10, owner, guest), guest.Tail);
+            Assert.DoesNotContain("UIRoom/img_bg", guest.Screen());
+        }
+    }
+
+    [Fact]
+    public void TheMatchEntranceLeadsToTheMatchSceneAndBack()
+    {
+        using (var game = new Game())
+        {
+            Flows.SignInAsGuest(game);
+            game.Do("click UILobby/Lobby/btn_MatchEntrace");
+            Assert.True(game.WaitForScreen("--- screen (Match) ---", 20), game.Tail);
+            game.Do("click UIMatchController/btn_Back");
+            Assert.True(game.WaitForScreen("UILobby/Lobby/btn_CreateRoom", 20), game.Tail);
+        }
+    }
+}
