@@ -16,15 +16,16 @@ public sealed class GameServer : IDisposable
 
     public GameServer()
     {
-        string home = AppContext.BaseDirectory;
-        string root = home;
-        while (!File.Exists(Path.Combine(root, "Talberex.sln")))
-        {
-            root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-        }
-        // The server is built beside the tests, in the same configuration (see Tests.csproj).
+        string home = AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+        // The server is built beside the tests (see Tests.csproj): in its project's bin folder, or
+        // next to the tests' own folder when the build uses an artifacts path.
         string configuration = new DirectoryInfo(home).Parent.Name;
-        string dll = Path.Combine(root, "stubs", "GameServer", "bin", configuration, "net10.0", "GameServer.dll");
+        string dll = Path.Combine(home, "..", "..", "GameServer", new DirectoryInfo(home).Name, "GameServer.dll");
+        for (string root = home; !File.Exists(dll) && root != null; root = Path.GetDirectoryName(root))
+        {
+            dll = Path.Combine(root, "stubs", "GameServer", "bin", configuration, "net10.0", "GameServer.dll");
+        }
+        dll = Path.GetFullPath(dll);
 
         var start = new ProcessStartInfo("dotnet", "\"" + dll + "\" 9100 5001")
         {
