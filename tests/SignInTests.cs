@@ -72,7 +72,7 @@ public class SignInTests
     }
 
     [Fact]
-    public void FacebookGoesToTheSdkAndSigningOutReturnsToTheOfflineLobby()
+    public void FacebookGoesToTheSdkAndSigningOutAndQuittingAreReported()
     {
         using (var game = new Game())
         {
@@ -89,6 +89,45 @@ public class SignInTests
             Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign", 30), game.Tail);
             Assert.False((bool)game.Static("AppPlayerData", "HasLogin"));
             Assert.True(game.WaitUntil(() => _server.Log.Contains("quitLogin"), 5));
+
+            // Quitting from the exit page reports the logout and the stop to the stats server.
+            string device = File.ReadAllText(Path.Combine(game.Data, "device-id.txt")).Trim();
+            game.Do("click UIOfflineMode/btn_Exit");
+            game.Do("click UIExit/Exit/ExitConfirm");
+            Assert.True(game.WaitUntil(() => (bool)game.Static("UnityEngine.Host", "HasQuit"), 5));
+            Assert.True(_server.WaitForLog("devNo " + device + " logs AppStop", 10), _server.Log);
+            Assert.Contains("devNo " + device + " logs Logout", _server.Log);
+        }
+    }
+
+    [Fact]
+    public void TheHeartbeatKeepsTheConnectionUntilTheAccountIsUsedElsewhere()
+    {
+        string name = "reef" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
+        using (var first = new Game())
+        using (var second = new Game())
+        {
+            foreach (Game game in new[] { first, second })
+            {
+                Flows.ToOfflineLobby(game);
+                game.Do("click UIOfflineMode/btn_Login");
+                Assert.True(game.WaitForScreen("UILogin/img_bg/btn_Comfirm", 20), game.Tail);
+                game.Do("type UILogin/img_bg/InputFieldNickname " + name);
+                game.Do("type UILogin/img_bg/InputFieldPassword secret1");
+                game.Do("click UILogin/img_bg/btn_Comfirm");
+                Assert.True(game.WaitForScreen("UIUserInfo/Nickname", 40), game.Tail);
+                if (game == first)
+                {
+                    // Longer than the 21 s after which a silent connection counts as lost.
+                    first.Wait(25);
+                    Assert.DoesNotContain(Flows.Text("networkinstability"), first.Screen());
+                }
+            }
+
+            // The first run hears that the account signed in elsewhere and goes back to the offline lobby.
+            Assert.True(Flows.WaitUntil(() => first.Log.Contains("OnDisconnectedCommand:2"), 10, first, second), first.Tail);
+            Assert.True(first.WaitForScreen("UIOfflineMode/btn_Sign", 20), first.Tail);
+            Assert.True(second.WaitForScreen("UIUserInfo/Nickname", 5));
         }
     }
 }

@@ -29,7 +29,8 @@ namespace GameServer
         /// <summary>
         /// Serves one upgrade request: checks token and sign = md5(secret + timestamp + token +
         /// devNo), pushes 20100, then reads frames until the client goes or the server stops.
-        /// A bad login gets 20102 stats 1 (token error, the client logs in again) and is closed.
+        /// A bad login gets 20102 stats 1 (token error, the client logs in again) and is closed; a
+        /// second connection of one account sends the first 20102 stats 2.
         /// </summary>
         public static async Task Run(Server server, HttpContext ctx, CancellationToken stopping)
         {
@@ -56,7 +57,13 @@ namespace GameServer
                 {
                     if (acc.Socket != null)
                     {
+                        // The account is now played from another place: the old connection hears
+                        // so (20102 stats 2) before it is closed.
+                        var elsewhere = Rooms.Evt(20102);
+                        elsewhere.param_20102 = new EVT.evt_20102 { stats = 2 };
+                        acc.Socket.Push(elsewhere);
                         acc.Socket.Close();
+                        server.Log("u" + acc.Userid + " logged in elsewhere -> 20102 stats 2 to the old connection");
                     }
                     socket.acc = acc;
                     acc.Socket = socket;
