@@ -44,6 +44,21 @@ public static class Flows
         Assert.True(game.WaitForScreen("UIUserInfo/img_UserID/Userid", 40), "no online lobby:\n" + game.Tail);
     }
 
+    /// <summary>
+    /// From the online lobby into a quick game (one player, one round), the game guide closed and
+    /// the one-hand mode on: holding the screen fires at the middle of the sight.
+    /// </summary>
+    public static void StartQuickGame(Game game)
+    {
+        game.Do("click UILobby/Lobby/btn_SingleTraining");
+        Assert.True(game.WaitForScreen("UIGame/tgl_Buttons", 30), "no quick game:\n" + game.Tail);
+        if (game.Screen().Contains("UIGameGuide/btn_Close"))
+        {
+            game.Do("click UIGameGuide/btn_Close");
+        }
+        game.Do("toggle UIGameOperaion/Modes/tgl_Singlehanded on");
+    }
+
     /// <summary>Lets several runs play side by side until the condition holds; false when the time is up.</summary>
     public static bool WaitUntil(Func<bool> condition, float seconds, params Game[] games)
     {

@@ -30,7 +30,15 @@ public sealed class Game : IDisposable
 
     public string Data { get; }
 
-    public Game(string data = null)
+    public Game(string data = null) : this(data, new (string, string, string)[0])
+    {
+    }
+
+    /// <summary>
+    /// A run whose Resources differ from the program's in the given texts (a file below Resources,
+    /// a text in it, its replacement): e.g. a shorter round, for a test of how a round ends.
+    /// </summary>
+    public Game(string data, params (string file, string text, string replacement)[] changes)
     {
         Data = data ?? Path.Combine(Path.GetTempPath(), "talberex-test-" + Guid.NewGuid().ToString("N"));
         _host = _context.LoadFromAssemblyName(new AssemblyName("Stubs")).GetType("UnityEngine.Host", true);
@@ -38,7 +46,29 @@ public sealed class Game : IDisposable
         {
             _host.GetProperty("Output").SetValue(null, TextWriter.Synchronized(new StringWriter(_log)));
             string home = AppContext.BaseDirectory;
-            Call("Start", Data, Path.Combine(home, "Resources"), Path.Combine(home, "Scenes"), "Load");
+            string resources = Path.Combine(home, "Resources");
+            if (changes.Length > 0)
+            {
+                string copy = Path.Combine(Path.GetTempPath(), "talberex-resources-" + Guid.NewGuid().ToString("N"));
+                foreach (string file in Directory.GetFiles(resources, "*", SearchOption.AllDirectories))
+                {
+                    string target = Path.Combine(copy, Path.GetRelativePath(resources, file));
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target);
+                }
+                foreach (var change in changes)
+                {
+                    string path = Path.Combine(copy, change.file);
+                    string text = File.ReadAllText(path);
+                    if (!text.Contains(change.text))
+                    {
+                        throw new ArgumentException(change.file + " has no " + change.text);
+                    }
+                    File.WriteAllText(path, text.Replace(change.text, change.replacement));
+                }
+                resources = copy;
+            }
+            Call("Start", Data, resources, Path.Combine(home, "Scenes"), "Load");
         }
     }
 

@@ -14,7 +14,12 @@ public sealed class GameServer : IDisposable
     private readonly Process _process;
     private readonly StringBuilder _log = new StringBuilder();
 
-    public GameServer()
+    public GameServer() : this(new string[0])
+    {
+    }
+
+    /// <summary>A server playing by the config with some of its numbers replaced (e.g. "time=8": rounds of 8 seconds).</summary>
+    internal GameServer(params string[] config)
     {
         string home = AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
         // The server is built beside the tests (see Tests.csproj): in its project's bin folder, or
@@ -27,7 +32,7 @@ public sealed class GameServer : IDisposable
         }
         dll = Path.GetFullPath(dll);
 
-        var start = new ProcessStartInfo("dotnet", "\"" + dll + "\" 9100 5001")
+        var start = new ProcessStartInfo("dotnet", "\"" + dll + "\" 9100 5001" + string.Concat(Array.ConvertAll(config, c => " --config " + c)))
         {
             RedirectStandardOutput = true,
             RedirectStandardError = true,

@@ -5,11 +5,12 @@ using strange.extensions.command.impl;
 using UnityEngine;
 
 /// <summary>
-/// Ends the offline round once: the rivals stop, the cannon goes back to plain fire, each player's
-/// score is the wealth won less the bullets used (as in the online game), and the settlement page
-/// shows the players. A round that ran its time (true) pays wealth and score into each player's
-/// coins (the surplus the settlement counts up to; for the player, the stored coins) and enters
-/// the players in the wealth rank; a round lost to a long pause (false) pays and ranks nothing.
+/// Ends the offline round once: the rivals stop, the fish go, the cannon goes back to plain fire,
+/// each player's score is the wealth won less the bullets used (as in the online game), and the
+/// settlement page shows the players. A round that ran its time (true) adds each player's score
+/// to their coins (the surplus of the settlement; for the player, the stored coins), so the wealth
+/// won counts once and the bullets used are paid out of it, and enters the players in the wealth
+/// rank; a round lost to a long pause (false) pays and ranks nothing.
 /// </summary>
 public class OfflineGameOverCommand : Command
 {
@@ -40,6 +41,8 @@ public class OfflineGameOverCommand : Command
         GameModel.GameState = GameState.Over;
 
         ActorModel.GetActor<AIActor>().GameOver();
+        // The fish go with the round, so the cannon finds none to catch after the settlement.
+        ActorModel.GetActor<FishsActor>().ClearFishs();
         FireModeActor fireModeActor = ActorModel.GetActor<FireModeActor>();
         if (fireModeActor.FireType != FireType.Forward)
         {
@@ -53,17 +56,16 @@ public class OfflineGameOverCommand : Command
             user.Score = user.Wealth - (user.Bullet + user.BuyWebCount);
             if (IsFinished)
             {
-                // The settlement shows Surplus - Wealth - Score as the coins before the round.
-                user.Surplus = Mathf.Max(0, user.Surplus + user.Wealth + user.Score);
+                user.Surplus = Mathf.Max(0, user.Surplus + user.Score);
             }
         }
 
         if (IsFinished)
         {
             // The stored coins may have changed during the round (bullets bought, cannons
-            // unlocked), so the pay is added to them rather than to the surplus at the start.
+            // unlocked), so the score is added to them rather than to the surplus at the start.
             UInfo self = AppPlayerData.uinfo;
-            SubmarineModel.RecordWealth.Value = Mathf.Max(0, SubmarineModel.RecordWealth.Value + self.Wealth + self.Score);
+            SubmarineModel.RecordWealth.Value = Mathf.Max(0, SubmarineModel.RecordWealth.Value + self.Score);
             self.Surplus = SubmarineModel.RecordWealth.Value;
 
             // AddRank takes the players it matches out of the list it gets, so it gets a copy.

@@ -1,8 +1,10 @@
 // Stand-in for the game's servers: gateway, HTTP user/buy/general API and WebSocket game server on
 // 127.0.0.1:<gamePort>, stats server on 127.0.0.1:<statsPort>. State lives in memory only.
-//   dotnet run --project stubs/GameServer -- [gamePort=9100] [statsPort=5001] [statsAppId=1] [statsAppKey=talberex-stats]
+//   dotnet run --project stubs/GameServer -- [gamePort=9100] [statsPort=5001] [statsAppId=1] [statsAppKey=talberex-stats] [--config NAME=NUMBER]...
+// --config replaces a number of Config.json (e.g. time=8, the seconds of a round) in the rules and in the config it serves.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.Encodings.Web;
@@ -51,6 +53,8 @@ namespace GameServer
 
         public static async Task<int> Main(string[] args)
         {
+            var settings = args.Where((arg, i) => i > 0 && args[i - 1] == "--config").ToList();
+            args = args.Where((arg, i) => arg != "--config" && (i == 0 || args[i - 1] != "--config")).ToArray();
             int gamePort = args.Length > 0 ? int.Parse(args[0]) : 9100;
             int statsPort = args.Length > 1 ? int.Parse(args[1]) : 5001;
             int statsAppId = args.Length > 2 ? int.Parse(args[2]) : 1;
@@ -62,7 +66,7 @@ namespace GameServer
                 Console.Error.WriteLine("GameServer: no game config at " + configPath);
                 return 1;
             }
-            var server = new Server(ServerConfig.Load(configPath), statsAppId, statsAppKey);
+            var server = new Server(ServerConfig.Load(configPath, settings), statsAppId, statsAppKey);
 
             WebApplicationBuilder builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.ClearProviders();

@@ -323,6 +323,11 @@ namespace GameServer
                 return "20209 status 1";
             }
             Seat seat = room.SeatOf(acc);
+            // The last player to leave a running round ends it there: it is recorded as it stands.
+            if (room.State == RoomState.Playing && room.Members.Count() == 1)
+            {
+                RecordRound(room, DateTime.UtcNow, 0);
+            }
             room.Seats[seat.Place - 1] = null;
             acc.RoomId = 0;
             if (room.State == RoomState.Waiting && seat.Master)
@@ -676,25 +681,8 @@ namespace GameServer
         /// </summary>
         void EndRound(Room room, DateTime now)
         {
-            var rec = new RoundRecord { RoundId = room.Id, Date = (int)new DateTimeOffset(now).ToUnixTimeSeconds(), Consuming = room.Elapsed };
-            foreach (Seat s in room.Members)
-            {
-                s.Score = s.Wealth - s.Bullet;
-                s.ScoreTotal += s.Score;
-                rec.Seats.Add(new SeatResult
-                {
-                    Place = s.Place, Userid = s.Acc.Userid, Nickname = s.Acc.Nickname, Master = s.Master ? 1 : 0, State = s.State,
-                    Wealth = s.Wealth, Bullet = s.Bullet, Score = s.Score, ScoreTotal = s.ScoreTotal,
-                });
-                if (!s.Acc.Games.Contains(room.Record))
-                {
-                    s.Acc.Games.Add(room.Record);
-                }
-            }
             int nextId = room.Round < room.Count ? NewRoomId() : 0;
-            rec.NextRoomId = nextId;
-            finished[room.Id] = rec;
-            room.Record.Rounds.Add(rec);
+            RoundRecord rec = RecordRound(room, now, nextId);
 
             var evt = Evt(20305);
             var r = evt.param_20305 = new EVT.evt_20305 { consuming = room.Elapsed, nextRoomid = nextId };
@@ -739,6 +727,29 @@ namespace GameServer
                     s.Acc.RoomId = 0;
                 }
             }
+        }
+
+        /// <summary>The result of the room's round (score = wealth - bullets, scoreTotal over the rounds), kept for get-result and in each player's records.</summary>
+        RoundRecord RecordRound(Room room, DateTime now, int nextId)
+        {
+            var rec = new RoundRecord { RoundId = room.Id, Date = (int)new DateTimeOffset(now).ToUnixTimeSeconds(), Consuming = room.Elapsed, NextRoomId = nextId };
+            foreach (Seat s in room.Members)
+            {
+                s.Score = s.Wealth - s.Bullet;
+                s.ScoreTotal += s.Score;
+                rec.Seats.Add(new SeatResult
+                {
+                    Place = s.Place, Userid = s.Acc.Userid, Nickname = s.Acc.Nickname, Master = s.Master ? 1 : 0, State = s.State,
+                    Wealth = s.Wealth, Bullet = s.Bullet, Score = s.Score, ScoreTotal = s.ScoreTotal,
+                });
+                if (!s.Acc.Games.Contains(room.Record))
+                {
+                    s.Acc.Games.Add(room.Record);
+                }
+            }
+            finished[room.Id] = rec;
+            room.Record.Rounds.Add(rec);
+            return rec;
         }
 
         #endregion

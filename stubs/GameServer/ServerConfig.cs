@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 
 namespace GameServer
 {
@@ -40,9 +41,20 @@ namespace GameServer
         public class Range { public int max; public int min; }
         public class ResCfg { public string name; public int version; public int gvu; public int gvl; }
 
-        public static ServerConfig Load(string path)
+        /// <summary>The config file; each setting NAME=NUMBER replaces that number of the file, in the rules and in what is served.</summary>
+        public static ServerConfig Load(string path, IEnumerable<string> settings)
         {
             byte[] raw = File.ReadAllBytes(path);
+            if (settings.Any())
+            {
+                JsonNode root = JsonNode.Parse(raw, null, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
+                foreach (string setting in settings)
+                {
+                    string[] pair = setting.Split('=');
+                    root[pair[0]] = int.Parse(pair[1]);
+                }
+                raw = System.Text.Encoding.UTF8.GetBytes(root.ToJsonString());
+            }
             var options = new JsonSerializerOptions
             {
                 IncludeFields = true,

@@ -29,7 +29,8 @@ namespace UnityEngine
         public static string ScenesFolder { get; private set; }
         public static bool HasQuit { get; private set; }
 
-        /// <summary>True after a click command, false after touch/drag/release (EventSystem.IsPointerOverGameObject).</summary>
+        /// <summary>True in the frame after a click command (the tap on the UI), false after that frame and after
+        /// touch/drag/release (EventSystem.IsPointerOverGameObject): a lifted finger is over nothing.</summary>
         public static bool PointerOverUI { get; set; }
 
         /// <summary>Application.internetReachability reports reachable while true.</summary>
@@ -43,7 +44,10 @@ namespace UnityEngine
 
         #region Start and frames
 
-        /// <summary>Resets the whole engine, reads PlayerPrefs of the data folder and loads the first scene.</summary>
+        /// <summary>
+        /// Resets the whole engine, reads PlayerPrefs of the data folder and loads the first scene; like any
+        /// loaded scene it gets OnLevelWasLoaded (the game sets up the first scene's sounds there).
+        /// </summary>
         public static void Start(string dataFolder, string resourcesFolder, string scenesFolder, string firstScene = "Load")
         {
             Reset();
@@ -52,7 +56,7 @@ namespace UnityEngine
             ResourcesFolder = Path.GetFullPath(resourcesFolder);
             ScenesFolder = Path.GetFullPath(scenesFolder);
             PlayerPrefs.Load();
-            Engine.LoadSceneNow(firstScene, false);
+            Engine.LoadSceneNow(firstScene, true);
         }
 
         /// <summary>Destroys every object and clears the engine's state (time, input, caches, quit flag).</summary>
@@ -70,20 +74,33 @@ namespace UnityEngine
             PlayerPrefs.Load();
             HasQuit = false;
             PointerOverUI = false;
+            s_LastFrameStart = double.NegativeInfinity;
         }
+
+        /// <summary>When the last frame began (seconds on Time's clock).</summary>
+        private static double s_LastFrameStart = double.NegativeInfinity;
 
         /// <summary>One frame now.</summary>
         public static void Frame()
         {
             if (!HasQuit)
             {
+                s_LastFrameStart = Time.s_Clock.Elapsed.TotalSeconds;
                 Engine.RunFrame();
+                PointerOverUI = false;
             }
         }
 
         private static double FrameSeconds
         {
             get { return 1.0 / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60); }
+        }
+
+        /// <summary>Seconds until the next frame is due: like Unity, a frame begins no sooner than the frame time
+        /// after the last one (a late frame is not caught up by a burst of short ones).</summary>
+        private static double UntilNextFrame
+        {
+            get { return Math.Max(0, s_LastFrameStart + FrameSeconds - Time.s_Clock.Elapsed.TotalSeconds); }
         }
 
         /// <summary>Runs frames in real time at the target frame rate for that long.</summary>
@@ -96,7 +113,6 @@ namespace UnityEngine
         public static bool WaitUntil(Func<bool> cond, float timeoutSeconds)
         {
             Stopwatch clock = Stopwatch.StartNew();
-            double next = 0;
             while (true)
             {
                 if (cond())
@@ -107,13 +123,16 @@ namespace UnityEngine
                 {
                     return false;
                 }
-                Frame();
-                next += FrameSeconds;
-                double ahead = next - clock.Elapsed.TotalSeconds;
-                if (ahead > 0)
+                double until;
+                while ((until = UntilNextFrame) > 0 && clock.Elapsed.TotalSeconds < timeoutSeconds)
                 {
-                    Thread.Sleep(TimeSpan.FromSeconds(Math.Min(ahead, Math.Max(0, timeoutSeconds - clock.Elapsed.TotalSeconds))));
+                    Thread.Sleep(TimeSpan.FromSeconds(Math.Min(until, timeoutSeconds - clock.Elapsed.TotalSeconds)));
                 }
+                if (until > 0)
+                {
+                    continue;
+                }
+                Frame();
             }
         }
 
@@ -162,7 +181,7 @@ namespace UnityEngine
             reader.Start();
 
             Stopwatch clock = Stopwatch.StartNew();
-            double holdUntil = 0, next = 0;
+            double holdUntil = 0;
             while (!HasQuit)
             {
                 while (clock.Elapsed.TotalSeconds >= holdUntil && !HasQuit)
@@ -189,15 +208,10 @@ namespace UnityEngine
                     break;
                 }
                 Frame();
-                next += FrameSeconds;
-                double ahead = next - clock.Elapsed.TotalSeconds;
-                if (ahead > 0)
+                double until = UntilNextFrame;
+                if (until > 0)
                 {
-                    Thread.Sleep(TimeSpan.FromSeconds(ahead));
-                }
-                else if (ahead < -1)
-                {
-                    next = clock.Elapsed.TotalSeconds;
+                    Thread.Sleep(TimeSpan.FromSeconds(until));
                 }
             }
         }
