@@ -24,6 +24,16 @@ public sealed class Game : IDisposable
         }
     }
 
+    /// <summary>
+    /// A run that signed in keeps its heartbeat on a pool thread that sleeps between beats for as
+    /// long as the process lives, as the game does in its own process; the many runs of one test
+    /// process would leave the pool too few threads for the web requests and sockets of the next.
+    /// </summary>
+    static Game()
+    {
+        System.Threading.ThreadPool.SetMinThreads(200, 200);
+    }
+
     private readonly Context _context = new Context();
     private readonly Type _host;
     private readonly StringBuilder _log = new StringBuilder();

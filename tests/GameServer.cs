@@ -66,6 +66,12 @@ public sealed class GameServer : IDisposable
         return true;
     }
 
+    /// <summary>Stops the server where it stands (it answers nothing) or lets it go on.</summary>
+    public void Pause(bool paused)
+    {
+        Process.Start("kill", (paused ? "-STOP " : "-CONT ") + _process.Id).WaitForExit();
+    }
+
     public void Dispose()
     {
         if (!_process.HasExited)

@@ -38,11 +38,6 @@ public class SettingsTests
             .First(row => row.GetProperty("Key").GetString() == key).GetProperty(language).GetString();
     }
 
-    private static string Prefs(Game game)
-    {
-        return File.ReadAllText(Path.Combine(game.Data, "PlayerPrefs.json"));
-    }
-
     [Fact]
     public void TheSoundSettingsActAtOnceAndAreKeptThroughARestart()
     {
@@ -93,8 +88,9 @@ public class SettingsTests
     }
 
     [Fact]
-    public void TheChosenLanguageChangesTheTextsShownAndIsStored()
+    public void TheChosenLanguageChangesTheTextsShownAndIsKeptThroughARestart()
     {
+        string data;
         using (var game = new Game())
         {
             Flows.SignInAsGuest(game);
@@ -108,7 +104,6 @@ public class SettingsTests
             game.Do("click " + Languages);
             Assert.DoesNotContain("UISet/Set/ButtonClose", game.Screen());
             Assert.Equal(Text("Gratitudetext", "ChineseTraditional"), Flows.TextAt(game, "UIGratitude/Image/Text"));
-            Assert.Contains("\"3DFishing_Languge\": \"ChineseTraditional\"", Prefs(game));
 
             game.Do("click UIGratitude/Image/ButtonClose");
             game.Do("click UIUserInfo/ButtonSet");
@@ -121,6 +116,12 @@ public class SettingsTests
             Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign/Text  text=\"" + Text("Signin", "ChineseTraditional") + "\"", 30), game.Tail);
             // Every key that the pages asked for is in the table.
             Assert.DoesNotContain("缺少了", game.Log);
+            data = game.Data;
+        }
+
+        using (var game = new Game(data))
+        {
+            Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign/Text  text=\"" + Text("Signin", "ChineseTraditional") + "\"", 60), game.Tail);
         }
     }
 

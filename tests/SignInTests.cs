@@ -130,4 +130,26 @@ public class SignInTests
             Assert.True(second.WaitForScreen("UIUserInfo/Nickname", 5));
         }
     }
+
+    [Fact]
+    public void ASilentServerCountsAsLostAndTheConnectionIsMadeAgain()
+    {
+        using (var game = new Game())
+        {
+            Flows.SignInAsGuest(game);
+            _server.Pause(true);
+            try
+            {
+                // Found out at the first check (every 5 s) after 21 s without a message.
+                Assert.True(game.WaitForScreen(Flows.Text("networkinstability"), 35), game.Tail);
+                Assert.True(game.WaitForScreen("UITipsKeyStayCountdown/img_bg/txt_Tip", 10), game.Tail);
+            }
+            finally
+            {
+                _server.Pause(false);
+            }
+            Assert.True(game.WaitForScreen(Flows.Text("ReconnectSuc"), 20), game.Tail);
+            Assert.Contains("UIUserInfo/Nickname", game.Screen());
+        }
+    }
 }

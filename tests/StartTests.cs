@@ -31,15 +31,18 @@ public class StartTests
             Flows.ToOfflineLobby(game);
             data = game.Data;
         }
-        // A setting kept in PlayerPrefs (music off) is loaded by AppInit at the next start.
+        // A setting kept in PlayerPrefs (music off) is loaded by AppInit at the next start; a stored
+        // language that is no SystemLanguage throws there, last, and the lobby opens in English.
         string prefs = Path.Combine(data, "PlayerPrefs.json");
-        File.WriteAllText(prefs, File.ReadAllText(prefs).Replace("\"3DFishing_BGM\": 0", "\"3DFishing_BGM\": 1"));
+        File.WriteAllText(prefs, File.ReadAllText(prefs).Replace("\"3DFishing_BGM\": 0", "\"3DFishing_BGM\": 1")
+            .Replace("\"3DFishing_Languge\": \"English\"", "\"3DFishing_Languge\": \"Klingon\""));
 
         using (var game = new Game(data))
         {
-            Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign", 60));
+            Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign/Text  text=\"" + Flows.Text("Signin") + "\"", 60), game.Tail);
             Assert.DoesNotContain("getIdleServer", game.Tail);
             Assert.Equal(1, game.Static("AppSettingInfo", "BgmFlag"));
+            Assert.Matches("ArgumentException[^\n]*Klingon", game.Log);
         }
     }
 

@@ -29,8 +29,13 @@ public class LanguageMgr : MonoBehaviour
 			SystemLanguage.ChineseSimplified,
 			SystemLanguage.ChineseTraditional
 		};
-		// Falls back to English when the device language isn't one of the three supported ones.
-		if (systemLanguages.Contains(Application.systemLanguage))
+		// A language chosen before (read by AppInit) is kept; else the device language, falling back
+		// to English when it isn't one of the three supported ones.
+		if (PlayerPrefs.HasKey("3DFishing_Languge"))
+		{
+			ChangeLanguage(AppSettingInfo.systemLanguage);
+		}
+		else if (systemLanguages.Contains(Application.systemLanguage))
 		{
 			ChangeLanguage(Application.systemLanguage);
 		}
