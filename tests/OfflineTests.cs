@@ -31,9 +31,6 @@ public class OfflineTests
         _server = server;
     }
 
-    /// <summary>A round of 60 seconds instead of the configured 180.</summary>
-    private static readonly (string, string, string) ShortRound = ("Config/Config.json", "\"time\": 180", "\"time\": 60");
-
     /// <summary>Five seconds away end a round instead of the configured 60.</summary>
     private static readonly (string, string, string) ShortPause = ("Config/ConstantsConfig.json", "\"num\": 60,", "\"num\": 5,");
 
@@ -162,9 +159,10 @@ public class OfflineTests
     [Fact]
     public void AWholeRoundAgainstTheRivalsPaysTheScoreAndRanksThePlayers()
     {
-        using (var game = NewPlayer("\"RecordWealth\": 5000", ShortRound))
+        // The whole round of three minutes: a fish or the boss reaches the glass only now and then.
+        using (var game = NewPlayer("\"RecordWealth\": 5000"))
         {
-            ToRound(game, "00:5");
+            ToRound(game);
             // Two-handed mode: the cannon fires while it is touched; it is held all round.
             game.Do("touch 640 70");
             bool rivalsWon = false, attacked = false;
@@ -179,7 +177,7 @@ public class OfflineTests
             };
             for (int i = 0; !game.Screen().Contains(Settle); i++)
             {
-                Assert.True(i < 20, "the round did not end:\n" + game.Tail);
+                Assert.True(i < 45, "the round did not end:\n" + game.Tail);
                 game.WaitUntil(watch, 5);
                 string screen = game.Screen();
                 // The live rank shows the four players by wealth; the rivals win some of it.
