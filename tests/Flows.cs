@@ -59,6 +59,14 @@ public static class Flows
         game.Do("toggle UIGameOperaion/Modes/tgl_Singlehanded on");
     }
 
+    /// <summary>A short tap at a screen point ("X Y"): touched for a tenth of a second, then let go.</summary>
+    public static void Tap(Game game, string point)
+    {
+        game.Do("touch " + point);
+        game.Wait(0.1f);
+        game.Do("release");
+    }
+
     /// <summary>Lets several runs play side by side until the condition holds; false when the time is up.</summary>
     public static bool WaitUntil(Func<bool> condition, float seconds, params Game[] games)
     {

@@ -46,7 +46,7 @@ public sealed class Game : IDisposable
 
     /// <summary>
     /// A run whose Resources differ from the program's in the given texts (a file below Resources,
-    /// a text in it, its replacement): e.g. a shorter round, for a test of how a round ends.
+    /// a text in it, its replacement): e.g. a shorter pause limit, for a test of how a round ends.
     /// </summary>
     public Game(string data, params (string file, string text, string replacement)[] changes)
     {

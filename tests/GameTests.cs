@@ -58,9 +58,7 @@ public class GameTests
             string fish;
             if (look.Elapsed.TotalSeconds > 0.5 && game.Screen().Contains("PanelLock/LockAnimator") && (fish = FishOnScreen(game)) != null)
             {
-                game.Do("touch " + fish);
-                game.Wait(0.1f);
-                game.Do("release");
+                Flows.Tap(game, fish);
                 look.Restart();
             }
             return condition();
@@ -146,9 +144,7 @@ public class GameTests
             // The quick game box, the 3D box in the middle of the lobby, starts a quick game too.
             Assert.True(game.WaitForScreen("UILobbyGuide/btn_Close", 10), game.Tail);
             game.Do("click UILobbyGuide/btn_Close");
-            game.Do("touch 640 360");
-            game.Wait(0.1f);
-            game.Do("release");
+            Flows.Tap(game, "640 360");
             Assert.True(game.WaitForScreen("UIGameGuide/btn_Close", 30), game.Tail);
             game.Do("click UIGameGuide/btn_Close");
 

@@ -28,9 +28,7 @@ public class RecordTests
     private static void TouchRecordBox(Game game)
     {
         Assert.True(game.WaitUntil(() => !game.Screen().Contains("UILogo/img_Logo"), 10), game.Tail);
-        game.Do("touch 320 360");
-        game.Wait(0.1f);
-        game.Do("release");
+        Flows.Tap(game, "320 360");
     }
 
     /// <summary>Drags the record list to a height: above 1 is past its top, below 0 past its bottom.</summary>

@@ -169,15 +169,11 @@ public class SettingsTests
             game.Do("toggle UISign/GameObject/Toggle on");
             game.Do("click UISign/Guest");
             Assert.True(game.WaitForScreen("UILobbyGuide/img_Guide/img_Guide (1)", 40), game.Tail);
-            game.Do("touch 1200 100");
-            game.Wait(0.1f);
-            game.Do("release");
+            Flows.Tap(game, "1200 100");
             string screen = game.Screen();
             Assert.Contains("UILobbyGuide/img_Guide/img_Guide\n", screen);
             Assert.DoesNotContain("img_Guide (1)", screen);
-            game.Do("touch 1200 100");
-            game.Wait(0.1f);
-            game.Do("release");
+            Flows.Tap(game, "1200 100");
             Assert.DoesNotContain("UILobbyGuide/btn_Close", game.Screen());
 
             // Help opens on its first tab; a tab shows its page alone; the last tab is kept.
