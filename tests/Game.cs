@@ -160,15 +160,6 @@ public sealed class Game : IDisposable
         }
     }
 
-    /// <summary>Sets a static property of the engine stand-in's Host (e.g. NetworkReachable).</summary>
-    public void SetHost(string property, object value)
-    {
-        using (_context.EnterContextualReflection())
-        {
-            _host.GetProperty(property).SetValue(null, value);
-        }
-    }
-
     /// <summary>Quits the program (OnApplicationQuit, OnDestroy, PlayerPrefs saved).</summary>
     public void Dispose()
     {

@@ -311,7 +311,8 @@ public sealed class ShortRoundServer : System.IDisposable
 
 /// <summary>
 /// Jobs 17 and 19 to their end: running out of bullets, the settlement of a round, getting ready for
-/// the next one, and the end of the game (on a server of short rounds with few bullets).
+/// the next one, the end of the game (on a server of short rounds with few bullets), and the record
+/// of a game of several rounds (job 29).
 /// </summary>
 public class GameRoundTests : IClassFixture<ShortRoundServer>
 {
@@ -375,6 +376,26 @@ public class GameRoundTests : IClassFixture<ShortRoundServer>
             string next = Regex.Match(Flows.TextAt(owner, "UIGame/img_RoomID/RoomId"), "[0-9]+").Value;
             Assert.NotEqual(room, next);
             Assert.True(Flows.WaitUntil(() => _server.Log.Contains("round 2/3 starts"), 5, owner, guest));
+
+            // Both leave: the last to leave ends the round, and his record of the game lists its
+            // rounds newest first, the second with him alone, the first with both.
+            foreach (Game player in new[] { owner, guest })
+            {
+                player.Do("click UIGame/tgl_Buttons");
+                player.Do("click UIGame/Buttons/btn_Exit");
+                player.Do("click UIExit/Exit/ExitConfirm");
+                Assert.True(player.WaitForScreen("UILobby/Lobby/btn_CreateRoom", 20), player.Tail);
+            }
+            RecordTests.TouchRecordBox(guest);
+            Assert.True(guest.WaitForScreen(RecordTests.Rows + "Record1", 10), guest.Tail);
+            guest.Do("click " + RecordTests.Rows + "Record1");
+            string detail = "UIRecordDetail/Image/Scroll View/Viewport/Content/";
+            Assert.True(guest.WaitForScreen(detail + "Round1/GameNum  text=\"" + string.Format(Flows.Text("title5"), 2) + "\"", 5), guest.Tail);
+            string record = guest.Screen();
+            Assert.Contains(detail + "Round1/Info/Player1/Nickname  text=\"" + guestName + "\"", record);
+            Assert.DoesNotContain(detail + "Round1/Info/Player2/Nickname", record);
+            Assert.Contains(detail + "Round2/GameNum  text=\"" + string.Format(Flows.Text("title5"), 1) + "\"", record);
+            Assert.Contains(detail + "Round2/Info/Player2/Nickname", record);
         }
     }
 

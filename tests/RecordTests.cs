@@ -11,7 +11,7 @@ using Xunit;
 [Collection("online")]
 public class RecordTests
 {
-    private const string Rows = "UIRecord/Image/Scroll View/Viewport/Content/";
+    internal const string Rows = "UIRecord/Image/Scroll View/Viewport/Content/";
     private const string Detail = "UIRecordDetail/Image/Scroll View/Viewport/Content/Round1/";
 
     private readonly GameServer _server;
@@ -25,7 +25,7 @@ public class RecordTests
     /// A touch on the record box, the 3D box left of the lobby's centre, once the camera has come
     /// down to the lobby after signing in (the logo closes then).
     /// </summary>
-    private static void TouchRecordBox(Game game)
+    internal static void TouchRecordBox(Game game)
     {
         Assert.True(game.WaitUntil(() => !game.Screen().Contains("UILogo/img_Logo"), 10), game.Tail);
         Flows.Tap(game, "320 360");

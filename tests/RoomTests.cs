@@ -53,6 +53,9 @@ public class RoomTests
             owner.Do("toggle UIRoom/img_bg/RoomSet/Round/3 on");
             Assert.True(Flows.WaitUntil(() => guest.Screen().Contains("RoomSet/Round/3  toggle=on"), 10, owner, guest), guest.Tail);
             Assert.Equal("3", Flows.TextAt(owner, "btn_Start/img_Pearl_bg/Text"));
+            // Only the owner sets the room: the member's own toggles do not move.
+            guest.Do("toggle UIRoom/img_bg/RoomSet/Round/1 on");
+            Assert.Contains("RoomSet/Round/3  toggle=on", guest.Screen());
 
             // The member leaves; the owner sees the seat empty.
             guest.Do("click UIRoom/img_bg/btn_Close");

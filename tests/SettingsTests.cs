@@ -98,22 +98,22 @@ public class SettingsTests
             game.Do("click UISet/Set/btn_Gratitude");
             Assert.True(game.WaitForScreen("UIGratitude/Image/Text  text=\"" + Flows.Text("Gratitudetext") + "\"", 5), game.Tail);
 
-            // The list names each language in the language shown; the last one is Traditional Chinese.
+            // The list names each language in the language shown; the third is Traditional Chinese.
             game.Do("click UISet/Set/Language/Button");
-            Assert.Contains(Languages + "/Text  text=\"" + Text("ChineseTraditional", "English") + "\"", game.Screen());
-            game.Do("click " + Languages);
+            Assert.Contains(Languages + "[3]/Text  text=\"" + Text("ChineseTraditional", "English") + "\"", game.Screen());
+            game.Do("click " + Languages + "[3]");
             Assert.DoesNotContain("UISet/Set/ButtonClose", game.Screen());
             Assert.Equal(Text("Gratitudetext", "ChineseTraditional"), Flows.TextAt(game, "UIGratitude/Image/Text"));
 
             game.Do("click UIGratitude/Image/ButtonClose");
             game.Do("click UIUserInfo/ButtonSet");
             game.Do("click UISet/Set/Language/Button");
-            Assert.Contains("/Text  text=\"" + Text("ChineseSimplified", "ChineseTraditional") + "\"", game.Screen());
+            Assert.Contains(Languages + "[2]/Text  text=\"" + Text("ChineseSimplified", "ChineseTraditional") + "\"", game.Screen());
+            game.Do("click " + Languages + "[2]");
 
             // Signed out, the lobby speaks the chosen language too.
-            game.Do("click UISet/Set/ButtonClose");
             game.Do("click UIUserInfo/btn_Back");
-            Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign/Text  text=\"" + Text("Signin", "ChineseTraditional") + "\"", 30), game.Tail);
+            Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign/Text  text=\"" + Text("Signin", "ChineseSimplified") + "\"", 30), game.Tail);
             // Every key that the pages asked for is in the table.
             Assert.DoesNotContain("缺少了", game.Log);
             data = game.Data;
@@ -121,7 +121,7 @@ public class SettingsTests
 
         using (var game = new Game(data))
         {
-            Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign/Text  text=\"" + Text("Signin", "ChineseTraditional") + "\"", 60), game.Tail);
+            Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign/Text  text=\"" + Text("Signin", "ChineseSimplified") + "\"", 60), game.Tail);
         }
     }
 

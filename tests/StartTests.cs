@@ -51,9 +51,9 @@ public class StartTests
     {
         using (var game = new Game())
         {
-            game.SetHost("NetworkReachable", false);
+            game.Do("network off");
             Assert.True(game.WaitForScreen(Flows.Text("ThenetworkisnotavailableClickoktotryagain"), 20));
-            game.SetHost("NetworkReachable", true);
+            game.Do("network on");
             game.Do("click UITipsWithBtn/Image/GameObject/Buttons/ButtonConfirm");
             Flows.ToOfflineLobby(game);
         }

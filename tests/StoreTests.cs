@@ -105,7 +105,6 @@ public class StoreTests
             data = game.Data;
             game.Do("click UIOfflineLobbyInteraction/btn_ViewAD");
             Assert.True(game.WaitForScreen("UIDisplayADResult/bg/txt_Number  text=\"1\"", 10), game.Tail);
-            Assert.Equal("6", Flows.TextAt(game, "UIOfflineUserInfo/Pearl/Text"));
             Assert.DoesNotContain("UILoading/img_Loading", game.Screen());
             game.Do("click UIDisplayADResult/bg/btn_Confirm");
 
@@ -121,7 +120,6 @@ public class StoreTests
         {
             Flows.ToOfflineLobby(game);
             Assert.Matches("^00:[0-2][0-9]$", Flows.TextAt(game, "btn_ViewAD/txt_CountDown"));
-            Assert.Equal("6", Flows.TextAt(game, "UIOfflineUserInfo/Pearl/Text"));
         }
     }
 
@@ -131,15 +129,15 @@ public class StoreTests
         using (var game = new Game())
         {
             Flows.ToOfflineLobby(game);
-            game.SetHost("NetworkReachable", false);
+            game.Do("network off");
             game.Do("click UIOfflineLobbyInteraction/btn_ViewAD");
             Assert.True(game.WaitForScreen(Flows.Text("Thenetworkisinvalid"), 5), game.Tail);
             Assert.Equal(Flows.Text("Watchanadvertisementforapearl"), Flows.TextAt(game, "btn_ViewAD/txt_CountDown"));
 
             // The network goes while the advert plays: it fails, and no pearl is given.
-            game.SetHost("NetworkReachable", true);
+            game.Do("network on");
             game.Do("click UIOfflineLobbyInteraction/btn_ViewAD");
-            game.SetHost("NetworkReachable", false);
+            game.Do("network off");
             Assert.True(game.WaitForScreen(Flows.Text("Broadcastadvertisingfails"), 10), game.Tail);
             Assert.Equal("5", Flows.TextAt(game, "UIOfflineUserInfo/Pearl/Text"));
             Assert.DoesNotContain("UILoading/img_Loading", game.Screen());

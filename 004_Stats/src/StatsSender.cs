@@ -25,7 +25,7 @@ namespace Stats
 
             if (Application.platform == RuntimePlatform.WindowsEditor)
             {
-                DirPath = Application.dataPath + "/" + "stats";
+                DirPath = Application.dataPath + "\\" + "stats";
             }
             else
             {

@@ -222,7 +222,7 @@ namespace GameServer
             return Ok(new JsonObject(), "userid " + acc.Userid);
         }
 
-        /// <summary>Games of this user, newest first, page (from 0) of count games; each game lists its rounds.</summary>
+        /// <summary>Games of this user, newest first, page (from 0) of count games; each game lists its rounds, newest first.</summary>
         ApiReply Record(ApiRequest r, Account acc)
         {
             int page = Math.Max(0, Int(r.Json, "page", 0));
@@ -231,7 +231,7 @@ namespace GameServer
             foreach (GameRecord game in Enumerable.Reverse(acc.Games).Skip(page * count).Take(count))
             {
                 var rounds = new JsonArray();
-                foreach (RoundRecord round in game.Rounds)
+                foreach (RoundRecord round in Enumerable.Reverse(game.Rounds))
                 {
                     var user = new JsonObject();
                     foreach (SeatResult s in round.Seats)

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using UnityEngine.EventSystems;
@@ -231,7 +232,7 @@ namespace UnityEngine
         }
 
         /// <summary>One typed command (see the README): click, type, toggle, select, slide, touch, drag, release,
-        /// key, wait, screen, quit.</summary>
+        /// key, network, wait, screen, quit.</summary>
         public static void Execute(string line)
         {
             string trimmed = (line ?? "").Trim();
@@ -295,6 +296,14 @@ namespace UnityEngine
                     }
                     Input.QueueKey(key);
                     break;
+                case "network":
+                    if (rest != "on" && rest != "off")
+                    {
+                        Say("network: expected on|off");
+                        break;
+                    }
+                    NetworkReachable = rest == "on";
+                    break;
                 case "wait":
                     if (!TryFloat(rest, out float seconds))
                     {
@@ -310,12 +319,13 @@ namespace UnityEngine
                     QuitNow();
                     break;
                 default:
-                    Say("unknown command '" + command + "' (click, type, toggle, select, slide, touch, drag, release, key, wait, screen, quit)");
+                    Say("unknown command '" + command + "' (click, type, toggle, select, slide, touch, drag, release, key, network, wait, screen, quit)");
                     break;
             }
         }
 
-        /// <summary>The active object whose path ends with the given path (whole segments); the newest if several.</summary>
+        /// <summary>The active object whose path ends with the given path (whole segments, each a name or a name
+        /// with its index as screen prints it); the newest if several.</summary>
         private static GameObject FindTarget(string command, string path)
         {
             string[] want = path.Trim('/').Split('/');
@@ -331,7 +341,7 @@ namespace UnityEngine
                 bool match = true;
                 for (int k = want.Length - 1; k >= 0; k--, t = t.parent)
                 {
-                    if (t == null || t.gameObject.name != want[k])
+                    if (t == null || (t.gameObject.name != want[k] && Segment(t) != want[k]))
                     {
                         match = false;
                         break;
@@ -445,7 +455,11 @@ namespace UnityEngine
                         Say("toggle: expected a Toggle and on|off");
                         return;
                     }
-                    toggle.isOn = value == "on";
+                    // As a press of it: a toggle that cannot be pressed stays as it is.
+                    if (toggle.isActiveAndEnabled && toggle.IsInteractable())
+                    {
+                        toggle.isOn = value == "on";
+                    }
                 }
                 else if (command == "select")
                 {
@@ -474,7 +488,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Prints every active object's path with its UI values.</summary>
         /// <summary>False for an object hidden by a zero scale (its own or a parent's), as the game hides
         /// many pages and widgets: such an object cannot be seen or pressed.</summary>
         private static bool Shown(Transform t)
@@ -489,6 +502,17 @@ namespace UnityEngine
             return true;
         }
 
+        /// <summary>The name, with "[N]" after it where shown siblings share it (N from 1 in the order screen prints them).</summary>
+        private static string Segment(Transform t)
+        {
+            IEnumerable<Transform> siblings = t.parent != null
+                ? t.parent.m_Children.Where(c => c.gameObject.activeSelf)
+                : Engine.LiveObjects().Where(go => go.transform.parent == null && go.activeInHierarchy).Select(go => go.transform);
+            List<Transform> same = siblings.Where(s => Shown(s) && s.gameObject.name == t.gameObject.name).ToList();
+            return same.Count > 1 ? t.gameObject.name + "[" + (same.IndexOf(t) + 1) + "]" : t.gameObject.name;
+        }
+
+        /// <summary>Prints every active object's path with its UI values.</summary>
         private static void Screenshot()
         {
             StringBuilder sb = new StringBuilder();
@@ -497,16 +521,16 @@ namespace UnityEngine
             {
                 if (go.transform.parent == null && go.activeInHierarchy && Shown(go.transform))
                 {
-                    Describe(go, sb);
+                    Describe(go, Segment(go.transform), sb);
                 }
             }
             sb.Append("\n--- end ---");
             Say(sb.ToString());
         }
 
-        private static void Describe(GameObject go, StringBuilder sb)
+        private static void Describe(GameObject go, string path, StringBuilder sb)
         {
-            sb.Append('\n').Append(go.transform.HierarchyPath());
+            sb.Append('\n').Append(path);
             Text text = go.GetComponent<Text>();
             InputField input = go.GetComponent<InputField>();
             Toggle toggle = go.GetComponent<Toggle>();
@@ -542,7 +566,7 @@ namespace UnityEngine
             {
                 if (child.gameObject.activeSelf && Shown(child))
                 {
-                    Describe(child.gameObject, sb);
+                    Describe(child.gameObject, path + "/" + Segment(child), sb);
                 }
             }
         }

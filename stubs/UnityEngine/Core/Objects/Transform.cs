@@ -409,11 +409,5 @@ namespace UnityEngine
         }
 
         #endregion
-
-        /// <summary>Path of names from the root, e.g. "Canvas/Panel/Button" (used by the Host's commands).</summary>
-        internal string HierarchyPath()
-        {
-            return m_Parent != null ? m_Parent.HierarchyPath() + "/" + m_GameObject.m_Name : m_GameObject.m_Name;
-        }
     }
 }
