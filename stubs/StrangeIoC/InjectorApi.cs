@@ -15,8 +15,6 @@ namespace strange.extensions.injector.api
     {
         IInjector injector { get; }
         InjectionBinding Bind<T>();
-        T GetInstance<T>();
-        object GetInstance(Type type);
     }
 
     /// <summary>The binder of a cross context (one binder here: the game has one context).</summary>

@@ -9,16 +9,6 @@ namespace strange.extensions.signal.impl
     {
         private readonly List<Action> listeners = new List<Action>();
 
-        public void AddListener(Action callback)
-        {
-            AddUnique(listeners, callback);
-        }
-
-        public void RemoveListener(Action callback)
-        {
-            listeners.Remove(callback);
-        }
-
         public void Dispatch()
         {
             Call(listeners, l => l(), new object[0]);
@@ -60,16 +50,6 @@ namespace strange.extensions.signal.impl
     public class Signal<T, U> : BaseSignal
     {
         private readonly List<Action<T, U>> listeners = new List<Action<T, U>>();
-
-        public void AddListener(Action<T, U> callback)
-        {
-            AddUnique(listeners, callback);
-        }
-
-        public void RemoveListener(Action<T, U> callback)
-        {
-            listeners.Remove(callback);
-        }
 
         public void Dispatch(T type1, U type2)
         {

@@ -4,10 +4,6 @@ namespace UnityEngine
     /// <summary>The live picture of a device camera; no camera exists here.</summary>
     public sealed class WebCamTexture : Texture
     {
-        public WebCamTexture()
-        {
-        }
-
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS)
         {
         }

@@ -48,7 +48,7 @@ namespace UnityEngine.Networking
             {
                 throw new InvalidOperationException("UnityWebRequest has already been sent; its field cannot be reused.");
             }
-            var operation = new UnityWebRequestAsyncOperation(this);
+            var operation = new UnityWebRequestAsyncOperation();
             var body = uploadHandler != null ? uploadHandler.body : m_Method == "POST" || m_Method == "PUT" ? new byte[0] : null;
             m_Transfer = new HttpTransfer(m_Url, m_Method, body, m_Headers, timeout, chunkedTransfer, () =>
             {
@@ -89,11 +89,6 @@ namespace UnityEngine.Networking
                 }
                 return isHttpError ? m_Transfer.statusLine : null;
             }
-        }
-
-        public long responseCode
-        {
-            get { return isDone ? m_Transfer.responseCode : 0; }
         }
 
         /// <summary>Stops the request if it is still running.</summary>

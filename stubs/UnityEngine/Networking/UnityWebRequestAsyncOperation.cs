@@ -5,12 +5,9 @@ namespace UnityEngine.Networking
     /// <summary>The running request as an AsyncOperation: isDone turns true when the answer is there.</summary>
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        internal UnityWebRequestAsyncOperation(UnityWebRequest webRequest)
+        internal UnityWebRequestAsyncOperation()
         {
-            this.webRequest = webRequest;
         }
-
-        public UnityWebRequest webRequest { get; private set; }
 
         /// <summary>Called by the request's transfer when the answer (or error) is there, on a later frame than the start.</summary>
         internal void Finish()

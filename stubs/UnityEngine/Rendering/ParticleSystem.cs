@@ -1,22 +1,14 @@
-// Stand-in for UnityEngine.ParticleSystem (Unity engine): particle effects; the main module's start rotation is kept, nothing is simulated or drawn.
+// Stand-in for UnityEngine.ParticleSystem (Unity engine): particle effects; the main module's start rotation can be set, nothing is simulated or drawn.
 namespace UnityEngine
 {
     /// <summary>A particle effect (nothing is simulated).</summary>
     public sealed class ParticleSystem : Component
     {
-        /// <summary>A value that Unity can also vary by curve; here always a constant.</summary>
+        /// <summary>A value that Unity can also vary by curve; the value is not kept here.</summary>
         public struct MinMaxCurve
         {
-            private float m_Constant;
-
             public MinMaxCurve(float constant)
             {
-                m_Constant = constant;
-            }
-
-            public float constant
-            {
-                get { return m_Constant; }
             }
 
             public static implicit operator MinMaxCurve(float constant)

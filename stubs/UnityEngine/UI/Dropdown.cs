@@ -17,10 +17,6 @@ namespace UnityEngine.UI
         {
             [SerializeField] private string m_Text;
 
-            public OptionData()
-            {
-            }
-
             public OptionData(string text)
             {
                 m_Text = text;
@@ -43,12 +39,6 @@ namespace UnityEngine.UI
         [SerializeField] private List<OptionData> m_Options = new List<OptionData>();
         [SerializeField] private int m_Value;
         [SerializeField] private DropdownEvent m_OnValueChanged = new DropdownEvent();
-
-        public Text captionText
-        {
-            get { return m_CaptionText; }
-            set { m_CaptionText = value; RefreshShownValue(); }
-        }
 
         public List<OptionData> options
         {

@@ -1,11 +1,11 @@
-// Stand-in for UnityEngine.UI.InputField (Unity UI): an editable text; setting text invokes onValueChanged, the Host's type command also ends the edit.
+// Stand-in for UnityEngine.UI.InputField (Unity UI): an editable text; setting text invokes its value-changed event, the Host's type command also ends the edit.
 using System;
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
 {
     /// <summary>
-    /// An editable text field. Its label (textComponent) shows the text, as stars for a password; the
+    /// An editable text field. Its label shows the text, as stars for a password; the
     /// placeholder shows while the text is empty.
     /// </summary>
     public class InputField : Selectable
@@ -44,18 +44,6 @@ namespace UnityEngine.UI
         [SerializeField] private SubmitEvent m_OnEndEdit = new SubmitEvent();
         [SerializeField] private OnChangeEvent m_OnValueChanged = new OnChangeEvent();
 
-        public Text textComponent
-        {
-            get { return m_TextComponent; }
-            set { m_TextComponent = value; UpdateLabel(); }
-        }
-
-        public Graphic placeholder
-        {
-            get { return m_Placeholder; }
-            set { m_Placeholder = value; UpdateLabel(); }
-        }
-
         public ContentType contentType
         {
             get { return m_ContentType; }
@@ -82,12 +70,6 @@ namespace UnityEngine.UI
         {
             get { return m_OnEndEdit; }
             set { m_OnEndEdit = value; }
-        }
-
-        public OnChangeEvent onValueChanged
-        {
-            get { return m_OnValueChanged; }
-            set { m_OnValueChanged = value; }
         }
 
         /// <summary>Shows the current text in the label now (e.g. after the content type changed).</summary>

@@ -1,7 +1,5 @@
 // Stand-in for UnityEngine.AsyncOperation (Unity engine): an operation that completes across frames
 // (scene loads here; request operations derive from it). A coroutine yielding it waits until isDone.
-using System;
-
 namespace UnityEngine
 {
     public class AsyncOperation : YieldInstruction
@@ -9,7 +7,6 @@ namespace UnityEngine
         internal bool m_IsDone;
         internal float m_Progress;
         internal bool m_AllowSceneActivation = true;
-        private Action<AsyncOperation> m_Completed;
 
         public bool isDone
         {
@@ -27,33 +24,11 @@ namespace UnityEngine
             set { m_AllowSceneActivation = value; }
         }
 
-        public int priority { get; set; }
-
-        /// <summary>Called when the operation finishes (at once if it already has).</summary>
-        public event Action<AsyncOperation> completed
-        {
-            add
-            {
-                if (m_IsDone)
-                {
-                    value(this);
-                }
-                else
-                {
-                    m_Completed += value;
-                }
-            }
-            remove { m_Completed -= value; }
-        }
-
-        /// <summary>Marks the operation finished (progress 1) and calls the completed listeners.</summary>
+        /// <summary>Marks the operation finished (progress 1).</summary>
         internal void Complete()
         {
             m_Progress = 1f;
             m_IsDone = true;
-            Action<AsyncOperation> done = m_Completed;
-            m_Completed = null;
-            done?.Invoke(this);
         }
     }
 }

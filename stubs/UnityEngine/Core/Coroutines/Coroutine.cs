@@ -18,7 +18,6 @@ namespace UnityEngine
         }
 
         internal readonly MonoBehaviour m_Owner;
-        internal readonly IEnumerator m_Routine;
         internal readonly string m_MethodName;
         internal bool m_Done;
         private readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
@@ -31,7 +30,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
             m_Owner = owner;
-            m_Routine = routine;
             m_MethodName = methodName;
             m_Stack.Push(routine);
         }

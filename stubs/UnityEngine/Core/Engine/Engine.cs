@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -601,12 +600,6 @@ namespace UnityEngine
 
         #region Scenes
 
-        internal static Scene SceneOf(GameObject go)
-        {
-            Transform root = go.m_Transform.root;
-            return new Scene(root.m_GameObject.m_Scene);
-        }
-
         internal static string SceneName(int handle)
         {
             if (handle == DontDestroyScene)
@@ -715,8 +708,6 @@ namespace UnityEngine
             float dt = s_LastFrameClock < 0 ? 0.02f : (float)Math.Min(0.1, now - s_LastFrameClock);
             s_LastFrameClock = now;
             Time.s_FrameCount++;
-            Time.s_UnscaledDeltaTime = dt;
-            Time.s_UnscaledTime += dt;
             Time.s_DeltaTime = dt * Time.s_TimeScale;
             Time.s_Time += Time.s_DeltaTime;
 

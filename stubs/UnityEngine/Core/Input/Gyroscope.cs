@@ -5,11 +5,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; }
 
-        public Quaternion attitude
-        {
-            get { return Quaternion.identity; }
-        }
-
         public Vector3 rotationRateUnbiased
         {
             get { return Vector3.zero; }

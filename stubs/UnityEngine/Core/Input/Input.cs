@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Input (Unity engine): mouse button 0, one touch and keys, set by the Host's typed
-// commands (touch/drag/release/key) and applied at the start of the next frame; "Down"/"Up" last one frame.
+// commands (touch/drag/release/key) and applied at the start of the next frame; "Down" lasts one frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -16,11 +16,9 @@ namespace UnityEngine
 
         private static readonly List<KeyValuePair<Kind, Vector3>> s_Queue = new List<KeyValuePair<Kind, Vector3>>();
         private static readonly HashSet<KeyCode> s_KeysDown = new HashSet<KeyCode>();
-        private static readonly HashSet<KeyCode> s_KeysHeld = new HashSet<KeyCode>();
-        private static readonly HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
         private static readonly Gyroscope s_Gyro = new Gyroscope();
         private static Vector3 s_MousePosition;
-        private static bool s_Held, s_Down, s_Up, s_TouchActive;
+        private static bool s_Held, s_Down, s_TouchActive;
         private static Touch s_Touch;
 
         internal static void QueueTouch(float x, float y) { s_Queue.Add(new KeyValuePair<Kind, Vector3>(Kind.Touch, new Vector3(x, y, 0f))); }
@@ -32,20 +30,15 @@ namespace UnityEngine
         {
             s_Queue.Clear();
             s_KeysDown.Clear();
-            s_KeysHeld.Clear();
-            s_KeysUp.Clear();
             s_MousePosition = Vector3.zero;
-            s_Held = s_Down = s_Up = s_TouchActive = false;
+            s_Held = s_Down = s_TouchActive = false;
             s_Touch = new Touch();
         }
 
         /// <summary>Ends last frame's edges and applies the queued commands.</summary>
         internal static void BeginFrame()
         {
-            s_Down = s_Up = false;
-            s_KeysUp.Clear();
-            s_KeysUp.UnionWith(s_KeysHeld);
-            s_KeysHeld.Clear();
+            s_Down = false;
             s_KeysDown.Clear();
             if (s_TouchActive)
             {
@@ -67,7 +60,7 @@ namespace UnityEngine
                     case Kind.Touch:
                         s_MousePosition = p;
                         s_Held = s_Down = s_TouchActive = true;
-                        s_Touch = new Touch { fingerId = 0, position = p, deltaPosition = Vector2.zero, phase = TouchPhase.Began };
+                        s_Touch = new Touch { position = p, deltaPosition = Vector2.zero, phase = TouchPhase.Began };
                         break;
                     case Kind.Drag:
                         Vector2 delta = p - s_MousePosition;
@@ -83,14 +76,11 @@ namespace UnityEngine
                         if (s_Held)
                         {
                             s_Held = false;
-                            s_Up = true;
                             s_Touch.phase = TouchPhase.Ended;
                         }
                         break;
                     case Kind.Key:
                         s_KeysDown.Add((KeyCode)(int)p.x);
-                        s_KeysHeld.Add((KeyCode)(int)p.x);
-                        s_KeysUp.Remove((KeyCode)(int)p.x);
                         break;
                 }
             }
@@ -112,11 +102,6 @@ namespace UnityEngine
             return button == 0 && s_Down;
         }
 
-        public static bool GetMouseButtonUp(int button)
-        {
-            return button == 0 && s_Up;
-        }
-
         public static int touchCount
         {
             get { return s_TouchActive ? 1 : 0; }
@@ -136,19 +121,9 @@ namespace UnityEngine
             get { return s_TouchActive ? new[] { s_Touch } : new Touch[0]; }
         }
 
-        public static bool GetKey(KeyCode key)
-        {
-            return s_KeysHeld.Contains(key);
-        }
-
         public static bool GetKeyDown(KeyCode key)
         {
             return s_KeysDown.Contains(key);
-        }
-
-        public static bool GetKeyUp(KeyCode key)
-        {
-            return s_KeysUp.Contains(key);
         }
 
         public static Gyroscope gyro

@@ -20,26 +20,6 @@ namespace UnityEngine
             this.a = a;
         }
 
-        public static implicit operator Color(Color32 c)
-        {
-            return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-        }
-
-        public static implicit operator Color32(Color c)
-        {
-            return new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
-        }
-
-        private static byte ToByte(float f)
-        {
-            return (byte)Mathf.RoundToInt(Mathf.Clamp01(f) * 255f);
-        }
-
-        public static Color32 Lerp(Color32 a, Color32 b, float t)
-        {
-            return Color.Lerp(a, b, t);
-        }
-
         public override string ToString()
         {
             return string.Format(CultureInfo.InvariantCulture, "RGBA({0}, {1}, {2}, {3})", r, g, b, a);

@@ -20,17 +20,10 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public Rect(Vector2 position, Vector2 size) : this(position.x, position.y, size.x, size.y)
-        {
-        }
-
         public float xMin { get { return Mathf.Min(x, x + width); } }
         public float xMax { get { return Mathf.Max(x, x + width); } }
         public float yMin { get { return Mathf.Min(y, y + height); } }
         public float yMax { get { return Mathf.Max(y, y + height); } }
-        public Vector2 position { get { return new Vector2(x, y); } set { x = value.x; y = value.y; } }
-        public Vector2 size { get { return new Vector2(width, height); } set { width = value.x; height = value.y; } }
-        public Vector2 center { get { return new Vector2(x + width / 2f, y + height / 2f); } }
 
         public bool Contains(Vector2 point)
         {

@@ -1,8 +1,7 @@
 // Stand-in for UnityEngine.GameObject (Unity engine): components, active state, tag and layer, Find by
-// path or name, tags, SendMessage family, the scene it belongs to.
+// path or name, tags, SendMessage family.
 using System;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -19,10 +18,6 @@ namespace UnityEngine
         internal readonly bool m_IsAsset;
         /// <summary>Being built from a layout or by Instantiate: no lifecycle calls until its fields are set.</summary>
         internal bool m_Building;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, false, false)
         {
@@ -45,11 +40,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return m_Transform; }
-        }
-
-        public GameObject gameObject
-        {
-            get { return this; }
         }
 
         public string tag
@@ -86,16 +76,6 @@ namespace UnityEngine
                 }
                 return true;
             }
-        }
-
-        public Scene scene
-        {
-            get { return Engine.SceneOf(this); }
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return m_Tag == tag;
         }
 
         public void SetActive(bool value)
@@ -179,23 +159,6 @@ namespace UnityEngine
             return list.Count > 0 ? list[0] : default(T);
         }
 
-        public Component GetComponentInChildren(Type type)
-        {
-            return GetComponentInChildren(type, false);
-        }
-
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            foreach (Component c in GetComponentsInChildren<Component>(includeInactive))
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
         public T[] GetComponentsInChildren<T>()
         {
             return GetComponentsInChildren<T>(false);
@@ -206,17 +169,6 @@ namespace UnityEngine
             List<T> list = new List<T>();
             Collect(this, list, true, includeInactive);
             return list.ToArray();
-        }
-
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
-        {
-            result.Clear();
-            Collect(this, result, true, includeInactive);
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            return OfType(GetComponentsInChildren<Component>(includeInactive), type);
         }
 
         public T GetComponentInParent<T>()
@@ -234,32 +186,6 @@ namespace UnityEngine
                 }
             }
             return default(T);
-        }
-
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-            {
-                Component found = t.m_GameObject.GetComponent(type);
-                if (found != null && (t.m_GameObject.activeInHierarchy || m_IsAsset))
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            List<T> list = new List<T>();
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-            {
-                if (includeInactive || t.m_GameObject.activeInHierarchy)
-                {
-                    Collect(t.m_GameObject, list, false, true);
-                }
-            }
-            return list.ToArray();
         }
 
         private static Component[] OfType(Component[] all, Type type)
@@ -306,16 +232,6 @@ namespace UnityEngine
 
         #region Messages
 
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
         public void SendMessage(string methodName, SendMessageOptions options)
         {
             SendMessage(methodName, null, options);
@@ -337,11 +253,6 @@ namespace UnityEngine
             SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
         }
 
-        public void SendMessageUpwards(string methodName, SendMessageOptions options)
-        {
-            SendMessageUpwards(methodName, null, options);
-        }
-
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
         {
             bool received = false;
@@ -350,37 +261,6 @@ namespace UnityEngine
                 received |= Engine.SendMessageTo(t.m_GameObject, methodName, value);
             }
             Engine.CheckReceiver(received, methodName, options);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            BroadcastMessage(methodName, null, options);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool received = Broadcast(this, methodName, parameter);
-            Engine.CheckReceiver(received, methodName, options);
-        }
-
-        private static bool Broadcast(GameObject go, string methodName, object parameter)
-        {
-            bool received = Engine.SendMessageTo(go, methodName, parameter);
-            foreach (Transform child in go.m_Transform.m_Children.ToArray())
-            {
-                received |= Broadcast(child.m_GameObject, methodName, parameter);
-            }
-            return received;
         }
 
         #endregion
@@ -420,17 +300,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
         }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)

@@ -42,25 +42,6 @@ namespace UnityEngine
             return Engine.StartCoroutine(this, routine, methodName);
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in m_Coroutines.ToArray())
-            {
-                if (ReferenceEquals(c.m_Routine, routine))
-                {
-                    c.Stop();
-                }
-            }
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && routine.m_Owner == this)
-            {
-                routine.Stop();
-            }
-        }
-
         public void StopCoroutine(string methodName)
         {
             foreach (Coroutine c in m_Coroutines.ToArray())
@@ -101,28 +82,6 @@ namespace UnityEngine
                 i.m_Cancelled = true;
             }
             m_Invokes.Clear();
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            foreach (ScheduledInvoke i in m_Invokes.ToArray())
-            {
-                if (i.m_MethodName == methodName)
-                {
-                    i.m_Cancelled = true;
-                    m_Invokes.Remove(i);
-                }
-            }
-        }
-
-        public bool IsInvoking()
-        {
-            return m_Invokes.Count > 0;
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return m_Invokes.Exists(i => i.m_MethodName == methodName);
         }
 
         #endregion

@@ -1,8 +1,5 @@
 // Stand-in for UnityEngine.Object (Unity engine): names, instance ids, Unity's "fake null" for destroyed
-// objects, Destroy at the end of the frame, Instantiate as a deep copy, DontDestroyOnLoad, FindObjectsOfType.
-using System;
-using System.Collections.Generic;
-
+// objects, Destroy at the end of the frame, Instantiate as a deep copy, DontDestroyOnLoad.
 namespace UnityEngine
 {
     public class Object
@@ -97,14 +94,6 @@ namespace UnityEngine
             Engine.ScheduleDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            if (obj)
-            {
-                Engine.DestroyNow(obj);
-            }
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target is Component c ? c.gameObject : target as GameObject;
@@ -130,21 +119,6 @@ namespace UnityEngine
             return Cloner.Instantiate(original, parent, false, null, null);
         }
 
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            return Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.Instantiate(original, null, true, position, rotation);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            return Cloner.Instantiate(original, parent, true, position, rotation);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)Instantiate((Object)original);
@@ -153,65 +127,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return (T)Instantiate((Object)original, parent);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent, worldPositionStays);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation, parent);
-        }
-
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] result = new T[all.Length];
-            Array.Copy(all, result, all.Length);
-            return result;
-        }
-
-        /// <summary>Active objects and components (of active objects) of the given type, like Unity.</summary>
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> found = new List<Object>();
-            foreach (GameObject go in Engine.LiveObjects())
-            {
-                if (!go.activeInHierarchy)
-                {
-                    continue;
-                }
-                if (type.IsInstanceOfType(go))
-                {
-                    found.Add(go);
-                }
-                foreach (Component c in go.m_Components)
-                {
-                    if (!c.m_Destroyed && type.IsInstanceOfType(c))
-                    {
-                        found.Add(c);
-                    }
-                }
-            }
-            return found.ToArray();
         }
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.RectTransform (Unity engine): the transform of a UI object. Anchors and pivot are
-// kept as values; anchoredPosition is the local position's x and y (centre anchors, like most UI here).
+// Stand-in for UnityEngine.RectTransform (Unity engine): the transform of a UI object. Its size, anchors and
+// pivot are kept as values.
 namespace UnityEngine
 {
     public sealed class RectTransform : Transform
@@ -17,35 +17,6 @@ namespace UnityEngine
         {
             get { return m_SizeDelta; }
             set { m_SizeDelta = value; }
-        }
-
-        public Vector2 anchoredPosition
-        {
-            get { return new Vector2(m_LocalPosition.x, m_LocalPosition.y); }
-            set { m_LocalPosition = new Vector3(value.x, value.y, m_LocalPosition.z); }
-        }
-
-        public Vector2 anchorMin
-        {
-            get { return m_AnchorMin; }
-            set { m_AnchorMin = value; }
-        }
-
-        public Vector2 anchorMax
-        {
-            get { return m_AnchorMax; }
-            set { m_AnchorMax = value; }
-        }
-
-        public Vector2 pivot
-        {
-            get { return m_Pivot; }
-            set { m_Pivot = value; }
-        }
-
-        public Rect rect
-        {
-            get { return new Rect(-m_SizeDelta.x * m_Pivot.x, -m_SizeDelta.y * m_Pivot.y, m_SizeDelta.x, m_SizeDelta.y); }
         }
     }
 }

@@ -9,10 +9,5 @@ namespace UnityEngine
         {
             get { return collider != null ? collider.gameObject : null; }
         }
-
-        public Transform transform
-        {
-            get { return collider != null ? collider.transform : null; }
-        }
     }
 }

@@ -9,10 +9,5 @@ namespace UnityEngine
         {
             get { return collider != null ? collider.transform : null; }
         }
-
-        public GameObject gameObject
-        {
-            get { return collider != null ? collider.gameObject : null; }
-        }
     }
 }

@@ -19,12 +19,6 @@ namespace UnityEngine
             s_Names[5] = "UI";
         }
 
-        public int value
-        {
-            get { return m_Mask; }
-            set { m_Mask = value; }
-        }
-
         public static implicit operator int(LayerMask mask)
         {
             return mask.m_Mask;
@@ -62,11 +56,6 @@ namespace UnityEngine
                 }
             }
             return -1;
-        }
-
-        public static string LayerToName(int layer)
-        {
-            return layer >= 0 && layer < 32 ? s_Names[layer] ?? "" : "";
         }
 
         public static int GetMask(params string[] layerNames)

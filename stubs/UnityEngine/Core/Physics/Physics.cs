@@ -7,9 +7,7 @@ namespace UnityEngine
 {
     public static class Physics
     {
-        public const int IgnoreRaycastLayer = 4;
         public const int DefaultRaycastLayers = -5;
-        public const int AllLayers = -1;
 
         private static Dictionary<long, KeyValuePair<Collider, Collider>> s_Touching = new Dictionary<long, KeyValuePair<Collider, Collider>>();
 
@@ -36,11 +34,6 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             return Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-        }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            return Raycast(ray, out hitInfo, maxDistance, DefaultRaycastLayers);
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
@@ -80,8 +73,7 @@ namespace UnityEngine
                 if (c.Cast(ray, radius, out float distance) && distance <= maxDistance)
                 {
                     Vector3 point = ray.GetPoint(distance);
-                    Vector3 normal = (point - c.bounds.center).normalized;
-                    hits.Add(new RaycastHit { collider = c, point = point, distance = distance, normal = normal });
+                    hits.Add(new RaycastHit { collider = c, point = point, distance = distance });
                 }
             }
             return hits;

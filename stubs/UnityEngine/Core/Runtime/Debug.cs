@@ -21,11 +21,6 @@ namespace UnityEngine
             Write(message == null ? "Null" : message.ToString());
         }
 
-        public static void Log(object message, Object context)
-        {
-            Log(message);
-        }
-
         public static void LogFormat(string format, params object[] args)
         {
             Log(string.Format(format, args));
@@ -36,24 +31,9 @@ namespace UnityEngine
             Write("Warning: " + message);
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            LogWarning(message);
-        }
-
-        public static void LogWarningFormat(string format, params object[] args)
-        {
-            LogWarning(string.Format(format, args));
-        }
-
         public static void LogError(object message)
         {
             Write("Error: " + message);
-        }
-
-        public static void LogError(object message, Object context)
-        {
-            LogError(message);
         }
 
         public static void LogErrorFormat(string format, params object[] args)
@@ -64,27 +44,6 @@ namespace UnityEngine
         public static void LogException(Exception exception)
         {
             Write("Exception: " + exception);
-        }
-
-        public static void LogException(Exception exception, Object context)
-        {
-            LogException(exception);
-        }
-
-        public static void Assert(bool condition)
-        {
-            if (!condition)
-            {
-                Write("Assertion failed");
-            }
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition)
-            {
-                Write("Assertion failed: " + message);
-            }
         }
 
         public static void Assert(bool condition, string message)

@@ -110,11 +110,6 @@ namespace UnityEngine
             }
         }
 
-        public static float GetFloat(string key)
-        {
-            return GetFloat(key, 0f);
-        }
-
         public static float GetFloat(string key, float defaultValue)
         {
             lock (s_Lock)

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.TextAsset (Unity engine): the text or bytes of a file under the resources folder.
+// Stand-in for UnityEngine.TextAsset (Unity engine): the text of a file under the resources folder.
 using System.Text;
 
 namespace UnityEngine
@@ -11,11 +11,6 @@ namespace UnityEngine
         {
         }
 
-        public TextAsset(string text)
-        {
-            m_Bytes = Encoding.UTF8.GetBytes(text ?? "");
-        }
-
         public string text
         {
             get
@@ -23,11 +18,6 @@ namespace UnityEngine
                 int start = m_Bytes.Length >= 3 && m_Bytes[0] == 0xEF && m_Bytes[1] == 0xBB && m_Bytes[2] == 0xBF ? 3 : 0;
                 return Encoding.UTF8.GetString(m_Bytes, start, m_Bytes.Length - start);
             }
-        }
-
-        public byte[] bytes
-        {
-            get { return m_Bytes; }
         }
 
         public override string ToString()

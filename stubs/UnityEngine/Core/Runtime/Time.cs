@@ -4,9 +4,7 @@ namespace UnityEngine
     public static class Time
     {
         internal static float s_Time;
-        internal static float s_UnscaledTime;
         internal static float s_DeltaTime;
-        internal static float s_UnscaledDeltaTime;
         internal static float s_FixedTime;
         internal static float s_TimeScale = 1f;
         internal static float s_FixedDeltaTime = 0.02f;
@@ -19,37 +17,16 @@ namespace UnityEngine
             get { return s_InFixedStep ? s_FixedTime : s_Time; }
         }
 
-        public static float unscaledTime
-        {
-            get { return s_UnscaledTime; }
-        }
-
         /// <summary>Seconds of the last frame, times timeScale (the fixed step inside FixedUpdate, like Unity).</summary>
         public static float deltaTime
         {
             get { return s_InFixedStep ? s_FixedDeltaTime : s_DeltaTime; }
         }
 
-        public static float unscaledDeltaTime
-        {
-            get { return s_UnscaledDeltaTime; }
-        }
-
-        public static float fixedTime
-        {
-            get { return s_FixedTime; }
-        }
-
         public static float timeScale
         {
             get { return s_TimeScale; }
             set { s_TimeScale = value < 0f ? 0f : value; }
-        }
-
-        public static float fixedDeltaTime
-        {
-            get { return s_FixedDeltaTime; }
-            set { s_FixedDeltaTime = value > 0.0001f ? value : 0.0001f; }
         }
 
         public static float realtimeSinceStartup
@@ -64,7 +41,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            s_Time = s_UnscaledTime = s_DeltaTime = s_UnscaledDeltaTime = s_FixedTime = 0f;
+            s_Time = s_DeltaTime = s_FixedTime = 0f;
             s_TimeScale = 1f;
             s_FixedDeltaTime = 0.02f;
             s_FrameCount = 0;

@@ -9,11 +9,6 @@ namespace UnityEngine.SceneManagement
             return new Scene(Engine.ActiveSceneHandle);
         }
 
-        public static void LoadScene(string sceneName)
-        {
-            Engine.RequestScene(sceneName, true);
-        }
-
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
             return Engine.RequestScene(sceneName, false);
