@@ -163,9 +163,9 @@ public class GameTests
 
             // The details switch shows the price over each fish in view.
             Assert.True(game.WaitUntil(() => FishOnScreen(game) != null, 30), game.Tail);
-            Assert.DoesNotContain("FishLifePrice(Clone)/Price", game.Screen());
+            Assert.DoesNotMatch("FishLifePrice\\(Clone\\)(\\[[0-9]+\\])?/Price", game.Screen());
             game.Do("click ToggleDetailed");
-            Assert.Matches("FishLifePrice\\(Clone\\)/Price/Text  text=\"[0-9,]+\"", game.Screen());
+            Assert.Matches("FishLifePrice\\(Clone\\)(\\[[0-9]+\\])?/Price/Text  text=\"[0-9,]+\"", game.Screen());
         }
     }
 

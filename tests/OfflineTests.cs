@@ -207,7 +207,7 @@ public class OfflineTests
             // The four players enter the wealth rank with their wealth of this round.
             game.Do("click UIOverSettle/Image/btn_Rank");
             string ranks = game.Screen();
-            Assert.Equal(4, Regex.Matches(ranks, "WealthRankItem\\(Clone\\)/txt_NickName").Count);
+            Assert.Equal(4, Regex.Matches(ranks, "WealthRankItem\\(Clone\\)\\[[1-4]\\]/txt_NickName").Count);
             Assert.Contains("txt_NickName  text=\"" + Nickname + "\"", ranks);
             Assert.Contains("txt_Wealth  text=\"" + wealth + "\"", ranks);
             game.Do("click UIWealthRank/Image/btn_Close");
