@@ -341,7 +341,8 @@ namespace UnityEngine
                 bool match = true;
                 for (int k = want.Length - 1; k >= 0; k--, t = t.parent)
                 {
-                    if (t == null || (t.gameObject.name != want[k] && Segment(t) != want[k]))
+                    if (t == null || (t.gameObject.name != want[k]
+                        && !(want[k].StartsWith(t.gameObject.name + "[", StringComparison.Ordinal) && Segment(t) == want[k])))
                     {
                         match = false;
                         break;
@@ -502,14 +503,39 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>The name, with "[N]" after it where shown siblings share it (N from 1 in the order screen prints them).</summary>
+        /// <summary>The children of parent that screen prints, in its order (the roots when parent is null).</summary>
+        private static List<Transform> Printed(Transform parent)
+        {
+            IEnumerable<Transform> all = parent != null
+                ? parent.m_Children.Where(c => c.gameObject.activeSelf)
+                : Engine.LiveObjects().Where(go => go.transform.parent == null && go.activeInHierarchy).Select(go => go.transform);
+            return all.Where(Shown).ToList();
+        }
+
+        /// <summary>Each object's name, with "[N]" after it where others in the list share it (N from 1 in the list's order).</summary>
+        private static List<string> Segments(List<Transform> printed)
+        {
+            Dictionary<string, int> count = new Dictionary<string, int>(), seen = new Dictionary<string, int>();
+            foreach (Transform t in printed)
+            {
+                count[t.gameObject.name] = count.GetValueOrDefault(t.gameObject.name) + 1;
+            }
+            List<string> segments = new List<string>(printed.Count);
+            foreach (Transform t in printed)
+            {
+                string name = t.gameObject.name;
+                seen[name] = seen.GetValueOrDefault(name) + 1;
+                segments.Add(count[name] > 1 ? name + "[" + seen[name] + "]" : name);
+            }
+            return segments;
+        }
+
+        /// <summary>The object's path segment as screen prints it.</summary>
         private static string Segment(Transform t)
         {
-            IEnumerable<Transform> siblings = t.parent != null
-                ? t.parent.m_Children.Where(c => c.gameObject.activeSelf)
-                : Engine.LiveObjects().Where(go => go.transform.parent == null && go.activeInHierarchy).Select(go => go.transform);
-            List<Transform> same = siblings.Where(s => Shown(s) && s.gameObject.name == t.gameObject.name).ToList();
-            return same.Count > 1 ? t.gameObject.name + "[" + (same.IndexOf(t) + 1) + "]" : t.gameObject.name;
+            List<Transform> printed = Printed(t.parent);
+            int index = printed.IndexOf(t);
+            return index < 0 ? t.gameObject.name : Segments(printed)[index];
         }
 
         /// <summary>Prints every active object's path with its UI values.</summary>
@@ -517,12 +543,11 @@ namespace UnityEngine
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("--- screen (").Append(SceneManagement.SceneManager.GetActiveScene().name).Append(") ---");
-            foreach (GameObject go in Engine.LiveObjects())
+            List<Transform> roots = Printed(null);
+            List<string> segments = Segments(roots);
+            for (int i = 0; i < roots.Count; i++)
             {
-                if (go.transform.parent == null && go.activeInHierarchy && Shown(go.transform))
-                {
-                    Describe(go, Segment(go.transform), sb);
-                }
+                Describe(roots[i].gameObject, segments[i], sb);
             }
             sb.Append("\n--- end ---");
             Say(sb.ToString());
@@ -562,12 +587,11 @@ namespace UnityEngine
             {
                 sb.Append("  [button]");
             }
-            foreach (Transform child in go.transform.m_Children.ToArray())
+            List<Transform> children = Printed(go.transform);
+            List<string> segments = Segments(children);
+            for (int i = 0; i < children.Count; i++)
             {
-                if (child.gameObject.activeSelf && Shown(child))
-                {
-                    Describe(child.gameObject, path + "/" + Segment(child), sb);
-                }
+                Describe(children[i].gameObject, path + "/" + segments[i], sb);
             }
         }
 
