@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace strange.extensions.signal.impl
 {
     /// <summary>
-    /// Base of the signals. Besides the typed listeners of each signal class, it holds the
+    /// Base of the signals. Besides the typed listeners of the one-value signal, it holds the
     /// listeners of the command binder, which get the payload as an object array.
     /// </summary>
     public abstract class BaseSignal
@@ -27,6 +27,12 @@ namespace strange.extensions.signal.impl
             {
                 call(listener);
             }
+            CallCommands(payload);
+        }
+
+        /// <summary>Calls the command listeners with the payload.</summary>
+        protected void CallCommands(object[] payload)
+        {
             foreach (Action<object[]> listener in commandListeners.ToArray())
             {
                 listener(payload);

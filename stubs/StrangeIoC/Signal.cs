@@ -7,11 +7,9 @@ namespace strange.extensions.signal.impl
     /// <summary>A signal without payload.</summary>
     public class Signal : BaseSignal
     {
-        private readonly List<Action> listeners = new List<Action>();
-
         public void Dispatch()
         {
-            Call(listeners, l => l(), new object[0]);
+            CallCommands(new object[0]);
         }
 
         public override Type[] GetTypes()
@@ -49,11 +47,9 @@ namespace strange.extensions.signal.impl
     /// <summary>A signal with two payload values.</summary>
     public class Signal<T, U> : BaseSignal
     {
-        private readonly List<Action<T, U>> listeners = new List<Action<T, U>>();
-
         public void Dispatch(T type1, U type2)
         {
-            Call(listeners, l => l(type1, type2), new object[] { type1, type2 });
+            CallCommands(new object[] { type1, type2 });
         }
 
         public override Type[] GetTypes()

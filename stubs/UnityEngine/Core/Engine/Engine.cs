@@ -104,12 +104,10 @@ namespace UnityEngine
             {
                 foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
                 {
-                    foreach (Type need in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                    Type need = rc.m_Type0;
+                    if (need != null && go.GetComponent(need) == null && !need.IsAbstract)
                     {
-                        if (need != null && go.GetComponent(need) == null && !need.IsAbstract)
-                        {
-                            AddComponentRaw(go, need, true);
-                        }
+                        AddComponentRaw(go, need, true);
                     }
                 }
             }
@@ -714,9 +712,9 @@ namespace UnityEngine
             RunSceneLoad();
             Input.BeginFrame();
             RunStarts();
-            while (Time.s_FixedTime + Time.s_FixedDeltaTime <= Time.s_Time)
+            while (Time.s_FixedTime + Time.FixedDeltaTime <= Time.s_Time)
             {
-                Time.s_FixedTime += Time.s_FixedDeltaTime;
+                Time.s_FixedTime += Time.FixedDeltaTime;
                 Time.s_InFixedStep = true;
                 try
                 {

@@ -7,7 +7,7 @@ namespace UnityEngine
         internal static float s_DeltaTime;
         internal static float s_FixedTime;
         internal static float s_TimeScale = 1f;
-        internal static float s_FixedDeltaTime = 0.02f;
+        internal const float FixedDeltaTime = 0.02f;
         internal static int s_FrameCount;
         internal static bool s_InFixedStep;
         internal static readonly System.Diagnostics.Stopwatch s_Clock = System.Diagnostics.Stopwatch.StartNew();
@@ -20,7 +20,7 @@ namespace UnityEngine
         /// <summary>Seconds of the last frame, times timeScale (the fixed step inside FixedUpdate, like Unity).</summary>
         public static float deltaTime
         {
-            get { return s_InFixedStep ? s_FixedDeltaTime : s_DeltaTime; }
+            get { return s_InFixedStep ? FixedDeltaTime : s_DeltaTime; }
         }
 
         public static float timeScale
@@ -43,7 +43,6 @@ namespace UnityEngine
         {
             s_Time = s_DeltaTime = s_FixedTime = 0f;
             s_TimeScale = 1f;
-            s_FixedDeltaTime = 0.02f;
             s_FrameCount = 0;
             s_InFixedStep = false;
             s_Clock.Restart();
