@@ -124,10 +124,10 @@ namespace UnityEngine
                 {
                     return false;
                 }
-                double until;
-                while ((until = UntilNextFrame) > 0 && clock.Elapsed.TotalSeconds < timeoutSeconds)
+                double until, left;
+                while ((until = UntilNextFrame) > 0 && (left = timeoutSeconds - clock.Elapsed.TotalSeconds) > 0)
                 {
-                    Thread.Sleep(TimeSpan.FromSeconds(Math.Min(until, timeoutSeconds - clock.Elapsed.TotalSeconds)));
+                    Thread.Sleep(TimeSpan.FromSeconds(Math.Min(until, left)));
                 }
                 if (until > 0)
                 {
