@@ -72,10 +72,10 @@ public class OfflineTests
         Assert.True(Sees(game, "txt_Time  text=\"" + clock, 20), "no round:\n" + game.Tail);
     }
 
-    /// <summary>A number as the pages show it ("1,234").</summary>
+    /// <summary>A number as the pages show it ("1,234", "-3").</summary>
     private static int Number(string text)
     {
-        return int.Parse(text, NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+        return int.Parse(text, NumberStyles.AllowThousands | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture);
     }
 
     /// <summary>A member of the player's own seat (AppPlayerData.uinfo).</summary>
@@ -159,26 +159,31 @@ public class OfflineTests
     [Fact]
     public void AWholeRoundAgainstTheRivalsPaysTheScoreAndRanksThePlayers()
     {
-        // The whole round of three minutes: a fish or the boss reaches the glass only now and then.
+        // The whole round of three minutes.
         using (var game = NewPlayer("\"RecordWealth\": 5000"))
         {
             ToRound(game);
-            // Two-handed mode: the cannon fires while it is touched; it is held all round.
+            // Two-handed mode: the cannon fires while it is touched; it is held until it has caught
+            // a fish, then let go, so that the fish that come on reach the glass.
             game.Do("touch 640 70");
-            bool rivalsWon = false, attacked = false;
+            bool holding = true, rivalsWon = false, attacked = false;
             int spent = 0;
             Func<bool> watch = () =>
             {
-                // A shot of gun 1 costs one bullet; a fish (or the boss) reaching the glass costs
-                // 4 to 8 at once.
-                attacked |= Seat(game, "Bullet") - spent >= 4;
+                // With no shot fired, a fish (or the boss) reaching the glass costs 4 to 8 bullets
+                // at once.
+                attacked |= !holding && Seat(game, "Bullet") - spent >= 4;
                 spent = Seat(game, "Bullet");
-                return false;
+                return holding && Seat(game, "Wealth") > 0;
             };
             for (int i = 0; !game.Screen().Contains(Settle); i++)
             {
                 Assert.True(i < 45, "the round did not end:\n" + game.Tail);
-                game.WaitUntil(watch, 5);
+                if (game.WaitUntil(watch, 5))
+                {
+                    game.Do("release");
+                    holding = false;
+                }
                 string screen = game.Screen();
                 // The live rank shows the four players by wealth; the rivals win some of it.
                 int[] rank = Regex.Matches(screen, "UIRealTimeRank/Rank\\d/Wealth/Text  text=\"([0-9,]+)\"")
