@@ -163,26 +163,36 @@ public class OfflineTests
         using (var game = NewPlayer("\"RecordWealth\": 5000"))
         {
             ToRound(game);
-            // Two-handed mode: the cannon fires while it is touched; it is held until it has caught
-            // a fish, then let go, so that the fish that come on reach the glass.
+            // Two-handed mode: the cannon fires along the view while it is touched. It is held until
+            // it has caught a fish, and from then on let go at each hit: a hit fish of a kind that
+            // fights back comes at the glass from in view, where it can reach it. While none has,
+            // the cannon is touched again after ten quiet seconds.
             game.Do("touch 640 70");
             bool holding = true, rivalsWon = false, attacked = false;
-            int spent = 0;
+            int spent = 0, quiet = 0;
             Func<bool> watch = () =>
             {
-                // With no shot fired, a fish (or the boss) reaching the glass costs 4 to 8 bullets
-                // at once.
-                attacked |= !holding && Seat(game, "Bullet") - spent >= 4;
-                spent = Seat(game, "Bullet");
-                return holding && Seat(game, "Wealth") > 0;
+                // A hit of gun 1 costs one bullet; a fish (or the boss) reaching the glass costs 4
+                // to 8 at once.
+                int used = Seat(game, "Bullet");
+                attacked |= used - spent >= 4;
+                bool hit = used > spent;
+                spent = used;
+                return holding && hit && Seat(game, "Wealth") > 0;
             };
             for (int i = 0; !game.Screen().Contains(Settle); i++)
             {
-                Assert.True(i < 45, "the round did not end:\n" + game.Tail);
+                Assert.True(i < 75, "the round did not end:\n" + game.Tail);
                 if (game.WaitUntil(watch, 5))
                 {
                     game.Do("release");
                     holding = false;
+                    quiet = 0;
+                }
+                else if (!holding && !attacked && ++quiet == 2)
+                {
+                    game.Do("touch 640 70");
+                    holding = true;
                 }
                 string screen = game.Screen();
                 // The live rank shows the four players by wealth; the rivals win some of it.
