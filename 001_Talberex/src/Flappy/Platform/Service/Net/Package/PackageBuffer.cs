@@ -87,7 +87,7 @@ namespace Flappy.Platform.Service.Net.Package
 
                 byte[] bytes = ReadBytesAndDiscard(ref m_LocalBuffer, 2);
                 //在C#中，字符类型是16bits，UTF8编码下，中文为3个字节，数字为1个字节
-                m_BodyLength = BitConverter.ToInt16(bytes, 0)-2;
+                m_BodyLength = Math.Max(BitConverter.ToUInt16(bytes, 0) - 2, 0);
                 m_HeadReceived = true;
             }
 
