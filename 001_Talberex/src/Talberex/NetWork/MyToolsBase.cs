@@ -93,14 +93,14 @@ namespace Talberex.NetWork
         }
         public virtual string Get13TimeStamp()
         {
-            if (tempTimestamp != timestamp) {
+            if (tempTimestamp < timestamp) {
                 tempTimestamp = timestamp;
             } else {
                 tempTimestamp += 1;
             }
 
             //需要延迟3秒之内
-            return (timestamp - 500).ToString();
+            return (tempTimestamp - 500).ToString();
         }
 
         public virtual string GetNowTimeStamp () {
@@ -272,7 +272,7 @@ namespace Talberex.NetWork
 
         protected virtual IEnumerator httpRequest(string url, WWWForm form, System.Action<JsonData> action)
         {
-            WWW www = new WWW(url);
+            using WWW www = new WWW(url, form);
 
             while (!www.isDone)
             {
@@ -300,7 +300,7 @@ namespace Talberex.NetWork
        
         protected virtual IEnumerator httpRequest(string url, byte[] postData, System.Action<JsonData> action)
         {
-            WWW www = new WWW(url);
+            using WWW www = new WWW(url, postData, new Dictionary<string, string>());
 
             while (!www.isDone)
             {
@@ -328,7 +328,7 @@ namespace Talberex.NetWork
 
         protected virtual IEnumerator httpRequest(string url, byte[] postData, Dictionary<string, string> headers, System.Action<JsonData> action)
         {
-            WWW www = new WWW(url);
+            using WWW www = new WWW(url, postData, headers);
 
             while (!www.isDone)
             {
