@@ -22,6 +22,8 @@ public class General : MonoBehaviour {
 
 	[SerializeField] private string port;
 
+	private string serverDataError;
+
 	public string IP
 	{
 		get
@@ -61,6 +63,7 @@ public class General : MonoBehaviour {
 
 	IEnumerator GetIdleServer(System.Action sucCallback)
 	{
+		serverDataError = null;
 		//如果有ip及端口号，跳过
 		if (AppBaseData.ip_port != null)
 		{
@@ -68,7 +71,12 @@ public class General : MonoBehaviour {
 			yield return StartCoroutine(GetRsaPublicKeyUrl());
 			yield return StartCoroutine(GetProtoUrl());
 			yield return StartCoroutine(GetConfigUrl());
-			if (sucCallback != null)
+			if (serverDataError != null)
+			{
+				FlappyUIPage.ClosePage<UILoading>();
+				FlappyUIPage.ShowPage<UITipsKey>("tips1002");
+			}
+			else if (sucCallback != null)
 			{
 				sucCallback();
 			}
@@ -98,7 +106,12 @@ public class General : MonoBehaviour {
 						yield return StartCoroutine(GetRsaPublicKeyUrl());
 						yield return StartCoroutine(GetProtoUrl());
 						yield return StartCoroutine(GetConfigUrl());
-						if (sucCallback != null)
+						if (serverDataError != null)
+						{
+							FlappyUIPage.ClosePage<UILoading>();
+							FlappyUIPage.ShowPage<UITipsKey>("tips1002");
+						}
+						else if (sucCallback != null)
 						{
 							sucCallback();
 						}
@@ -152,7 +165,7 @@ public class General : MonoBehaviour {
 				{
 					string timestamp = j1["timestamp"].ToString();
 					string starttime = j1["starttime"].ToString();
-					long temp= (long.Parse(timestamp) - (long.Parse(TalberexTools.instance.GetNowTimeStamp()) - long.Parse(starttime)) / 2);
+					long temp= (long.Parse(timestamp) + (long.Parse(TalberexTools.instance.GetNowTimeStamp()) - long.Parse(starttime)) / 2);
 
 					TalberexTools.instance.offsetTimestamp = temp - long.Parse(TalberexTools.instance.GetNowTimeStamp());
 					print("获取服务器时间成功！");
@@ -203,6 +216,7 @@ public class General : MonoBehaviour {
 			else
 			{
 				print(www.error);
+				serverDataError = www.error;
 			}
 		}
 	}
@@ -240,6 +254,7 @@ public class General : MonoBehaviour {
 			else
 			{
 				print(www.error);
+				serverDataError = www.error;
 			}
 		}
 	}
@@ -278,6 +293,7 @@ public class General : MonoBehaviour {
 			else
 			{
 				print(www.error);
+				serverDataError = www.error;
 			}
 		}
 	}
