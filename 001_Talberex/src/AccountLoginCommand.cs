@@ -26,7 +26,7 @@ public class AccountLoginCommand : Command
 
     public override void Execute()
     {
-        // Released only in OnLoginSuc, so a failed login leaves the command retained.
+        // Released in OnLoginSuc, or when the login request fails.
         Retain();
         FlappyUIPage.ShowPage<UILoading>();
         AccountLogin(LoginTalberexServerSignalArgs.Username, LoginTalberexServerSignalArgs.Password, OnLoginSuc);
@@ -114,16 +114,22 @@ public class AccountLoginCommand : Command
                     // Closes the loading page for every nonzero status, including ones that match
                     // no branch.
                     FlappyUIPage.ClosePage<UILoading>();
+                    Release();
                 }
             }
             else
             {
                 TalberexTools.instance.CatchError(loginCode);
+                FlappyUIPage.ClosePage<UILoading>();
+                Release();
             }
         }
         else
         {
             Debug.Log(www.error);
+            FlappyUIPage.ClosePage<UILoading>();
+            FlappyUIPage.ShowPage<UITipsKey>("tips1036");
+            Release();
         }
     }
 

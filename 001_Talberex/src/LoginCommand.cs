@@ -39,6 +39,7 @@ public class LoginCommand : Command
         General.instance.StartGetIdleServer(()=>
         {
             Login(LoginType);
+            Release();
         });
     }
 
