@@ -235,6 +235,10 @@ public class User : MonoBehaviour
                             FlappyUIPage.ClosePage<UILoading>();
                         }
                     }
+                    else
+                    {
+                        FlappyUIPage.ClosePage<UILoading>();
+                    }
                 }
                 else
                 {
@@ -275,7 +279,7 @@ public class User : MonoBehaviour
         byte[] postBytes = Encoding.UTF8.GetBytes(data.ToJson());
         string sign = TalberexTools.instance.GetMD5(data.ToJson());
         Dictionary<string, string> headers = TalberexTools.instance.GetHeaders(sign);
-        WWW www = new WWW(url, postBytes, headers);
+        using WWW www = new WWW(url, postBytes, headers);
         while (!www.isDone)
         {
             yield return null;
@@ -325,7 +329,7 @@ public class User : MonoBehaviour
         byte[] postBytes = Encoding.UTF8.GetBytes(data.ToJson());
         string sign = TalberexTools.instance.GetMD5(data.ToJson());
         Dictionary<string, string> headers = TalberexTools.instance.GetHeaders(sign);
-        WWW www = new WWW(url, postBytes, headers);
+        using WWW www = new WWW(url, postBytes, headers);
         while (!www.isDone)
         {
             yield return null;
@@ -424,7 +428,7 @@ public class User : MonoBehaviour
                     }
                     else
                     {
-                        FlappyUIPage.ShowPage<UILoading>();
+                        FlappyUIPage.ClosePage<UILoading>();
                         if (status == 1)
                         {
                             print("微信授权码错误");
@@ -452,7 +456,7 @@ public class User : MonoBehaviour
                 else
                 {
                     TalberexTools.instance.CatchError(code);
-                    FlappyUIPage.ShowPage<UILoading>();
+                    FlappyUIPage.ClosePage<UILoading>();
                 }
             }
             else
@@ -474,7 +478,7 @@ public class User : MonoBehaviour
         byte[] postBytes = Encoding.UTF8.GetBytes(data.ToJson());
         string sign = TalberexTools.instance.GetMD5(data.ToJson());
         Dictionary<string, string> headers = TalberexTools.instance.GetHeaders(sign);
-        WWW www = new WWW(url, postBytes, headers);
+        using WWW www = new WWW(url, postBytes, headers);
         while (!www.isDone)
         {
             yield return null;
@@ -537,12 +541,12 @@ public class User : MonoBehaviour
     }
     IEnumerator WeixinUnbind()
     {
-        string url = string.Format("{0}/user/weixinBind", AppPlayerData.MyHost);
+        string url = string.Format("{0}/user/weixinUnbind", AppPlayerData.MyHost);
         JsonData data = TalberexTools.instance.GetJsonData();
         byte[] postBytes = Encoding.UTF8.GetBytes(data.ToJson());
         string sign = TalberexTools.instance.GetMD5(data.ToJson());
         Dictionary<string, string> headers = TalberexTools.instance.GetHeaders(sign);
-        WWW www = new WWW(url, postBytes, headers);
+        using WWW www = new WWW(url, postBytes, headers);
         while (!www.isDone)
         {
             yield return null;
@@ -648,6 +652,10 @@ public class User : MonoBehaviour
                     FlappyUIPage.ClosePage<UILoading>();
                 }
             }
+            else
+            {
+                FlappyUIPage.ClosePage<UILoading>();
+            }
         }
     }
 
@@ -664,7 +672,7 @@ public class User : MonoBehaviour
         byte[] postBytes = Encoding.UTF8.GetBytes(data.ToJson());
         string sign = TalberexTools.instance.GetMD5(data.ToJson());
         Dictionary<string, string> headers = TalberexTools.instance.GetHeaders(sign);
-        WWW www = new WWW(url, postBytes, headers);
+        using WWW www = new WWW(url, postBytes, headers);
         while (!www.isDone)
         {
             yield return null;

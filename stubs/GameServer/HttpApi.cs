@@ -63,8 +63,9 @@ namespace GameServer
                 ["user/getUserInfo"] = r => Signed(r, GetUserInfo),
                 ["user/quitLogin"] = r => Signed(r, QuitLogin),
                 ["user/record"] = r => Signed(r, Record),
-                ["user/weixinBind"] = r => Signed(r, (req, acc) => Bind(req, acc, true)),
-                ["user/fbBind"] = r => Signed(r, (req, acc) => Bind(req, acc, false)),
+                ["user/weixinBind"] = r => Signed(r, (req, acc) => Bind(req, acc)),
+                ["user/weixinUnbind"] = r => Signed(r, (req, acc) => Ok(new JsonObject { ["status"] = 1 }, "unbind status 1 (not bound)")),
+                ["user/fbBind"] = r => Signed(r, (req, acc) => Bind(req, acc)),
                 ["buy/getRechargeList"] = GetRechargeList,
                 ["buy/googlePayComplete"] = r => Signed(r, PayComplete),
                 ["buy/applyPayComplete"] = r => Signed(r, PayComplete),
@@ -261,15 +262,11 @@ namespace GameServer
 
         /// <summary>
         /// Bind statuses of User.cs: 6 not a guest account, 3/4 bad or stale ciphertext, 5 the
-        /// code cannot be confirmed (no WeChat/Facebook service here). A weixinBind without
-        /// ciphertext is the unbind request: 1, no account is ever bound.
+        /// code cannot be confirmed (no WeChat/Facebook service here), so no account is ever
+        /// bound and weixinUnbind answers 1.
         /// </summary>
-        ApiReply Bind(ApiRequest r, Account acc, bool weixin)
+        ApiReply Bind(ApiRequest r, Account acc)
         {
-            if (weixin && !r.Json.ContainsKey("ciphertext"))
-            {
-                return Ok(new JsonObject { ["status"] = 1 }, "unbind status 1 (not bound)");
-            }
             int status = 6;
             if (acc.Guest)
             {
