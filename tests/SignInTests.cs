@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using Flappy.Platform.Service.Net.Package;
 using Xunit;
 
 /// <summary>
@@ -72,7 +75,7 @@ public class SignInTests
     }
 
     [Fact]
-    public void FacebookGoesToTheSdkAndSigningOutAndQuittingAreReported()
+    public void FacebookGoesToTheSdkWeChatAnswersAndSigningOutAndQuittingAreReported()
     {
         using (var game = new Game())
         {
@@ -85,6 +88,15 @@ public class SignInTests
 
             game.Do("click UISign/Guest");
             Assert.True(game.WaitForScreen("UIUserInfo/btn_Back", 40), game.Tail);
+
+            // What the WeChat SDK would hand over: an unbind goes to its own endpoint, and a
+            // refused WeChat sign-in closes the loading page it opened.
+            dynamic user = game.Static("User", "instance");
+            user.StartWeixinUnbind();
+            Assert.True(game.WaitForScreen(Flows.Text("tips1016"), 5), game.Tail);
+            user.StartWeixinLogin("not-a-code");
+            Assert.True(_server.WaitForLog("http user/weixinLogin -> status", 5), _server.Log);
+            Assert.True(game.WaitUntil(() => !game.Screen().Contains("UILoading/img_Loading"), 5), game.Tail);
             game.Do("click UIUserInfo/btn_Back");
             Assert.True(game.WaitForScreen("UIOfflineMode/btn_Sign", 30), game.Tail);
             Assert.False((bool)game.Static("AppPlayerData", "HasLogin"));
@@ -98,6 +110,18 @@ public class SignInTests
             Assert.True(_server.WaitForLog("devNo " + device + " logs AppStop", 10), _server.Log);
             Assert.Contains("devNo " + device + " logs Logout", _server.Log);
         }
+    }
+
+    [Fact]
+    public void AFramedPackageLongerThan32KBIsReadWhole()
+    {
+        byte[] frame = new byte[40000];
+        BitConverter.GetBytes((ushort)frame.Length).CopyTo(frame, 0);
+        frame[2] = 7;
+        List<byte[]> packages = new PackageBuffer().ReceiveAndParsePackages(frame);
+        Assert.Single(packages);
+        Assert.Equal(39998, packages[0].Length);
+        Assert.Equal(7, packages[0][0]);
     }
 
     [Fact]

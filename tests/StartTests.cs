@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Text;
+using LitJson;
 using Xunit;
 
 /// <summary>
@@ -19,6 +23,18 @@ public class StartTests
             Assert.Contains("AssetDownloadCompletedSignalCommand", log);
             // SubmarineModel starts with the default pearls of ConstantsConfig ([3] = 5).
             Assert.Contains("UIOfflineUserInfo/Pearl/Text  text=\"5\"", game.Screen());
+
+            // The HTTP helpers post what they are given: the form, the body, the body with headers.
+            dynamic tools = game.Static("TalberexTools", "instance");
+            string host = (string)game.Static("AppPlayerData", "MyHost");
+            byte[] body = Encoding.UTF8.GetBytes("{\"starttime\":\"42\"}");
+            var answers = new List<string>();
+            tools.HttpRequest(host + "/general/getRsaPublicKey", tools.GetWWWForm(), (Action<JsonData>)(j => answers.Add("form")));
+            tools.HttpRequest(host + "/general/getTimestamp", body, (Action<JsonData>)(j => answers.Add("body " + j["starttime"])));
+            tools.HttpRequest(host + "/general/getTimestamp", body, tools.GetHeaders(), (Action<JsonData>)(j => answers.Add("headers " + j["starttime"])));
+            Assert.True(game.WaitUntil(() => answers.Count == 3, 10), game.Tail);
+            answers.Sort();
+            Assert.Equal(new[] { "body 42", "form", "headers 42" }, answers);
         }
     }
 
