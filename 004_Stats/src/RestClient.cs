@@ -54,9 +54,11 @@ namespace Stats
                 request.chunkedTransfer = false;
                 request.timeout = 30;
                 yield return request.Send();
-                if (request.isNetworkError)
+                if (request.isNetworkError || request.isHttpError)
                 {
                     Debug.LogErrorFormat("GetIdleServer is error - {0},{1}", url, request.error);
+                    action(false);
+                    yield break;
                 }
                 else
                 {
@@ -77,9 +79,12 @@ namespace Stats
                 request.timeout = 30;
                 yield return request.Send();
 
-                if (request.isNetworkError)
+                if (request.isNetworkError || request.isHttpError)
                 {
                     Debug.LogErrorFormat("GetIdleServer is error - {0},{1}", url, request.error);
+                    action(false);
+
+                    Time.Start();
                 }
                 else
                 {
@@ -114,7 +119,7 @@ namespace Stats
                 request.chunkedTransfer = false;
                 request.timeout = 30;
                 yield return request.Send();
-                if (request.isNetworkError)
+                if (request.isNetworkError || request.isHttpError)
                 {
                     Debug.LogErrorFormat("GetIdleServer is error - {0},{1}", url, request.error);
                 }
@@ -140,7 +145,7 @@ namespace Stats
                 request.timeout = 30;
                 yield return request.Send();
 
-                if (request.isNetworkError)
+                if (request.isNetworkError || request.isHttpError)
                 {
                     Debug.LogErrorFormat("GetIdleServer is error - {0},{1}", url, request.error);
                 }
@@ -176,7 +181,7 @@ namespace Stats
                     request.timeout = 30;
 
                     yield return request.Send();
-                    if (request.isNetworkError)
+                    if (request.isNetworkError || request.isHttpError)
                     {
                         Debug.Log("RestClient Post is Error. " + request.error);
                         action(new OutputVo(800));
