@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Timers;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -30,13 +31,14 @@ namespace Stats
             Timestamp = (DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000 - 60000;
             Time = new Timer(200); // set up the timer 
             Time.AutoReset = true;
-            Time.Elapsed += (sender, e) => { Timestamp += 200; };
+            Time.Elapsed += (sender, e) => { Interlocked.Add(ref timestamp, 200); };
         }
 
         private int AppId { get; }
         private string AppKey { get; }
         private string DevNo { get; }
-        internal long Timestamp { get; set; }
+        private long timestamp;
+        internal long Timestamp { get { return Interlocked.Read(ref timestamp); } set { Interlocked.Exchange(ref timestamp, value); } }
         private string IdleServer { get; set; }
         private string GatewayServer { get; }
         private string BaseUrl { get; }
@@ -237,7 +239,7 @@ namespace Stats
 
         private void OnTimerElapsed(object sender, ElapsedEventArgs e)
         {
-            Timestamp += 200;
+            Interlocked.Add(ref timestamp, 200);
         }
 
         [Serializable]
