@@ -107,6 +107,7 @@ namespace Stats
         public void Dispose()
         {
             Time.Stop();
+            Time.Dispose();
         }
 
         private IEnumerator GetIdleServer()
