@@ -30,6 +30,7 @@ public class FishDieEffects : MonoBehaviour
 		{
 			if (!FishDieEffectList[i].isUsed)
 			{
+				FishDieEffectList[i].isUsed = true;
 				FishDieEffectList[i].UsedEffect(position);
 				break;
 			}
