@@ -57,9 +57,12 @@ namespace Talberex.Controller.Handler
 
                 if (SceneManager.GetActiveScene().name.Equals("Game"))
                 {
-                    // This indexer throws if the fish has no object; the vanish loop below checks
-                    // first.
-                    Fishs.instance.fishDictionary[obj.deathFishId[i]].DeathFish();
+                    // A fish that has no object here (already removed, or never created) is
+                    // skipped, as in the vanish loop below.
+                    if (Fishs.instance.fishDictionary.ContainsKey(obj.deathFishId[i]))
+                    {
+                        Fishs.instance.fishDictionary[obj.deathFishId[i]].DeathFish();
+                    }
                 }
             }
             //消失
