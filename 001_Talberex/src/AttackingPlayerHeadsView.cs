@@ -19,9 +19,13 @@ public class AttackingPlayerHeadsView : MonoBehaviour {
 	public void UpdateShow(int userID){
         try {
             // Each user takes a head the first time they are shown and keeps it in the dictionary
-            // after that.
+            // after that; while no head is idle the user is not shown.
             if (!PlayerHeadDict.ContainsKey(userID)) {
-                PlayerHeadDict.Add(userID, GetIdlePlayerHead());
+                PlayerHead head = GetIdlePlayerHead();
+                if (head == null) {
+                    return;
+                }
+                PlayerHeadDict.Add(userID, head);
                 PlayerHeadDict[userID].Init(userID);
             }
         } catch (System.Exception) {
