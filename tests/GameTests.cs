@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -136,7 +137,7 @@ public class GameTests
     }
 
     [Fact]
-    public void ARShowsTheCameraInsteadOfTheSeaWithTheGyroscopeAndTheDetailsShowThePrices()
+    public void ARShowsTheCameraWithTheGyroscopeAndTheFishShowTheirPricesHittersAndDeaths()
     {
         using (var game = new Game())
         {
@@ -166,6 +167,38 @@ public class GameTests
             Assert.DoesNotMatch("FishLifePrice\\(Clone\\)(\\[[0-9]+\\])?/Price", game.Screen());
             game.Do("click ToggleDetailed");
             Assert.Matches("FishLifePrice\\(Clone\\)(\\[[0-9]+\\])?/Price/Text  text=\"[0-9,]+\"", game.Screen());
+
+            // Other players' hits show their heads over the fish; a fifth hitter while the four
+            // heads are in use waits for one.
+            dynamic fishs = game.Static("Fishs", "instance");
+            foreach (dynamic fish in fishs.fishDictionary.Values)
+            {
+                if (fish.InView && !fish.IsAttack)
+                {
+                    for (int user = 20001; user <= 20005; user++)
+                    {
+                        fish.BeOtherHit(user);
+                    }
+                    break;
+                }
+            }
+            Assert.Contains("AttackingPlayerHeads(Clone)/Head4/img_Head", game.Screen());
+
+            // A push naming the death of a fish that is already gone (here the same death again)
+            // still applies the rest: the fish it lets vanish goes. Each fish that dies plays a
+            // death effect of its own.
+            List<int> ids = FishIds(game);
+            Assert.True(ids.Count > 1, game.Tail);
+            Assembly code = ((object)fishs).GetType().Assembly;
+            object handler = System.Activator.CreateInstance(code.GetType("Talberex.Controller.Handler.Do20303Handler"), true);
+            dynamic push = System.Activator.CreateInstance(code.GetType("PBMessage.EVT"));
+            push.param_20303 = (dynamic)System.Activator.CreateInstance(code.GetType("PBMessage.EVT+evt_20303"));
+            push.param_20303.deathFishId.Add(ids[0]);
+            handler.GetType().GetMethod("Execute").Invoke(handler, new object[] { push });
+            push.param_20303.disaFishId.Add(ids[1]);
+            handler.GetType().GetMethod("Execute").Invoke(handler, new object[] { push });
+            Assert.DoesNotContain(ids[1], FishIds(game));
+            Assert.Contains("FishDieEffects/Effect2", game.Screen());
         }
     }
 
