@@ -51,9 +51,9 @@ public class Cannon : FlappyEventView, ICannon
         }
         else
         {
-            // On a miss the bullet starts 40 units ahead of the muzzle.
-            var targetPosition = transform.position + muzzleOffset + transform.forward * 40;
-            SpawnBullet(transform.forward, targetPosition);
+            // On a miss the bullet starts 40 units ahead of the muzzle, along the shot.
+            var targetPosition = transform.position + muzzleOffset + ray.direction * 40;
+            SpawnBullet(ray.direction, targetPosition);
         }
         FireEffect();
     }
