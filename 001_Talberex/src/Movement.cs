@@ -32,10 +32,13 @@ public class Movement : MonoBehaviour
             transform.LookAt(target);//朝向目标 （自转）
             transform.position += transform.forward * detla;//根据目标方向移动
             //计算当前位置和目标点的距离
-            if (Vector3.Distance(transform.position, target) <= detla && arriveCallback != null)
+            if (Vector3.Distance(transform.position, target) <= detla)
             {
                 //移动结束！触发回调      
-                arriveCallback();
+                if (arriveCallback != null)
+                {
+                    arriveCallback();
+                }
 
                 break;
             }
