@@ -22,8 +22,8 @@ public class PlayerHead : MonoBehaviour {
     public void Show(float duration = 1) {
         isUse = true;
         gameObject.SetActive(true);
+        CancelInvoke();
         if (duration > 0) {
-            CancelInvoke();
             Invoke("Hide", duration);
         }
     }
