@@ -5,6 +5,6 @@ public class TestMove : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		transform.Translate(transform.forward * Time.deltaTime);
+		transform.Translate(Vector3.forward * Time.deltaTime);
 	}
 }
