@@ -97,9 +97,7 @@ namespace Talberex.Controller.Handler
                     FlappyUIPage.ShowPage<UITipsKeyFlyAway>("Insufficientbullets");
                     Debug.Log("Insufficientbullets");
                 }
-                // The else pairs only with the auto check, so lock mode without auto shows both
-                // tips.
-                if (Guns.instance.isAuto)
+                else if (Guns.instance.isAuto)
                 {
                     PanelAuto.instance.toggleAuto.isOn = false;
                     FlappyUIPage.ShowPage<UITipsKeyFlyAway>("Insufficientbullets");
