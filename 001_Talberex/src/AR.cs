@@ -99,10 +99,10 @@ public class AR : MonoBehaviour {
             this.transform.localScale = Vector3.one;
             WebCamDevice[] devices = WebCamTexture.devices;
             for (int i = 0; i < devices.Length; i++) {
-                // The loop stops at the first front-facing device, but the texture is opened on
-                // devices[0]; with no front-facing camera nothing plays.
+                // The texture is opened on the first front-facing device; with no front-facing
+                // camera nothing plays.
                 if (devices [i].isFrontFacing) {
-                    texture = new WebCamTexture (devices [0].name, Screen.width, Screen.height, 60);
+                    texture = new WebCamTexture (devices [i].name, Screen.width, Screen.height, 60);
                     this.image.canvasRenderer.SetTexture (texture);
                     texture.Play ();
                     break;
@@ -114,5 +114,11 @@ public class AR : MonoBehaviour {
     IEnumerator Close360Tips() {
         yield return new WaitForSeconds(2);
         Tips360.SetActive(false);
+    }
+
+    void OnDestroy() {
+        if (texture != null) {
+            texture.Stop ();
+        }
     }
  }
