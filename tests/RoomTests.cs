@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -23,6 +26,17 @@ public class RoomTests
         return System.Text.RegularExpressions.Regex.Match(Flows.TextAt(game, RoomId), "[0-9]+").Value;
     }
 
+    /// <summary>Shows a page with its data, as the game's handlers do (FlappyUIPage.ShowPage).</summary>
+    private static void ShowPage(Game game, string page, object data)
+    {
+        Assembly code = game.Static("LanguageMgr", "instance").GetType().Assembly;
+        using (AssemblyLoadContext.GetLoadContext(code).EnterContextualReflection())
+        {
+            code.GetType("Flappy.UI.FlappyUIPage").GetMethods().First(m => m.Name == "ShowPage" && m.GetParameters().Length == 1)
+                .MakeGenericMethod(code.GetType(page)).Invoke(null, new[] { data });
+        }
+    }
+
     [Fact]
     public void TwoPlayersMeetInARoomThatTheOwnerSetsUp()
     {
@@ -37,6 +51,10 @@ public class RoomTests
             string room = Room(owner);
             owner.Do("click UIRoom/img_bg/btn_Controller/btn_Start");
             Assert.True(owner.WaitForScreen(Flows.Text("Twoormorepeoplecanstartthegame"), 5));
+            // A value tip meanwhile (as a quick game counts down) leaves that tip's timer on the
+            // shared coroutine host alone: it still flies away after 3 s.
+            ShowPage(owner, "UITipsValue", "3");
+            Assert.True(owner.WaitUntil(() => !owner.Screen().Contains(Flows.Text("Twoormorepeoplecanstartthegame")), 5), owner.Tail);
 
             // A number with no room gives a tip and clears the keypad.
             guest.Do("click UILobby/Lobby/btn_JoinRoom");

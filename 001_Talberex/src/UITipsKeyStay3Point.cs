@@ -13,6 +13,9 @@ public class UITipsKeyStay3Point : FlappyUIPage
 
     private MonoTools _mono = MonoTools.GetMono(true, "MonoTools");
 
+    // This tip's own dot loop on the shared MonoTools.
+    private Coroutine _add3Point;
+
     public UITipsKeyStay3Point() : base(UIType.PopUp, UIMode.DoNothing, UICollider.None)
     {
     }
@@ -27,14 +30,22 @@ public class UITipsKeyStay3Point : FlappyUIPage
     public override void Refresh()
     {
         var str = data as string;
-        _mono.StartCoroutine(IEAdd3Point(str));
+        // A new key replaces the loop of the last one.
+        if (_add3Point != null)
+        {
+            _mono.StopCoroutine(_add3Point);
+        }
+        _add3Point = _mono.StartCoroutine(IEAdd3Point(str));
     }
 
     public override void Hide()
     {
         base.Hide();
-        // Stops every coroutine on the shared MonoTools, which ends the dot loop.
-        _mono.StopAllCoroutines();
+        // Stops only the dot loop; the other coroutines on the shared MonoTools go on.
+        if (_add3Point != null)
+        {
+            _mono.StopCoroutine(_add3Point);
+        }
     }
 
     /// <summary>

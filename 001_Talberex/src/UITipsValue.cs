@@ -10,6 +10,8 @@ using Flappy.UI;
 public class UITipsValue : FlappyUIPage
 {
     private MonoTools _restltTimeMono;
+    // This tip's own timer on the shared MonoTools.
+    private Coroutine _restltTime;
     private Text _txt_Tip;
 
     public UITipsValue() : base(UIType.PopUp, UIMode.DoNothing, UICollider.None)
@@ -28,9 +30,13 @@ public class UITipsValue : FlappyUIPage
     {
         // The payload is shown as given, with no language-table lookup.
         _txt_Tip.text = data as string;
-        // Restarting the timer gives the newest value its full 2s.
-        _restltTimeMono.StopAllCoroutines();
-        _restltTimeMono.StartCoroutine(RestltTime());
+        // Restarting the timer gives the newest value its full 2s; the other coroutines on the
+        // shared MonoTools go on.
+        if (_restltTime != null)
+        {
+            _restltTimeMono.StopCoroutine(_restltTime);
+        }
+        _restltTime = _restltTimeMono.StartCoroutine(RestltTime());
     }
 
     IEnumerator RestltTime()

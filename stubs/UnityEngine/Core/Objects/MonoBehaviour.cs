@@ -53,6 +53,14 @@ namespace UnityEngine
             }
         }
 
+        public void StopCoroutine(Coroutine routine)
+        {
+            if (routine != null && routine.m_Owner == this)
+            {
+                routine.Stop();
+            }
+        }
+
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in m_Coroutines.ToArray())
