@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
@@ -79,6 +80,54 @@ public class RoomTests
             guest.Do("click UIRoom/img_bg/btn_Close");
             Assert.True(Flows.WaitUntil(() => Flows.TextAt(owner, "Seat2/Info/img_Nickname_bg/Nickname") != guestName, 10, owner, guest), owner.Tail);
             Assert.DoesNotContain("UIRoom/img_bg/btn_Close", guest.Screen());
+        }
+    }
+
+    [Fact]
+    public void AMemberWhoComesBackSeesEachSeatAsItIs()
+    {
+        using (var owner = new Game())
+        using (var third = new Game())
+        {
+            Flows.SignInAsGuest(owner);
+            Flows.SignInAsGuest(third);
+            owner.Do("click UILobby/Lobby/btn_CreateRoom");
+            Assert.True(owner.WaitUntil(() => Room(owner).Length > 0, 20), owner.Tail);
+            string room = Room(owner);
+
+            // A member takes seat 2 and a third player seat 3; then the member leaves.
+            using (var member = new Game())
+            {
+                Flows.SignInAsGuest(member);
+                member.Do("click UILobby/Lobby/btn_JoinRoom");
+                Keypad(member, room);
+                Assert.True(Flows.WaitUntil(() => Room(member) == room, 20, member, owner), member.Tail);
+                third.Do("click UILobby/Lobby/btn_JoinRoom");
+                Keypad(third, room);
+                Assert.True(Flows.WaitUntil(() => Room(third) == room, 20, third, owner, member), third.Tail);
+                member.Do("click UIRoom/img_bg/btn_Close");
+                Assert.True(Flows.WaitUntil(() => !third.Screen().Contains("Seat2/Info"), 10, third, owner, member), third.Tail);
+            }
+            string thirdName = Flows.TextAt(third, "UIUserInfo/Nickname");
+
+            // The third player signs in again on another device and is taken back into the room:
+            // seat 3 shows them, and the empty seat 2 is hidden.
+            string copy = Path.Combine(Path.GetTempPath(), "talberex-test-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(copy);
+            foreach (string file in Directory.GetFiles(third.Data))
+            {
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            }
+            using (var again = new Game(copy))
+            {
+                Flows.ToOfflineLobby(again);
+                again.Do("click UIOfflineMode/btn_Sign");
+                again.Do("toggle UISign/GameObject/Toggle on");
+                again.Do("click UISign/Guest");
+                Assert.True(again.WaitUntil(() => Room(again) == room, 40), again.Tail);
+                Assert.Equal(thirdName, Flows.TextAt(again, "Seat3/Info/img_Nickname_bg/Nickname"));
+                Assert.DoesNotContain("Seat2/Info", again.Screen());
+            }
         }
     }
 

@@ -169,7 +169,6 @@ public class UIRoom : FlappyUIPage
     public void JoinRoom(Users users, int roomid, int count, bool isAR)
     {
 
-        int number = 0;
         if (users.U1 != null)
         {
             // If seat 1's result is already marked used, the game is in progress, so the page
@@ -196,23 +195,19 @@ public class UIRoom : FlappyUIPage
                 this.btn_Start.gameObject.SetActive(false);
                 this.Tip.text = string.Format("{0}", LanguageMgr.instance.GetText("tips24"));
             }
-            number++;
         }
         // A seat with user id 0 counts as empty.
         if (users.U2 != null && users.U2.Userid != 0)
         {
             this.infoDictionary[2].Init(users.U2);
-            number++;
         }
         if (users.U3 != null && users.U3.Userid != 0)
         {
             this.infoDictionary[3].Init(users.U3);
-            number++;
         }
         if (users.U4 != null && users.U4.Userid != 0)
         {
             this.infoDictionary[4].Init(users.U4);
-            number++;
         }
         string roomID = roomid.ToString();
 
@@ -226,11 +221,15 @@ public class UIRoom : FlappyUIPage
 
         this.InitRoomSet(count, isAR);
 
-        // Hides the seats after the player count. This assumes the filled seats come first; if
-        // seat 2 is empty but seat 3 is filled, seat 3 gets hidden.
-        for (int i = number + 1; i <= this.infoDictionary.Count; i++)
+        // Hides the seats that hold no player, wherever they are: with seat 2 empty and seat 3
+        // filled, seat 2 is hidden and seat 3 stays shown.
+        for (int i = 1; i <= this.infoDictionary.Count; i++)
         {
-            this.infoDictionary[i].Hit();
+            UInfo user = i == 1 ? users.U1 : i == 2 ? users.U2 : i == 3 ? users.U3 : users.U4;
+            if (user == null || user.Userid == 0)
+            {
+                this.infoDictionary[i].Hit();
+            }
         }
     }
 
