@@ -142,9 +142,10 @@ public class UIRankList : FlappyUIPage
     /// <param name="uinfo"></param>
     public void UpdateOhersInfo(int place, UInfo uinfo)
     {
-        // Writes straight into the row for that seat number; the next UpdateRank reorders rows by
-        // wealth.
-        this.infoDictionary[place].UpdateRankInfo(uinfo);
+        // The rows are ordered by wealth, not by seat, so the new data goes into the room model at
+        // that seat and the rows are ranked again.
+        this.SetSeat(place, uinfo);
+        UpdateRank();
     }
 
     /// <summary>
@@ -153,7 +154,36 @@ public class UIRankList : FlappyUIPage
     /// <param name="place"></param>
     public void PlayerQuit(int place)
     {
-        this.infoDictionary[place].Hit();
+        // Rows are ordered by wealth, not by seat: the seat is emptied in the room model, the rows
+        // are ranked again without the quitter, and the row left over after them is hidden.
+        this.SetSeat(place, null);
+        UpdateRank();
+        for (int i = this.RoomModel.GetRoomUserCount() + 1; i <= this.infoDictionary.Count; i++)
+        {
+            this.infoDictionary[i].Hit();
+        }
+    }
+
+    /// <summary>
+    /// Puts a player (null for none) into the room model's seat of that number.
+    /// </summary>
+    void SetSeat(int place, UInfo uinfo)
+    {
+        switch (place)
+        {
+            case 1:
+                this.RoomModel.Users.U1 = uinfo;
+                break;
+            case 2:
+                this.RoomModel.Users.U2 = uinfo;
+                break;
+            case 3:
+                this.RoomModel.Users.U3 = uinfo;
+                break;
+            case 4:
+                this.RoomModel.Users.U4 = uinfo;
+                break;
+        }
     }
 
 }
