@@ -11,7 +11,7 @@ public class LanguageImage : MonoBehaviour
     [SerializeField]
     private Sprite chineseTraditionalSprite;
     /// <summary>
-    /// Subscribes on every enable without unsubscribing, so repeated enables add repeated handlers.
+    /// Subscribes on every enable; OnDisable unsubscribes again.
     /// </summary>
     void OnEnable()
     {
@@ -21,6 +21,11 @@ public class LanguageImage : MonoBehaviour
         // change.
         LanguageMgr.instance.ChangeLanguage(AppSettingInfo.systemLanguage);
     }    
+
+    void OnDisable()
+    {
+        LanguageMgr.instance.OnLanguageChange -= OnChangeLanguage;
+    }
 
     public void OnChangeLanguage(SystemLanguage systemLanguage)
     {

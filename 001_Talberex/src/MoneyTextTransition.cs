@@ -18,6 +18,14 @@ public class MoneyTextTransition : MonoBehaviour
         OnChange(AppSettingInfo.systemLanguage);
     }
 
+    void OnDisable()
+    {
+        // The handler goes with each disable (and before a destroy); the next enable adds it again.
+        if (LanguageMgr.instance)
+        {
+            LanguageMgr.instance.OnLanguageChange -= OnChange;
+        }
+    }
 
     void OnChange(SystemLanguage lan)
     {
