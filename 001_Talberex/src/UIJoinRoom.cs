@@ -40,15 +40,15 @@ public class UIJoinRoom : FlappyUIPage
     void OnButton()
     {
 
-        // An empty field shows a tip instead of joining.
-        if (inputfield.text != string.Empty)
+        // A field that holds no room number (empty, letters, or out of int range) shows a tip
+        // instead of joining.
+        int roomID;
+        if (int.TryParse(inputfield.text.Trim(), out roomID))
         {
             // Joining by number is never a quick game. The flag is stored in the model and in
             // PlayerPrefs.
             RoomModel.QuickGameFlag = false;
             PlayerPrefs.SetInt("quickGameFlag", 0);
-            // int.Parse throws on text that is not a number or is out of int range.
-            var roomID = int.Parse(inputfield.text.Trim());
 
             // The loading page is shown before dispatch so it covers the wait for the server.
             FlappyUIPage.ShowPage<UILoading>();

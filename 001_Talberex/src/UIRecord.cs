@@ -87,9 +87,9 @@ public class UIRecord : FlappyUIPage
                 Model.Page--;
                 RequestUIRecordDataSignal.Dispatch(true);
             }
-            // This is integer division before the ceiling; with 25 records and 10 per page it
-            // gives 2, so pages 0 to 2 can be reached.
-            if (arg0.y < 0 && Model.Page < Mathf.CeilToInt(Model.TotalCount / Model.Count))
+            // The last page is the page count less one: with 25 records and 10 per page pages 0
+            // to 2 can be reached, and with 20 records pages 0 and 1.
+            if (arg0.y < 0 && Model.Page < Mathf.CeilToInt((float)Model.TotalCount / Model.Count) - 1)
             {
                 getInfo = false;
                 Debug.Log("获取下一页的信息");
