@@ -80,21 +80,23 @@ public class AppPlayerData : AppBaseData
         {
             yield break;
         }
-        var www = new WWW(url);
-        // Polls once per frame until the download completes.
-        while (!www.isDone)
+        using (var www = new WWW(url))
         {
-            yield return null;
-        }
-        if (www.error == null)
-        {
-            if (HeadPicDict.ContainsKey(uinfo.Userid))
+            // Polls once per frame until the download completes.
+            while (!www.isDone)
             {
-                HeadPicDict[uinfo.Userid] = www.texture as Texture;
+                yield return null;
             }
-            else
+            if (www.error == null)
             {
-                HeadPicDict.Add(uinfo.Userid, www.texture as Texture);
+                if (HeadPicDict.ContainsKey(uinfo.Userid))
+                {
+                    HeadPicDict[uinfo.Userid] = www.texture as Texture;
+                }
+                else
+                {
+                    HeadPicDict.Add(uinfo.Userid, www.texture as Texture);
+                }
             }
         }
     }

@@ -106,13 +106,14 @@ public class PanelRecordPlayerInfo : MonoBehaviour {
         if (string.IsNullOrEmpty(headimg)) {
             yield break;
         }
-        WWW www = new WWW(headimg);
-        while (!www.isDone) {
-            yield return null;
-        }
-        // On a failed download the default texture stays as it was.
-        if (www.error == null) {
-            RawImageDictionary[index].texture = www.texture;
+        using (WWW www = new WWW(headimg)) {
+            while (!www.isDone) {
+                yield return null;
+            }
+            // On a failed download the default texture stays as it was.
+            if (www.error == null) {
+                RawImageDictionary[index].texture = www.texture;
+            }
         }
         if (RawImageDictionary.ContainsKey(index)) {
             RawImageDictionary[index].transform.localScale = Vector3.one;

@@ -32,8 +32,9 @@ public class RankInfo : MonoBehaviour {
             Hit();
         }
         // Fetch the avatar once; the flag is cleared when a download ends, so the next update
-        // fetches again.
-        if (!isGetHeadimg) {           
+        // fetches again. A hidden entry (state 3) cannot run the download, so it waits for an
+        // update while shown.
+        if (!isGetHeadimg && gameObject.activeInHierarchy) {           
             if (!string.IsNullOrEmpty(uinfo.Headimg)) {
                 StartCoroutine(GetHeadimg(uinfo.Headimg));
             } else {

@@ -23,12 +23,13 @@ public class RoomDetailedInfo : MonoBehaviour {
     }
 
     private IEnumerator GetHeadimg(string headimg) {
-        WWW www = new WWW(headimg);
-        while (!www.isDone) {
-            yield return null;
-        }
-        if (www.error == null) {
-            Headimg.texture = www.texture;
+        using (WWW www = new WWW(headimg)) {
+            while (!www.isDone) {
+                yield return null;
+            }
+            if (www.error == null) {
+                Headimg.texture = www.texture;
+            }
         }
     }
 
