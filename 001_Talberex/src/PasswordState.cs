@@ -15,10 +15,9 @@ public class PasswordState : MonoBehaviour {
     private Toggle _toggle;
     
     /// <summary>
-    /// Every enable adds another listener; each one sets the same sprite, so repeats only cost
-    /// calls.
+    /// The listener is added once, when the object is first made.
     /// </summary>
-    void OnEnable() {
+    void Awake() {
         _toggle = GetComponent<Toggle>();
         _toggle.onValueChanged.AddListener((b) => {
             if (b) {

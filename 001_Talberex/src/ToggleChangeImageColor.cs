@@ -12,7 +12,7 @@ public class ToggleChangeImageColor : MonoBehaviour
 
     private Toggle toggle;
 
-    void OnEnable()
+    void Awake()
     {
         img = GetComponent<Image>();
         toggle = GetComponent<Toggle>();

@@ -121,5 +121,7 @@ public class UILogin : FlappyUIPage
             }
         }
         PlayerPrefs.Save();
+        // The dropdown lists the kept names again, so its indexes match the queue.
+        _dropdown.options = _records.ToList();
     }
 }

@@ -10,6 +10,7 @@ public class UIRename : FlappyUIEventPage
     private InputField ipf_Name;
     private Button btn_Comfire;
     private Button btn_Close;
+    private System.IDisposable _name;
 
     public UIRename() : base(UIType.Fixed, UIMode.DoNothing, UICollider.None)
     {
@@ -28,8 +29,12 @@ public class UIRename : FlappyUIEventPage
     {
         // The data must be a StringReactiveProperty; the placeholder then follows its value.
         StringReactiveProperty name = data as StringReactiveProperty;
-        // AddTo ties the subscription to the page object; each Refresh adds one more subscription.
-        name.SubscribeToText(this.txt_Placeholder).AddTo(this.gameObject);
+        // AddTo ties the subscription to the page object; a new Refresh ends the last one first.
+        if (_name != null)
+        {
+            _name.Dispose();
+        }
+        _name = name.SubscribeToText(this.txt_Placeholder).AddTo(this.gameObject);
     }
 
     private void OnClickComfire()

@@ -10,6 +10,7 @@ using Flappy.UI;
 public class UITotalWealth : FlappyUIPage
 {
     private Text txt_Wealth;
+    private IDisposable _recordWealth;
     public UITotalWealth() : base(UIType.Normal, UIMode.DoNothing, UICollider.None) { }
 
     public override void Awake(GameObject go)
@@ -22,8 +23,12 @@ public class UITotalWealth : FlappyUIPage
     {
         SubmarineModel model = data as SubmarineModel;
         // AddTo ties the subscription to this page's GameObject, so it ends when that object is
-        // destroyed.
-        model.RecordWealth.Subscribe((wealth) => {
+        // destroyed; a new Refresh ends the last one first.
+        if (_recordWealth != null)
+        {
+            _recordWealth.Dispose();
+        }
+        _recordWealth = model.RecordWealth.Subscribe((wealth) => {
             txt_Wealth.text = IntToStringK(wealth);
         }).AddTo(this.gameObject);
     }
