@@ -167,6 +167,9 @@ public class SignInTests
                 // Found out at the first check (every 5 s) after 21 s without a message.
                 Assert.True(game.WaitForScreen(Flows.Text("networkinstability"), 35), game.Tail);
                 Assert.True(game.WaitForScreen("UITipsKeyStayCountdown/img_bg/txt_Tip", 10), game.Tail);
+                // When the countdown ends, the reconnect tip's dots go on counting up (its hiding
+                // stops only its own loop).
+                Assert.True(game.WaitForScreen(Flows.Text("Reconnectingtheserver") + "..", 25), game.Tail);
             }
             finally
             {

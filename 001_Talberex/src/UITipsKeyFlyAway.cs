@@ -10,6 +10,8 @@ using Flappy.UI;
 public class UITipsKeyFlyAway : FlappyUIPage
 {
     private MonoTools _restltTimeMono;
+    // This tip's own fly-away on the shared MonoTools.
+    private Coroutine _flyAway;
     private Text _txt_Tip;
     private Transform _tran_bg;
 
@@ -56,8 +58,12 @@ public class UITipsKeyFlyAway : FlappyUIPage
 
     public override void Hide()
     {
-        _restltTimeMono.StopAllCoroutines();
-        _restltTimeMono.StartCoroutine(IEFlyAway());
+        // Restarts only this tip's fly-away; the other coroutines on the shared MonoTools go on.
+        if (_flyAway != null)
+        {
+            _restltTimeMono.StopCoroutine(_flyAway);
+        }
+        _flyAway = _restltTimeMono.StartCoroutine(IEFlyAway());
     }
 
     IEnumerator IEFlyAway()

@@ -34,6 +34,8 @@ public class UITipsKeyStayCountdown : FlappyUIPage
     private Text _txt_Tip;
 
     private MonoTools _mono = MonoTools.GetMono(true, "MonoTools");
+    // This tip's own countdown on the shared MonoTools.
+    private Coroutine _countdown;
     public UITipsKeyStayCountdown() : base(UIType.PopUp, UIMode.DoNothing, UICollider.None)
     {
     }
@@ -52,13 +54,22 @@ public class UITipsKeyStayCountdown : FlappyUIPage
         _seconds = args.Seconds;
         _callback = args.Callback;
 
-        _mono.StartCoroutine(IECountdown(args.Key));
+        // A new countdown replaces the last one.
+        if (_countdown != null)
+        {
+            _mono.StopCoroutine(_countdown);
+        }
+        _countdown = _mono.StartCoroutine(IECountdown(args.Key));
     }
 
     public override void Hide()
     {
         base.Hide();
-        _mono.StopAllCoroutines();
+        // Stops only the countdown; the other coroutines on the shared MonoTools go on.
+        if (_countdown != null)
+        {
+            _mono.StopCoroutine(_countdown);
+        }
     }
 
     IEnumerator IECountdown(string key)

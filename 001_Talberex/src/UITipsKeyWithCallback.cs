@@ -22,6 +22,8 @@ public class ShowUITipsKeyWithCallbackArgs
 public class UITipsKeyWithCallback : FlappyUIPage
 {
     private MonoTools _restltTimeMono;
+    // This tip's own timer on the shared MonoTools.
+    private Coroutine _restltTime;
     private Text _txt_Tip;
 
     public UITipsKeyWithCallback() : base(UIType.Normal, UIMode.DoNothing, UICollider.None)
@@ -41,10 +43,13 @@ public class UITipsKeyWithCallback : FlappyUIPage
         var args = data as ShowUITipsKeyWithCallbackArgs;
         _txt_Tip.text = $"{LanguageMgr.instance.GetText(args.Key)}";
 
-        // Restarting on the shared MonoTools means a second Refresh within 2s drops the earlier
-        // callback, so only the newest one runs.
-        _restltTimeMono.StopAllCoroutines();
-        _restltTimeMono.StartCoroutine(RestltTime(args.Callback));
+        // Restarting this tip's timer means a second Refresh within 2s drops the earlier callback,
+        // so only the newest one runs; the other coroutines on the shared MonoTools go on.
+        if (_restltTime != null)
+        {
+            _restltTimeMono.StopCoroutine(_restltTime);
+        }
+        _restltTime = _restltTimeMono.StartCoroutine(RestltTime(args.Callback));
     }
 
     IEnumerator RestltTime(Action callback)
