@@ -240,6 +240,10 @@ public class OfflineTests
         using (var game = NewPlayer("\"RecordWealth\": 30500", ShortPause))
         {
             ToRound(game);
+            // Back from the background with no pause before it: no time was spent away, and the
+            // round goes on.
+            Pause(game, false);
+            Assert.DoesNotContain(Settle, game.Screen());
             game.Do("click UIGunsPage/Guns/Gun2");
             Assert.Equal("3", Flows.TextAt(game, "UIGunsPage/GunInfo/Bullet/Text"));
             Assert.Equal("30", Flows.TextAt(game, "UIGunsPage/GunInfo/Hp/Text"));

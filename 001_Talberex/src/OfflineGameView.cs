@@ -137,7 +137,8 @@ public class OfflineGameView : View
 
     /// <summary>
     /// The leave time is recorded on pause and checked on resume; a pause longer than backHomeTime
-    /// ends the game as a loss unless a level is loading.
+    /// ends the game as a loss unless a level is loading. A resume with no pause before it (as at
+    /// the start) has no leave time and ends nothing.
     /// </summary>
     private void OnApplicationPause(bool pause)
     {
@@ -147,10 +148,11 @@ public class OfflineGameView : View
         }
         else
         {
-            if ((DateTime.Now - leaveTime) > TimeSpan.FromSeconds(backHomeTime) && !Application.isLoadingLevel)
+            if (leaveTime != default(DateTime) && (DateTime.Now - leaveTime) > TimeSpan.FromSeconds(backHomeTime) && !Application.isLoadingLevel)
             {
                 OfflineGameOverSignal.Dispatch(false);
             }
+            leaveTime = default(DateTime);
         }
     }
 
