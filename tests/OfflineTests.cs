@@ -93,6 +93,36 @@ public class OfflineTests
         stubs.GetType("UnityEngine.Host", true).GetMethod("Pause").Invoke(null, new object[] { paused });
     }
 
+    /// <summary>
+    /// Where the dearest fish in view (the hardest to catch) swims on the screen ("X Y", away from
+    /// the edges), or null while none does; only a kind that keeps to its route when hit (the
+    /// others come at the glass at once), and not the treasure fish (its goods would count).
+    /// </summary>
+    private static string FishInView(Game game)
+    {
+        Assembly stubs = AssemblyLoadContext.GetLoadContext(game.Static("AppPlayerData", "uinfo").GetType().Assembly)
+            .Assemblies.First(a => a.GetName().Name == "Stubs");
+        object actor = stubs.GetType("UnityEngine.GameObject", true).GetMethod("Find").Invoke(null, new object[] { "Actors/FishsActor" });
+        object fishsActor = actor.GetType().GetMethod("GetComponent", new[] { typeof(Type) })
+            .Invoke(actor, new object[] { game.Static("AppPlayerData", "uinfo").GetType().Assembly.GetType("FishsActor", true) });
+        string at = null;
+        int dearest = 0;
+        foreach (object fish in ((System.Collections.IDictionary)fishsActor.GetType().GetField("fishDictionary").GetValue(fishsActor)).Values)
+        {
+            Func<string, object> field = name => fish.GetType().GetField(name).GetValue(fish);
+            object screen = field("ScreenPos");
+            float x = (float)screen.GetType().GetField("x").GetValue(screen), y = (float)screen.GetType().GetField("y").GetValue(screen);
+            if ((bool)field("InView") && (bool)field("isUsed") && !(bool)field("isAttack")
+                && !new[] { 1, 5, 7, 8, 9, 10, 11, 22 }.Contains((int)field("FishConfId"))
+                && x > 200 && x < 1080 && y > 150 && y < 570 && (int)field("Price") > dearest)
+            {
+                dearest = (int)field("Price");
+                at = (int)x + " " + (int)y;
+            }
+        }
+        return at;
+    }
+
     /// <summary>The settlement row of a player: its texts by path below the row.</summary>
     private static Dictionary<string, string> SettleRow(Game game, string nickname)
     {
@@ -334,6 +364,23 @@ public class OfflineTests
                 locked = game.Log.IndexOf("fire to fish", from, StringComparison.Ordinal) >= 0;
             }
             Assert.True(locked, "no fish was locked:\n" + game.Tail);
+            // A finger held on a fish locks it once: the cannon fires at it at once, and then every
+            // 0.2 seconds, not at every frame. Three fish are held for 0.15 seconds each.
+            int shots = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                string fish = null;
+                Assert.True(game.WaitUntil(() => (fish = FishInView(game)) != null, 20), "no fish in view:\n" + game.Tail);
+                int held = game.Log.Length;
+                game.Do("touch " + fish);
+                game.Wait(0.15f);
+                game.Do("release");
+                int now = Regex.Matches(game.Log.Substring(held), "fire to fish").Count;
+                Assert.True(now <= 1, now + " shots in 0.15 seconds:\n" + game.Tail);
+                shots += now;
+                game.Wait(0.3f);
+            }
+            Assert.True(shots > 0, "no shot at a held fish:\n" + game.Tail);
             // Lock off again: the slot goes, as no goods 0 are left.
             game.Do("click UIGoods/tgl_Lock");
             Assert.DoesNotContain("UIGoods/tgl_Lock", game.Screen());

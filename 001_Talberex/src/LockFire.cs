@@ -17,7 +17,8 @@ public class LockFire : BaseFireMode
 
     public override void Fire(ICannon cannon)
     {
-        if (Input.GetMouseButtonDown(0) || Input.touchCount > 0)
+        // Only a new tap locks; a finger held on a fish leaves the lock firing at its own pace.
+        if (Input.GetMouseButtonDown(0) || Input.touchCount > 0 && Input.GetTouch(Input.touchCount - 1).phase == TouchPhase.Began)
         {
             Vector3 touchPosition;
             // The editor reads the mouse, other platforms the most recent touch.
