@@ -424,4 +424,28 @@ public class OfflineTests
             Assert.Contains("\"AbnormalExit\": 1", stored);
         }
     }
+
+    /// <summary>
+    /// Job 38, driven directly: a rival that finds every fish caught waits for the next ones and
+    /// shoots them.
+    /// </summary>
+    [Fact]
+    public void ARivalWithNoFishLeftWaitsForTheNextOnes()
+    {
+        UnityEngine.Host.Reset();
+        var fishs = new Dictionary<int, List<UnityEngine.Transform>> { { 5, new List<UnityEngine.Transform>() } };
+        AIUser rival = new UnityEngine.GameObject("User2Level1").AddComponent<AIUser>();
+        rival.Init(2, 0.1f, 0, 0);
+        var shots = new List<AIAttackArgs>();
+        rival.OnRequestAttack += shots.Add;
+        rival.StartRepeatAttack(fishs);
+        UnityEngine.Host.Wait(0.3f);
+        Assert.Empty(shots);
+
+        UnityEngine.GameObject fish = new UnityEngine.GameObject("Fish");
+        fish.AddComponent<OfflineFish>().isUsed = true;
+        fishs[5].Add(fish.transform);
+        Assert.True(UnityEngine.Host.WaitUntil(() => shots.Count > 0, 2), "the rival does not shoot");
+        Assert.Same(fish.transform, shots[0].AttackTarget);
+    }
 }

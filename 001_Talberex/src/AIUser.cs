@@ -48,8 +48,12 @@ public class AIUser:MonoBehaviour
 
     protected virtual Transform FindAttackFish()
     {
-        // Picks a random config ID, then a random fish in it; an empty list retries by recursion,
-        // so this does not return while every list is empty.
+        // Picks a random config ID, then a random fish in it; an empty list retries by recursion.
+        // While every list is empty there is no fish to pick.
+        if (!_fishs.Values.Any(list => list != null && list.Count > 0))
+        {
+            return null;
+        }
         int[] ids = _fishs.Keys.ToArray();
         int randomKeyIndex = UnityEngine.Random.Range(0, ids.Length);
         int fishID = ids[randomKeyIndex];
@@ -74,6 +78,12 @@ public class AIUser:MonoBehaviour
             if (_target == null || !_targetFish.isUsed)
             {
                 _target = FindAttackFish();
+                if (_target == null)
+                {
+                    // No fish swims now; the rival looks again after the attack interval.
+                    yield return new WaitForSeconds(_attackInterval);
+                    continue;
+                }
                 _targetFish = _target.GetComponentInChildren<OfflineFish>();
                 // The attack interval is only a pause after picking a new target, not between
                 // shots.
