@@ -448,4 +448,19 @@ public class OfflineTests
         Assert.True(UnityEngine.Host.WaitUntil(() => shots.Count > 0, 2), "the rival does not shoot");
         Assert.Same(fish.transform, shots[0].AttackTarget);
     }
+
+    /// <summary>
+    /// Job 37, driven directly: a fish swims its route turned by the angle it was created with.
+    /// </summary>
+    [Fact]
+    public void AFishRouteIsTurnedByTheGivenAngle()
+    {
+        UnityEngine.Host.Reset();
+        FishRoutes routes = new UnityEngine.GameObject("Routes").AddComponent<FishRoutes>();
+        UnityEngine.GameObject route = new UnityEngine.GameObject("1");
+        route.AddComponent<SWS.PathManager>();
+        route.transform.SetParent(routes.transform);
+        routes.Init(new List<RouteItem> { new RouteItem { id = 1, r = new R() } });
+        Assert.Equal(90f, routes.GetPath(new XYZ(), new XYZ(), new XYZ(), 90, 1).transform.localEulerAngles.y, 2);
+    }
 }

@@ -27,7 +27,7 @@ public class FishRoutes : MonoBehaviour
 			routeObj.transform.GetChild(i).localEulerAngles = Vector3.zero;
 		}
 		//旋转整个线路
-		int ry = Random.Range(-360, 361);
+		int ry = rotationY;
 		routeObj.transform.localEulerAngles = new Vector3(0, ry, 0);
 		PathManager path = routeObj.GetComponent<PathManager>();
 
