@@ -8,6 +8,9 @@ public class FishRoutes : MonoBehaviour
 	private Dictionary<int, XYZ> _rotationDictionary = new Dictionary<int, XYZ>();
 	public void Init(List<RouteItem> routeList)
 	{
+		// A later Init (after FishsActor.ClearFishs) builds the routes afresh.
+		this._rotationDictionary.Clear();
+		this.routeDictionary.Clear();
 		for (int i = 0; i < routeList.Count; i++)
 		{
 			int id = routeList[i].id;

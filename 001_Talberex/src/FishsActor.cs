@@ -172,6 +172,7 @@ public class FishsActor : EventActor
         }
 
         fishObjectPool.Clear();
+        parentDictionary.Clear();
         fishDictionary.Clear();
         configDictionary.Clear();
     }
