@@ -65,6 +65,7 @@ public class OfflineFish : BaseFish
     
     public GameObject RouteObj;
     BoolReactiveProperty _isShowDetail;
+    IDisposable _isShowDetailSubscription;
     
     
     public Vector3 AttackOrigonPos;
@@ -126,9 +127,13 @@ public class OfflineFish : BaseFish
 
         SplineMove.SetPath(path);
 
-        // Each Create adds another subscription that is never disposed, so a reused fish receives
-        // the detail toggle once per spawn.
-        isShowDetail.Subscribe(show =>
+        // A reused fish drops the subscription of its last spawn, so it receives the detail toggle
+        // once.
+        if (_isShowDetailSubscription != null)
+        {
+            _isShowDetailSubscription.Dispose();
+        }
+        _isShowDetailSubscription = isShowDetail.Subscribe(show =>
         {
             SwitchDetail(show);
         });
@@ -401,7 +406,8 @@ public class OfflineFish : BaseFish
     
 
     /// <summary>
-    /// The route object is a separate GameObject, so it has to be destroyed along with the fish.
+    /// The route object is a separate GameObject, so it has to be destroyed along with the fish;
+    /// the detail toggle, which outlives the scene, lets go of the fish.
     /// </summary>
     private void OnDestroy()
     {
@@ -409,7 +415,10 @@ public class OfflineFish : BaseFish
         {
             Destroy(RouteObj);
         }
-       
+        if (_isShowDetailSubscription != null)
+        {
+            _isShowDetailSubscription.Dispose();
+        }
 
     }
 }
