@@ -31,7 +31,10 @@ public class OfflineOctopus : OfflineFish
     public override void DeathFish()
     {
         base.DeathFish();
-        attackState.StopAttack();   
+        if (attackState != null)
+        {
+            attackState.StopAttack();
+        }
         
         Handle("OctopusDeath",transform.position);
     }
