@@ -41,7 +41,8 @@ public class GoodsItem : MonoBehaviour
         info.Num.SubscribeToText(txt_Count).AddTo(this);
         // ReactiveProperty replays its current value on subscribe, so this runs once at once. Any
         // rise above the last count plays the absorb effect, and a count above zero re-shows the
-        // item.
+        // item. Only a replayed rise is skipped; a count that starts at zero replays none.
+        hasShow = info.Num.Value <= _count;
         info.Num.Subscribe(count =>
         {
             if (count > _count)
@@ -59,8 +60,8 @@ public class GoodsItem : MonoBehaviour
 
     private void ShowXiShouEffect()
     {
-        // The first call is swallowed, so the initial replayed value, which is above the starting
-        // _count of 0, plays no effect.
+        // The replayed value of Init, when it is above the last count, is swallowed, so it plays
+        // no effect.
         if (!hasShow)
         {
             hasShow = true;
