@@ -78,8 +78,8 @@ internal class FishAttackPlayerHandler : HandlerBase
 				break;
 		}
 
-		// With no bullets left the popup shows 0 and nothing is charged.
-		if(this.GameModel.RemainBullet <= 0)
+		// When the charge below does not apply (it would leave no bullet), the popup shows 0.
+		if(this.GameModel.RemainBullet - fishDecreseBullet <= 0)
 		{
 			fishDecreseBullet = 0;
 		}
