@@ -39,8 +39,10 @@ public class ARActor : EventActor
         }
         else
         {
-            // Hiding is done by scaling to zero, and the camera is stopped to release it.
+            // Hiding is done by scaling to zero, and the camera is stopped to release it; a
+            // permission prompt still pending no longer starts it.
             transform.localScale = Vector3.zero;
+            StopAllCoroutines();
             if (texture != null)
             {
                 texture.Stop();
@@ -66,6 +68,11 @@ public class ARActor : EventActor
                 // Only the first front-facing camera is used; with none, nothing is shown.
                 if (webCamDevices[i].isFrontFacing)
                 {
+                    // A camera already playing (AR switched on twice) is stopped before it is replaced.
+                    if (texture != null)
+                    {
+                        texture.Stop();
+                    }
                     texture = new WebCamTexture(webCamDevices[i].name, Screen.width, Screen.height, 60);
                     image.canvasRenderer.SetTexture(texture);
                     texture.Play();
