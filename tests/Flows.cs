@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -57,6 +60,17 @@ public static class Flows
             game.Do("click UIGameGuide/btn_Close");
         }
         game.Do("toggle UIGameOperaion/Modes/tgl_Singlehanded on");
+    }
+
+    /// <summary>Shows a page with its data, as the game's handlers and commands do (FlappyUIPage.ShowPage).</summary>
+    public static void ShowPage(Game game, string page, object data)
+    {
+        Assembly code = game.Static("LanguageMgr", "instance").GetType().Assembly;
+        using (AssemblyLoadContext.GetLoadContext(code).EnterContextualReflection())
+        {
+            code.GetType("Flappy.UI.FlappyUIPage").GetMethods().First(m => m.Name == "ShowPage" && m.GetParameters().Length == 1)
+                .MakeGenericMethod(code.GetType(page)).Invoke(null, new[] { data });
+        }
     }
 
     /// <summary>A short tap at a screen point ("X Y"): touched for a tenth of a second, then let go.</summary>

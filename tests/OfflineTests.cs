@@ -381,6 +381,17 @@ public class OfflineTests
                 game.Wait(0.3f);
             }
             Assert.True(shots > 0, "no shot at a held fish:\n" + game.Tail);
+            // A value tip shown just before a new lock still goes after its 2 seconds: the lock
+            // replaces only its own firing loop on the shared coroutine host.
+            for (int before = game.Log.Length; game.Log.IndexOf("fish is null:False", before, StringComparison.Ordinal) < 0;)
+            {
+                string fish = null;
+                Assert.True(game.WaitUntil(() => (fish = FishInView(game)) != null, 20), "no fish in view:\n" + game.Tail);
+                before = game.Log.Length;
+                Flows.ShowPage(game, "UITipsValue", "7");
+                Flows.Tap(game, fish);
+            }
+            Assert.True(game.WaitUntil(() => !game.Screen().Contains("UITipsValue/img_bg/txt_Tip"), 4), game.Tail);
             // Lock off again: the slot goes, as no goods 0 are left.
             game.Do("click UIGoods/tgl_Lock");
             Assert.DoesNotContain("UIGoods/tgl_Lock", game.Screen());

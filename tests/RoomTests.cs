@@ -1,7 +1,4 @@
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.Loader;
 using Xunit;
 
 /// <summary>
@@ -27,17 +24,6 @@ public class RoomTests
         return System.Text.RegularExpressions.Regex.Match(Flows.TextAt(game, RoomId), "[0-9]+").Value;
     }
 
-    /// <summary>Shows a page with its data, as the game's handlers do (FlappyUIPage.ShowPage).</summary>
-    private static void ShowPage(Game game, string page, object data)
-    {
-        Assembly code = game.Static("LanguageMgr", "instance").GetType().Assembly;
-        using (AssemblyLoadContext.GetLoadContext(code).EnterContextualReflection())
-        {
-            code.GetType("Flappy.UI.FlappyUIPage").GetMethods().First(m => m.Name == "ShowPage" && m.GetParameters().Length == 1)
-                .MakeGenericMethod(code.GetType(page)).Invoke(null, new[] { data });
-        }
-    }
-
     [Fact]
     public void TwoPlayersMeetInARoomThatTheOwnerSetsUp()
     {
@@ -54,7 +40,7 @@ public class RoomTests
             Assert.True(owner.WaitForScreen(Flows.Text("Twoormorepeoplecanstartthegame"), 5));
             // A value tip meanwhile (as a quick game counts down) leaves that tip's timer on the
             // shared coroutine host alone: it still flies away after 3 s.
-            ShowPage(owner, "UITipsValue", "3");
+            Flows.ShowPage(owner, "UITipsValue", "3");
             Assert.True(owner.WaitUntil(() => !owner.Screen().Contains(Flows.Text("Twoormorepeoplecanstartthegame")), 5), owner.Tail);
 
             // A number with no room gives a tip and clears the keypad.

@@ -188,27 +188,18 @@ public class SignInTests
     [Fact]
     public void TheReconnectTipStopsOnlyItsOwnDots()
     {
-        void ShowPage(Game game, string page, object data)
-        {
-            System.Reflection.Assembly code = game.Static("LanguageMgr", "instance").GetType().Assembly;
-            using (System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(code).EnterContextualReflection())
-            {
-                System.Linq.Enumerable.First(code.GetType("Flappy.UI.FlappyUIPage").GetMethods(), m => m.Name == "ShowPage" && m.GetParameters().Length == 1)
-                    .MakeGenericMethod(code.GetType(page)).Invoke(null, new[] { data });
-            }
-        }
         const string Tip = "UITipsKeyStay3Point/img_bg/txt_Tip";
         using (var game = new Game())
         {
             Flows.ToOfflineLobby(game);
-            ShowPage(game, "UITipsKeyStay3Point", "Reconnectingtheserver");
+            Flows.ShowPage(game, "UITipsKeyStay3Point", "Reconnectingtheserver");
             game.Wait(0.5f);
-            ShowPage(game, "UITipsKeyStay3Point", "networkinstability");
+            Flows.ShowPage(game, "UITipsKeyStay3Point", "networkinstability");
             Assert.False(game.WaitUntil(() => Flows.TextAt(game, Tip).StartsWith(Flows.Text("Reconnectingtheserver")), 3.5f), game.Tail);
             Assert.StartsWith(Flows.Text("networkinstability"), Flows.TextAt(game, Tip));
 
             Flows.SignInAsGuest(game);
-            ShowPage(game, "UITipsKeyStay3Point", "Reconnectingtheserver");
+            Flows.ShowPage(game, "UITipsKeyStay3Point", "Reconnectingtheserver");
             Assert.True(game.WaitUntil(() => !game.Screen().Contains(Tip), 5), game.Tail);
             game.Do("click UILobby/Lobby/btn_CreateRoom");
             Assert.True(game.WaitForScreen("UIRoom/img_bg/btn_Controller/btn_Start", 20), game.Tail);

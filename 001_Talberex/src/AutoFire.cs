@@ -20,6 +20,8 @@ public class AutoFire : BaseFireMode
     private ICannon _cannon;
 
     private MonoTools mono = MonoTools.GetMono(true, "MonoTools");
+    // This mode's own firing loop on the shared MonoTools.
+    private Coroutine autoFishing;
 
     public AutoFire(Dictionary<int, List<Transform>> fish) : base()
     {
@@ -38,9 +40,13 @@ public class AutoFire : BaseFireMode
             targetFish = GetAutoFishingTargetFish();
             if (targetFish)
             {
-                // The shared MonoTools host runs only one auto-fire loop at a time.
-                mono.StopAllCoroutines();
-                mono.StartCoroutine(IEAutoFishing());
+                // Only one auto-fire loop runs at a time; the other coroutines on the shared
+                // MonoTools go on.
+                if (autoFishing != null)
+                {
+                    mono.StopCoroutine(autoFishing);
+                }
+                autoFishing = mono.StartCoroutine(IEAutoFishing());
             }
         }
     }
@@ -113,7 +119,10 @@ public class AutoFire : BaseFireMode
         {
             _cannon.ResetCannon();
         }
-        mono.StopAllCoroutines();
+        if (autoFishing != null)
+        {
+            mono.StopCoroutine(autoFishing);
+        }
     }
 
     public override void Launch()

@@ -9,6 +9,8 @@ using Flappy.UI;
 public class LockFire : BaseFireMode
 {
     private MonoTools mono = MonoTools.GetMono(false, "MonoTools");
+    // This lock's own firing loop on the shared MonoTools.
+    private Coroutine fire;
 
     public LockFire() : base()
     {
@@ -47,9 +49,13 @@ public class LockFire : BaseFireMode
                     if (fish && fish.InView && fish.isUsed)
                     {
                         FlappyUIPage.ClosePage<UILockTips>();
-                        // A new lock replaces any earlier one.
-                        mono.StopAllCoroutines();
-                        mono.StartCoroutine(IEFire(cannon, fish));
+                        // A new lock replaces any earlier one; the other coroutines on the shared
+                        // MonoTools go on.
+                        if (fire != null)
+                        {
+                            mono.StopCoroutine(fire);
+                        }
+                        fire = mono.StartCoroutine(IEFire(cannon, fish));
                         break;
                     }
                 }
@@ -70,7 +76,10 @@ public class LockFire : BaseFireMode
     {
         FlappyUIPage.CallPageMethod<UIGoods>("SwitchSprite", 0, false);
         FlappyUIPage.ClosePage<UILockTips>();
-        mono.StopAllCoroutines();
+        if (fire != null)
+        {
+            mono.StopCoroutine(fire);
+        }
     }
 
     IEnumerator IEFire(ICannon cannon, BaseFish fish)

@@ -21,6 +21,8 @@ using Fishing.Control.Signal;
 public class RequestOfflineModeCommand : Command
 {
     static MonoTools monoTools = MonoTools.GetMono(false, "MonoTools");
+    // The join sequence running on the shared MonoTools.
+    static Coroutine joinRoom;
     [Inject]
     public SubmarineModel SubmarineModel { get; set; }
     [Inject]
@@ -63,10 +65,13 @@ public class RequestOfflineModeCommand : Command
         // Retain keeps the command alive across the join coroutine; every path of WaitJoinRoom
         // must call Release.
         Retain();
-        // Stops any earlier join sequence on the shared MonoTools so two sequences never fill the
-        // room at once.
-        monoTools.StopAllCoroutines();
-        monoTools.StartCoroutine(WaitJoinRoom());
+        // Stops any earlier join sequence so two sequences never fill the room at once; the other
+        // coroutines on the shared MonoTools go on.
+        if (joinRoom != null)
+        {
+            monoTools.StopCoroutine(joinRoom);
+        }
+        joinRoom = monoTools.StartCoroutine(WaitJoinRoom());
     }
 
     private void InitAI()
