@@ -29,8 +29,8 @@ internal class BossHitPlayerHandler : HandlerBase
     public override void Execute(object data)
     {
 		int fishDecreseBullet = 6;
-		// With no bullets left the popup shows 0 and nothing is charged.
-		if(this.GameModel.RemainBullet <= 0)
+		// When the charge below does not apply (it would leave no bullet), the popup shows 0.
+		if(this.GameModel.RemainBullet - fishDecreseBullet <= 0)
 			fishDecreseBullet = 0;
 
 		Vector3 playerPos = new Vector3(Screen.width / 2, Screen.height / 2);
