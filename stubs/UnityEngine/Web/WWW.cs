@@ -30,6 +30,11 @@ namespace UnityEngine
         {
         }
 
+        /// <summary>A POST of the bytes, with no headers of its own.</summary>
+        public WWW(string url, byte[] postData) : this(url, postData, new Dictionary<string, string>())
+        {
+        }
+
         /// <summary>A POST of the bytes with the headers (a GET when postData is null).</summary>
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {

@@ -300,7 +300,7 @@ namespace Talberex.NetWork
        
         protected virtual IEnumerator httpRequest(string url, byte[] postData, System.Action<JsonData> action)
         {
-            using WWW www = new WWW(url, postData, new Dictionary<string, string>());
+            using WWW www = new WWW(url, postData);
 
             while (!www.isDone)
             {
