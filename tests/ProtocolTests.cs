@@ -3,7 +3,7 @@ using PBMessage;
 using Xunit;
 
 /// <summary>
-/// Job 45: game-server messages go through the precompiled serializer (003_part) in the shape
+/// Job 45: game-server messages go through the precompiled serializer (PBMessageSerializer) in the shape
 /// that the server expects.
 /// </summary>
 public class ProtocolTests

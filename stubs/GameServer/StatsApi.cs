@@ -1,4 +1,4 @@
-// Stand-in for the game's stats server (004_Stats RestClient): gateway, clock and the log post,
+// Stand-in for the game's stats server (Stats.RestClient): gateway, clock and the log post,
 // checked with Authorization = md5(appKey + body). The logs it gets are kept in memory and printed.
 using System;
 using System.Collections.Generic;
