@@ -7,6 +7,70 @@ using PBMessage;
 public sealed partial class PBMessageSerializer : TypeModel
 {
     /// <summary>
+    /// Returns -1 for any type outside knownTypes, which tells the base TypeModel that this model
+    /// does not handle it.
+    /// </summary>
+    protected override int GetKeyImpl(Type type) {
+        int i; if(knownTypes.TryGetValue(type, out i)) return i; return -1;
+    }
+    /// <summary>
+    /// The key is the index that GetKeyImpl returned from knownTypes, so these cases must stay in the
+    /// same order as that table. A key with no case here writes nothing and raises no error.
+    /// </summary>
+    protected override void Serialize(int key, object value, ProtoBuf.ProtoWriter dest) {
+        switch (key) {
+            // The casts assume the key and the runtime type agree. A mismatch throws
+            // InvalidCastException here, before any byte is written.
+            case 0: Write((PBMessage.CMD)value, dest); break;
+            case 1: Write((PBMessage.CMD.cmd_10206)value, dest); break;
+            case 2: Write((PBMessage.CMD.cmd_10208)value, dest); break;
+            case 3: Write((PBMessage.CMD.cmd_10211)value, dest); break;
+            case 4: Write((PBMessage.CMD.cmd_10213)value, dest); break;
+            case 5: Write((PBMessage.CMD.cmd_10301)value, dest); break;
+            case 6: Write((PBMessage.CMD.cmd_10307)value, dest); break;
+            case 7: Write((PBMessage.CMD.cmd_10402)value, dest); break;
+            case 8: Write((PBMessage.EVT)value, dest); break;
+            case 9: Write((PBMessage.EVT.evt_20102)value, dest); break;
+            case 10: Write((PBMessage.EVT.evt_20201)value, dest); break;
+            case 11: Write((PBMessage.EVT.evt_20202)value, dest); break;
+            case 12: Write((PBMessage.EVT.evt_20204)value, dest); break;
+            case 13: Write((PBMessage.EVT.evt_20205)value, dest); break;
+            case 14: Write((PBMessage.EVT.evt_20206)value, dest); break;
+            // Nested types such as the _Fish and _UInfo messages have their own keys, so they can
+            // also be serialized as top-level values.
+            case 15: Write((PBMessage.EVT.evt_20206_Fish)value, dest); break;
+            case 16: Write((PBMessage.EVT.evt_20206_UInfo)value, dest); break;
+            case 17: Write((PBMessage.EVT.evt_20206_User)value, dest); break;
+            case 18: Write((PBMessage.EVT.evt_20207)value, dest); break;
+            case 19: Write((PBMessage.EVT.evt_20208)value, dest); break;
+            case 20: Write((PBMessage.EVT.evt_20208_Fish)value, dest); break;
+            case 21: Write((PBMessage.EVT.evt_20208_Result)value, dest); break;
+            case 22: Write((PBMessage.EVT.evt_20208_UInfo)value, dest); break;
+            case 23: Write((PBMessage.EVT.evt_20208_User)value, dest); break;
+            case 24: Write((PBMessage.EVT.evt_20209)value, dest); break;
+            case 25: Write((PBMessage.EVT.evt_20210)value, dest); break;
+            case 26: Write((PBMessage.EVT.evt_20211)value, dest); break;
+            case 27: Write((PBMessage.EVT.evt_20211_UInfo)value, dest); break;
+            case 28: Write((PBMessage.EVT.evt_20211_User)value, dest); break;
+            case 29: Write((PBMessage.EVT.evt_20212)value, dest); break;
+            case 30: Write((PBMessage.EVT.evt_20213)value, dest); break;
+            case 31: Write((PBMessage.EVT.evt_20301)value, dest); break;
+            case 32: Write((PBMessage.EVT.evt_20302)value, dest); break;
+            case 33: Write((PBMessage.EVT.evt_20303)value, dest); break;
+            case 34: Write((PBMessage.EVT.evt_20303_Fish)value, dest); break;
+            case 35: Write((PBMessage.EVT.evt_20303_FishLife)value, dest); break;
+            case 36: Write((PBMessage.EVT.evt_20304)value, dest); break;
+            case 37: Write((PBMessage.EVT.evt_20305)value, dest); break;
+            case 38: Write((PBMessage.EVT.evt_20305_UInfo)value, dest); break;
+            case 39: Write((PBMessage.EVT.evt_20306)value, dest); break;
+            case 40: Write((PBMessage.EVT.evt_20307)value, dest); break;
+            case 41: Write((PBMessage.EVT.evt_20401)value, dest); break;
+            case 42: Write((PBMessage.EVT.evt_20401_Goods)value, dest); break;
+            case 43: Write((PBMessage.EVT.evt_20402)value, dest); break;
+            case 44: Write((PBMessage.EVT.evt_XYZ)value, dest); break;
+        }
+    }
+    /// <summary>
     /// Reads one message whose type was resolved to key through knownTypes below. Each case must
     /// cast to the type registered under the same number, or the cast throws InvalidCastException.
     /// </summary>
