@@ -380,9 +380,8 @@ public sealed partial class PBMessageSerializer : TypeModel
 						SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
 						// The existing user is passed in, so a second field 3 in the stream merges
 						// into the first one rather than replacing it.
-						PBMessage.EVT.evt_20206_User read = Read(existing, reader);
+						PBMessage.EVT.evt_20206_User result = Read(existing, reader);
 						ProtoReader.EndSubItem(subItemToken, reader);
-						PBMessage.EVT.evt_20206_User result = read;
 						if (result != null)
 						{
 							obj.user = result;
@@ -407,13 +406,12 @@ public sealed partial class PBMessageSerializer : TypeModel
 						fieldNumber = reader.FieldNumber;
 						do
 						{
-							List<PBMessage.EVT.evt_20206_Fish> target = list;
 							SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
 							// Each fish is always read into a fresh instance, because default is
 							// passed. Repeated entries therefore never merge into one another.
 							PBMessage.EVT.evt_20206_Fish item = Read(default(PBMessage.EVT.evt_20206_Fish), reader);
 							ProtoReader.EndSubItem(subItemToken, reader);
-							target.Add(item);
+							list.Add(item);
 						} while (reader.TryReadFieldHeader(fieldNumber));
 						continue;
 					}
@@ -549,9 +547,8 @@ public sealed partial class PBMessageSerializer : TypeModel
 						}
 						PBMessage.EVT.evt_XYZ existing = obj.postion;
 						SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-						PBMessage.EVT.evt_XYZ read = Read(existing, reader);
+						PBMessage.EVT.evt_XYZ result = Read(existing, reader);
 						ProtoReader.EndSubItem(subItemToken, reader);
-						PBMessage.EVT.evt_XYZ result = read;
 						if (result != null)
 						{
 							obj.postion = result;
@@ -568,9 +565,8 @@ public sealed partial class PBMessageSerializer : TypeModel
 						}
 						PBMessage.EVT.evt_XYZ existing = obj.rotation;
 						SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-						PBMessage.EVT.evt_XYZ read = Read(existing, reader);
+						PBMessage.EVT.evt_XYZ result = Read(existing, reader);
 						ProtoReader.EndSubItem(subItemToken, reader);
-						PBMessage.EVT.evt_XYZ result = read;
 						if (result != null)
 						{
 							obj.rotation = result;
@@ -587,9 +583,8 @@ public sealed partial class PBMessageSerializer : TypeModel
 						}
 						PBMessage.EVT.evt_XYZ existing = obj.scale;
 						SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-						PBMessage.EVT.evt_XYZ read = Read(existing, reader);
+						PBMessage.EVT.evt_XYZ result = Read(existing, reader);
 						ProtoReader.EndSubItem(subItemToken, reader);
-						PBMessage.EVT.evt_XYZ result = read;
 						if (result != null)
 						{
 							obj.scale = result;
@@ -859,9 +854,8 @@ public sealed partial class PBMessageSerializer : TypeModel
 						}
 						PBMessage.EVT.evt_20206_UInfo existing = obj.u1;
 						SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-						PBMessage.EVT.evt_20206_UInfo read = Read(existing, reader);
+						PBMessage.EVT.evt_20206_UInfo result = Read(existing, reader);
 						ProtoReader.EndSubItem(subItemToken, reader);
-						PBMessage.EVT.evt_20206_UInfo result = read;
 						if (result != null)
 						{
 							obj.u1 = result;
@@ -878,9 +872,8 @@ public sealed partial class PBMessageSerializer : TypeModel
 						}
 						PBMessage.EVT.evt_20206_UInfo existing = obj.u2;
 						SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-						PBMessage.EVT.evt_20206_UInfo read = Read(existing, reader);
+						PBMessage.EVT.evt_20206_UInfo result = Read(existing, reader);
 						ProtoReader.EndSubItem(subItemToken, reader);
-						PBMessage.EVT.evt_20206_UInfo result = read;
 						if (result != null)
 						{
 							obj.u2 = result;
@@ -897,9 +890,8 @@ public sealed partial class PBMessageSerializer : TypeModel
 						}
 						PBMessage.EVT.evt_20206_UInfo existing = obj.u3;
 						SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-						PBMessage.EVT.evt_20206_UInfo read = Read(existing, reader);
+						PBMessage.EVT.evt_20206_UInfo result = Read(existing, reader);
 						ProtoReader.EndSubItem(subItemToken, reader);
-						PBMessage.EVT.evt_20206_UInfo result = read;
 						if (result != null)
 						{
 							obj.u3 = result;
@@ -916,9 +908,8 @@ public sealed partial class PBMessageSerializer : TypeModel
 						}
 						PBMessage.EVT.evt_20206_UInfo existing = obj.u4;
 						SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-						PBMessage.EVT.evt_20206_UInfo read = Read(existing, reader);
+						PBMessage.EVT.evt_20206_UInfo result = Read(existing, reader);
 						ProtoReader.EndSubItem(subItemToken, reader);
-						PBMessage.EVT.evt_20206_UInfo result = read;
 						if (result != null)
 						{
 							obj.u4 = result;

@@ -30,7 +30,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 				// Unknown fields are stored on the message instead of being skipped.
 				// AppendExtensionData on write emits them again, so a round trip keeps fields this
 				// code does not know.
-				reader.AppendExtensionData((ProtoBuf.IExtensible)message );
+				reader.AppendExtensionData(message );
 				continue;
 		}
 
@@ -216,7 +216,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 					message = new PBMessage.EVT.evt_20208();
 					ProtoBuf.ProtoReader.NoteObject(message, reader );
 				}
-				reader.AppendExtensionData((ProtoBuf.IExtensible)message );
+				reader.AppendExtensionData(message );
 				continue;
 		}
 
@@ -381,7 +381,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 					message = new PBMessage.EVT.evt_20208_Fish();
 					ProtoBuf.ProtoReader.NoteObject(message, reader );
 				}
-				reader.AppendExtensionData((ProtoBuf.IExtensible)message );
+				reader.AppendExtensionData(message );
 				continue;
 		}
 
@@ -456,7 +456,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 					message = new PBMessage.EVT.evt_20208_Result();
 					ProtoBuf.ProtoReader.NoteObject(message, reader );
 				}
-				reader.AppendExtensionData((ProtoBuf.IExtensible)message );
+				reader.AppendExtensionData(message );
 				continue;
 		}
 
@@ -611,7 +611,7 @@ public sealed partial class PBMessageSerializer : TypeModel {
 					message = new PBMessage.EVT.evt_20208_UInfo();
 					ProtoBuf.ProtoReader.NoteObject(message, reader );
 				}
-				reader.AppendExtensionData((ProtoBuf.IExtensible)message );
+				reader.AppendExtensionData(message );
 				continue;
 		}
 

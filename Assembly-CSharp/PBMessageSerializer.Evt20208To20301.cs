@@ -10,13 +10,13 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 	/// </summary>
 	private static global::PBMessage.EVT.evt_20208_User Read(global::PBMessage.EVT.evt_20208_User message, global::ProtoBuf.ProtoReader protoReader)
 	{
-		int num;
+		int fieldNumber;
 		// ReadFieldHeader returns zero or less at the end of the current message or sub-item,
 		// which ends the loop. The same field number may appear more than once, and the later
 		// value wins for scalars.
-		while ((num = protoReader.ReadFieldHeader()) > 0)
+		while ((fieldNumber = protoReader.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (fieldNumber == 1)
 			{
 				if (message == null)
 				{
@@ -30,19 +30,18 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 				// The existing u1 is passed in, so a repeated field 1 merges into the same UInfo
 				// instead of replacing it. This follows protobuf's merge rule for embedded
 				// messages.
-				global::PBMessage.EVT.evt_20208_UInfo evt_20208_UInfo = Read(message.u1, protoReader);
+				global::PBMessage.EVT.evt_20208_UInfo u1 = Read(message.u1, protoReader);
 				global::ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
-				global::PBMessage.EVT.evt_20208_UInfo value;
 				// The nested Read never returns null, so this check always passes. It still keeps
 				// an existing slot from being overwritten with null.
-				if ((value = evt_20208_UInfo) != null)
+				if (u1 != null)
 				{
-					message.u1 = value;
+					message.u1 = u1;
 				}
 			}
 			else
 			{
-				if (num == 2)
+				if (fieldNumber == 2)
 				{
 					if (message == null)
 					{
@@ -50,17 +49,16 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 						global::ProtoBuf.ProtoReader.NoteObject(message, protoReader);
 					}
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(protoReader);
-					global::PBMessage.EVT.evt_20208_UInfo evt_20208_UInfo2 = Read(message.u2, protoReader);
+					global::PBMessage.EVT.evt_20208_UInfo u2 = Read(message.u2, protoReader);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
-					global::PBMessage.EVT.evt_20208_UInfo value;
-					if ((value = evt_20208_UInfo2) != null)
+					if (u2 != null)
 					{
-						message.u2 = value;
+						message.u2 = u2;
 					}
 				}
 				else
 				{
-					if (num == 3)
+					if (fieldNumber == 3)
 					{
 						if (message == null)
 						{
@@ -68,17 +66,16 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 							global::ProtoBuf.ProtoReader.NoteObject(message, protoReader);
 						}
 						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(protoReader);
-						global::PBMessage.EVT.evt_20208_UInfo evt_20208_UInfo3 = Read(message.u3, protoReader);
+						global::PBMessage.EVT.evt_20208_UInfo u3 = Read(message.u3, protoReader);
 						global::ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
-						global::PBMessage.EVT.evt_20208_UInfo value;
-						if ((value = evt_20208_UInfo3) != null)
+						if (u3 != null)
 						{
-							message.u3 = value;
+							message.u3 = u3;
 						}
 					}
 					else
 					{
-						if (num == 4)
+						if (fieldNumber == 4)
 						{
 							if (message == null)
 							{
@@ -86,12 +83,11 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 								global::ProtoBuf.ProtoReader.NoteObject(message, protoReader);
 							}
 							global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(protoReader);
-							global::PBMessage.EVT.evt_20208_UInfo evt_20208_UInfo4 = Read(message.u4, protoReader);
+							global::PBMessage.EVT.evt_20208_UInfo u4 = Read(message.u4, protoReader);
 							global::ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
-							global::PBMessage.EVT.evt_20208_UInfo value;
-							if ((value = evt_20208_UInfo4) != null)
+							if (u4 != null)
 							{
-								message.u4 = value;
+								message.u4 = u4;
 							}
 						}
 						else
@@ -144,10 +140,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 	/// </summary>
 	private static global::PBMessage.EVT.evt_20209 Read(global::PBMessage.EVT.evt_20209 message, global::ProtoBuf.ProtoReader protoReader)
 	{
-		int num;
-		while ((num = protoReader.ReadFieldHeader()) > 0)
+		int fieldNumber;
+		while ((fieldNumber = protoReader.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (fieldNumber == 1)
 			{
 				if (message == null)
 				{
@@ -194,10 +190,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 	/// </summary>
 	private static global::PBMessage.EVT.evt_20210 Read(global::PBMessage.EVT.evt_20210 message, global::ProtoBuf.ProtoReader protoReader)
 	{
-		int num;
-		while ((num = protoReader.ReadFieldHeader()) > 0)
+		int fieldNumber;
+		while ((fieldNumber = protoReader.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (fieldNumber == 1)
 			{
 				if (message == null)
 				{
@@ -250,11 +246,11 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 		}
 		// A date of 0 is not sent at all. For example, date = 0 adds no bytes, while date = 5 adds
 		// two: the header byte and the value byte.
-		int num = message.date;
-		if (num != 0)
+		int fieldNumber = message.date;
+		if (fieldNumber != 0)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, protoWriter);
-			global::ProtoBuf.ProtoWriter.WriteInt32(num, protoWriter);
+			global::ProtoBuf.ProtoWriter.WriteInt32(fieldNumber, protoWriter);
 		}
 		int consuming = message.consuming;
 		if (consuming != 0)
@@ -276,10 +272,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 	/// </summary>
 	private static global::PBMessage.EVT.evt_20211 Read(global::PBMessage.EVT.evt_20211 message, global::ProtoBuf.ProtoReader protoReader)
 	{
-		int num;
-		while ((num = protoReader.ReadFieldHeader()) > 0)
+		int fieldNumber;
+		while ((fieldNumber = protoReader.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (fieldNumber == 1)
 			{
 				if (message == null)
 				{
@@ -290,7 +286,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			}
 			else
 			{
-				if (num == 2)
+				if (fieldNumber == 2)
 				{
 					if (message == null)
 					{
@@ -300,17 +296,16 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(protoReader);
 					// Passing the current user merges a repeated field 2 into the existing object
 					// instead of replacing it.
-					global::PBMessage.EVT.evt_20211_User evt_20211_User = PBMessageSerializer.Read(message.user, protoReader);
+					global::PBMessage.EVT.evt_20211_User user = PBMessageSerializer.Read(message.user, protoReader);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
-					global::PBMessage.EVT.evt_20211_User value;
-					if ((value = evt_20211_User) != null)
+					if (user != null)
 					{
-						message.user = value;
+						message.user = user;
 					}
 				}
 				else
 				{
-					if (num == 3)
+					if (fieldNumber == 3)
 					{
 						if (message == null)
 						{
@@ -321,7 +316,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 					}
 					else
 					{
-						if (num == 4)
+						if (fieldNumber == 4)
 						{
 							if (message == null)
 							{
@@ -332,7 +327,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 						}
 						else
 						{
-							if (num == 5)
+							if (fieldNumber == 5)
 							{
 								if (message == null)
 								{
@@ -421,10 +416,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 	/// </summary>
 	private static global::PBMessage.EVT.evt_20211_UInfo Read(global::PBMessage.EVT.evt_20211_UInfo message, global::ProtoBuf.ProtoReader protoReader)
 	{
-		int num;
-		while ((num = protoReader.ReadFieldHeader()) > 0)
+		int fieldNumber;
+		while ((fieldNumber = protoReader.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (fieldNumber == 1)
 			{
 				if (message == null)
 				{
@@ -435,7 +430,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			}
 			else
 			{
-				if (num == 2)
+				if (fieldNumber == 2)
 				{
 					if (message == null)
 					{
@@ -446,7 +441,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 				}
 				else
 				{
-					if (num == 3)
+					if (fieldNumber == 3)
 					{
 						if (message == null)
 						{
@@ -457,7 +452,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 					}
 					else
 					{
-						if (num == 4)
+						if (fieldNumber == 4)
 						{
 							if (message == null)
 							{
@@ -468,7 +463,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 						}
 						else
 						{
-							if (num == 5)
+							if (fieldNumber == 5)
 							{
 								if (message == null)
 								{
@@ -479,7 +474,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 							}
 							else
 							{
-								if (num == 6)
+								if (fieldNumber == 6)
 								{
 									if (message == null)
 									{
@@ -490,7 +485,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 								}
 								else
 								{
-									if (num == 7)
+									if (fieldNumber == 7)
 									{
 										if (message == null)
 										{
@@ -505,7 +500,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 										// branches. It is assigned before each use and never read
 										// across branches.
 										string text;
-										if (num == 8)
+										if (fieldNumber == 8)
 										{
 											if (message == null)
 											{
@@ -513,18 +508,17 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 												global::ProtoBuf.ProtoReader.NoteObject(message, protoReader);
 											}
 											text = protoReader.ReadString();
-											string value;
 											// A decoded string is assigned only when it is
 											// non-null. A missing or null read leaves the current
 											// value untouched.
-											if ((value = text) != null)
+											if (text != null)
 											{
-												message.nickname = value;
+												message.nickname = text;
 											}
 										}
 										else
 										{
-											if (num == 9)
+											if (fieldNumber == 9)
 											{
 												if (message == null)
 												{
@@ -532,10 +526,9 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 													global::ProtoBuf.ProtoReader.NoteObject(message, protoReader);
 												}
 												text = protoReader.ReadString();
-												string value;
-												if ((value = text) != null)
+												if (text != null)
 												{
-													message.headimg = value;
+													message.headimg = text;
 												}
 											}
 											else
@@ -615,10 +608,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 	/// </summary>
 	private static global::PBMessage.EVT.evt_20211_User Read(global::PBMessage.EVT.evt_20211_User message, global::ProtoBuf.ProtoReader protoReader)
 	{
-		int num;
-		while ((num = protoReader.ReadFieldHeader()) > 0)
+		int fieldNumber;
+		while ((fieldNumber = protoReader.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (fieldNumber == 1)
 			{
 				if (message == null)
 				{
@@ -626,17 +619,16 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 					global::ProtoBuf.ProtoReader.NoteObject(message, protoReader);
 				}
 				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(protoReader);
-				global::PBMessage.EVT.evt_20211_UInfo evt_20211_UInfo = PBMessageSerializer.Read(message.u1, protoReader);
+				global::PBMessage.EVT.evt_20211_UInfo u1 = PBMessageSerializer.Read(message.u1, protoReader);
 				global::ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
-				global::PBMessage.EVT.evt_20211_UInfo value;
-				if ((value = evt_20211_UInfo) != null)
+				if (u1 != null)
 				{
-					message.u1 = value;
+					message.u1 = u1;
 				}
 			}
 			else
 			{
-				if (num == 2)
+				if (fieldNumber == 2)
 				{
 					if (message == null)
 					{
@@ -644,17 +636,16 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 						global::ProtoBuf.ProtoReader.NoteObject(message, protoReader);
 					}
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(protoReader);
-					global::PBMessage.EVT.evt_20211_UInfo evt_20211_UInfo2 = PBMessageSerializer.Read(message.u2, protoReader);
+					global::PBMessage.EVT.evt_20211_UInfo u2 = PBMessageSerializer.Read(message.u2, protoReader);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
-					global::PBMessage.EVT.evt_20211_UInfo value;
-					if ((value = evt_20211_UInfo2) != null)
+					if (u2 != null)
 					{
-						message.u2 = value;
+						message.u2 = u2;
 					}
 				}
 				else
 				{
-					if (num == 3)
+					if (fieldNumber == 3)
 					{
 						if (message == null)
 						{
@@ -662,17 +653,16 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 							global::ProtoBuf.ProtoReader.NoteObject(message, protoReader);
 						}
 						global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(protoReader);
-						global::PBMessage.EVT.evt_20211_UInfo evt_20211_UInfo3 = PBMessageSerializer.Read(message.u3, protoReader);
+						global::PBMessage.EVT.evt_20211_UInfo u3 = PBMessageSerializer.Read(message.u3, protoReader);
 						global::ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
-						global::PBMessage.EVT.evt_20211_UInfo value;
-						if ((value = evt_20211_UInfo3) != null)
+						if (u3 != null)
 						{
-							message.u3 = value;
+							message.u3 = u3;
 						}
 					}
 					else
 					{
-						if (num == 4)
+						if (fieldNumber == 4)
 						{
 							if (message == null)
 							{
@@ -680,12 +670,11 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 								global::ProtoBuf.ProtoReader.NoteObject(message, protoReader);
 							}
 							global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(protoReader);
-							global::PBMessage.EVT.evt_20211_UInfo evt_20211_UInfo4 = PBMessageSerializer.Read(message.u4, protoReader);
+							global::PBMessage.EVT.evt_20211_UInfo u4 = PBMessageSerializer.Read(message.u4, protoReader);
 							global::ProtoBuf.ProtoReader.EndSubItem(token, protoReader);
-							global::PBMessage.EVT.evt_20211_UInfo value;
-							if ((value = evt_20211_UInfo4) != null)
+							if (u4 != null)
 							{
-								message.u4 = value;
+								message.u4 = u4;
 							}
 						}
 						else
@@ -727,10 +716,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 	/// </summary>
 	private static global::PBMessage.EVT.evt_20212 Read(global::PBMessage.EVT.evt_20212 message, global::ProtoBuf.ProtoReader protoReader)
 	{
-		int num;
-		while ((num = protoReader.ReadFieldHeader()) > 0)
+		int fieldNumber;
+		while ((fieldNumber = protoReader.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (fieldNumber == 1)
 			{
 				if (message == null)
 				{
@@ -788,10 +777,10 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 	/// </summary>
 	private static global::PBMessage.EVT.evt_20213 Read(global::PBMessage.EVT.evt_20213 message, global::ProtoBuf.ProtoReader protoReader)
 	{
-		int num;
-		while ((num = protoReader.ReadFieldHeader()) > 0)
+		int fieldNumber;
+		while ((fieldNumber = protoReader.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (fieldNumber == 1)
 			{
 				if (message == null)
 				{
@@ -802,7 +791,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 			}
 			else
 			{
-				if (num == 2)
+				if (fieldNumber == 2)
 				{
 					if (message == null)
 					{
@@ -813,7 +802,7 @@ public sealed partial class PBMessageSerializer : global::ProtoBuf.Meta.TypeMode
 				}
 				else
 				{
-					if (num == 3)
+					if (fieldNumber == 3)
 					{
 						if (message == null)
 						{

@@ -72,9 +72,9 @@ public sealed partial class PBMessageSerializer : TypeModel
 		// Only the exact type is accepted; a derived type would need its own field layout, so
 		// ThrowUnexpectedSubtype rejects it rather than silently dropping the subclass's extra
 		// members.
-		if (((object)instance).GetType() != typeof(evt_20302))
+		if (instance.GetType() != typeof(evt_20302))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20302), ((object)instance).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20302), instance.GetType());
 		}
 		int value = instance.userid;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
@@ -134,9 +134,9 @@ public sealed partial class PBMessageSerializer : TypeModel
 
 	private static void Write(evt_20303 instance, ProtoWriter writer)
 	{
-		if (((object)instance).GetType() != typeof(evt_20303))
+		if (instance.GetType() != typeof(evt_20303))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20303), ((object)instance).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20303), instance.GetType());
 		}
 		// A null list writes nothing, the same as an empty list; a reader cannot tell them apart
 		// and leaves the list null if no element arrives.
@@ -197,11 +197,10 @@ public sealed partial class PBMessageSerializer : TypeModel
 					// New elements are appended to any list already on the instance, so reading
 					// into a populated object merges rather than replaces. The list is never
 					// assigned back to instance.addFish here.
-					List<evt_20303_Fish> list = instance.addFish ?? new List<evt_20303_Fish>();
+					List<evt_20303_Fish> addFish = instance.addFish ?? new List<evt_20303_Fish>();
 					int fieldNumber2 = reader.FieldNumber;
 					do
 					{
-						List<evt_20303_Fish> obj = list;
 						// Every StartSubItem needs a matching EndSubItem, even when the child has
 						// no fields, or the reader's position is left inside the sub-item.
 						SubItemToken token = ProtoReader.StartSubItem(reader);
@@ -209,7 +208,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 						// share state.
 						evt_20303_Fish item = PBMessageSerializer.Read((evt_20303_Fish)null, reader);
 						ProtoReader.EndSubItem(token, reader);
-						obj.Add(item);
+						addFish.Add(item);
 					}
 					while (reader.TryReadFieldHeader(fieldNumber2));
 					break;
@@ -217,7 +216,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 				case 2:
 				{
 					if (instance == null) { var inst = new evt_20303(); ProtoReader.NoteObject(inst, reader); instance = inst; }
-					List<int> list2 = instance.deathFishId ?? new List<int>();
+					List<int> deathFishId = instance.deathFishId ?? new List<int>();
 					// Repeated ints are accepted in both encodings: one Variant per element, or a
 					// single length-delimited packed block. Writers here always emit the unpacked
 					// form, but the reader must still take packed input.
@@ -226,7 +225,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 						int fieldNumber3 = reader.FieldNumber;
 						do
 						{
-							list2.Add(reader.ReadInt32());
+							deathFishId.Add(reader.ReadInt32());
 						}
 						while (reader.TryReadFieldHeader(fieldNumber3));
 					}
@@ -237,7 +236,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 						// stops at that boundary, and an empty block adds nothing to the list.
 						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 						{
-							list2.Add(reader.ReadInt32());
+							deathFishId.Add(reader.ReadInt32());
 						}
 						ProtoReader.EndSubItem(token2, reader);
 					}
@@ -246,13 +245,13 @@ public sealed partial class PBMessageSerializer : TypeModel
 				case 3:
 				{
 					if (instance == null) { var inst = new evt_20303(); ProtoReader.NoteObject(inst, reader); instance = inst; }
-					List<int> list3 = instance.disaFishId ?? new List<int>();
+					List<int> disaFishId = instance.disaFishId ?? new List<int>();
 					if (reader.WireType != WireType.String)
 					{
 						int fieldNumber4 = reader.FieldNumber;
 						do
 						{
-							list3.Add(reader.ReadInt32());
+							disaFishId.Add(reader.ReadInt32());
 						}
 						while (reader.TryReadFieldHeader(fieldNumber4));
 					}
@@ -261,7 +260,7 @@ public sealed partial class PBMessageSerializer : TypeModel
 						SubItemToken token3 = ProtoReader.StartSubItem(reader);
 						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 						{
-							list3.Add(reader.ReadInt32());
+							disaFishId.Add(reader.ReadInt32());
 						}
 						ProtoReader.EndSubItem(token3, reader);
 					}
@@ -270,15 +269,14 @@ public sealed partial class PBMessageSerializer : TypeModel
 				case 4:
 				{
 					if (instance == null) { var inst = new evt_20303(); ProtoReader.NoteObject(inst, reader); instance = inst; }
-					List<evt_20303_FishLife> list4 = instance.updateFish ?? new List<evt_20303_FishLife>();
+					List<evt_20303_FishLife> updateFish = instance.updateFish ?? new List<evt_20303_FishLife>();
 					int fieldNumber5 = reader.FieldNumber;
 					do
 					{
-						List<evt_20303_FishLife> obj2 = list4;
 						SubItemToken token4 = ProtoReader.StartSubItem(reader);
-						evt_20303_FishLife item2 = PBMessageSerializer.Read((evt_20303_FishLife)null, reader);
+						evt_20303_FishLife item = PBMessageSerializer.Read((evt_20303_FishLife)null, reader);
 						ProtoReader.EndSubItem(token4, reader);
-						obj2.Add(item2);
+						updateFish.Add(item);
 					}
 					while (reader.TryReadFieldHeader(fieldNumber5));
 					break;
@@ -297,9 +295,9 @@ public sealed partial class PBMessageSerializer : TypeModel
 
 	private static void Write(evt_20303_Fish instance, ProtoWriter writer)
 	{
-		if (((object)instance).GetType() != typeof(evt_20303_Fish))
+		if (instance.GetType() != typeof(evt_20303_Fish))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20303_Fish), ((object)instance).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20303_Fish), instance.GetType());
 		}
 		int value = instance.fishConfId;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
@@ -368,14 +366,13 @@ public sealed partial class PBMessageSerializer : TypeModel
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// The current postion is passed in so an existing evt_XYZ is filled in place;
 					// a repeated field 3 merges into it rather than replacing it.
-					evt_XYZ result = PBMessageSerializer.Read(instance.postion, reader);
+					evt_XYZ postion = PBMessageSerializer.Read(instance.postion, reader);
 					ProtoReader.EndSubItem(token, reader);
-					evt_XYZ val = result;
 					// Only a non-null result is assigned, so a null from the nested reader leaves
 					// any earlier value intact.
-					if (val != null)
+					if (postion != null)
 					{
-						instance.postion = val;
+						instance.postion = postion;
 					}
 					break;
 				}
@@ -383,12 +380,11 @@ public sealed partial class PBMessageSerializer : TypeModel
 				{
 					if (instance == null) { var inst = new evt_20303_Fish(); ProtoReader.NoteObject(inst, reader); instance = inst; }
 					SubItemToken token2 = ProtoReader.StartSubItem(reader);
-					evt_XYZ result2 = PBMessageSerializer.Read(instance.rotation, reader);
+					evt_XYZ rotation = PBMessageSerializer.Read(instance.rotation, reader);
 					ProtoReader.EndSubItem(token2, reader);
-					evt_XYZ val2 = result2;
-					if (val2 != null)
+					if (rotation != null)
 					{
-						instance.rotation = val2;
+						instance.rotation = rotation;
 					}
 					break;
 				}
@@ -396,12 +392,11 @@ public sealed partial class PBMessageSerializer : TypeModel
 				{
 					if (instance == null) { var inst = new evt_20303_Fish(); ProtoReader.NoteObject(inst, reader); instance = inst; }
 					SubItemToken token3 = ProtoReader.StartSubItem(reader);
-					evt_XYZ result3 = PBMessageSerializer.Read(instance.scale, reader);
+					evt_XYZ scale = PBMessageSerializer.Read(instance.scale, reader);
 					ProtoReader.EndSubItem(token3, reader);
-					evt_XYZ val3 = result3;
-					if (val3 != null)
+					if (scale != null)
 					{
-						instance.scale = val3;
+						instance.scale = scale;
 					}
 					break;
 				}
@@ -435,9 +430,9 @@ public sealed partial class PBMessageSerializer : TypeModel
 
 	private static void Write(evt_20303_FishLife instance, ProtoWriter writer)
 	{
-		if (((object)instance).GetType() != typeof(evt_20303_FishLife))
+		if (instance.GetType() != typeof(evt_20303_FishLife))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20303_FishLife), ((object)instance).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20303_FishLife), instance.GetType());
 		}
 		int value = instance.fishId;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
@@ -477,9 +472,9 @@ public sealed partial class PBMessageSerializer : TypeModel
 
 	private static void Write(evt_20304 instance, ProtoWriter writer)
 	{
-		if (((object)instance).GetType() != typeof(evt_20304))
+		if (instance.GetType() != typeof(evt_20304))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20304), ((object)instance).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20304), instance.GetType());
 		}
 		int value = instance.surplus;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
@@ -519,9 +514,9 @@ public sealed partial class PBMessageSerializer : TypeModel
 
 	private static void Write(evt_20305 instance, ProtoWriter writer)
 	{
-		if (((object)instance).GetType() != typeof(evt_20305))
+		if (instance.GetType() != typeof(evt_20305))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20305), ((object)instance).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(evt_20305), instance.GetType());
 		}
 		int value = instance.consuming;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
@@ -556,14 +551,14 @@ public sealed partial class PBMessageSerializer : TypeModel
 			Write(instance.u4, writer);
 			ProtoWriter.EndSubItem(token4, writer);
 		}
-		int num = instance.nextRoomid;
+		int nextRoomid = instance.nextRoomid;
 		// nextRoomid is the only scalar in these writers that is skipped at zero, so a reader sees
 		// an absent field 6 and must treat it as 0; every other int field is written even when it
 		// is 0.
-		if (num != 0)
+		if (nextRoomid != 0)
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
-			ProtoWriter.WriteInt32(num, writer);
+			ProtoWriter.WriteInt32(nextRoomid, writer);
 		}
 		ProtoWriter.AppendExtensionData(instance, writer);
 	}

@@ -80,7 +80,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
               // round trip. This lets newer senders add fields without breaking this reader.
               default: {
                   if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PBMessage.EVT.evt_20305(), reader);
-                  reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                  reader.AppendExtensionData(obj);
                   break;
               }
           }
@@ -98,40 +98,40 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
       // Only the exact type is accepted. A subclass could carry members this writer would silently
       // drop, so it throws instead.
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20305_UInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20305_UInfo), obj.GetType());
-      int tmp0 = obj.userid;
+      int userid = obj.userid;
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
-      int tmp1 = obj.state;
+      ProtoBuf.ProtoWriter.WriteInt32(userid, writer);
+      int state = obj.state;
       ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
-      int tmp2 = obj.wealth;
+      ProtoBuf.ProtoWriter.WriteInt32(state, writer);
+      int wealth = obj.wealth;
       ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
-      int tmp3 = obj.bullet;
+      ProtoBuf.ProtoWriter.WriteInt32(wealth, writer);
+      int bullet = obj.bullet;
       ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp3, writer);
-      int tmp4 = obj.score;
+      ProtoBuf.ProtoWriter.WriteInt32(bullet, writer);
+      int score = obj.score;
       ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp4, writer);
-      int tmp5 = obj.scoreTotal;
+      ProtoBuf.ProtoWriter.WriteInt32(score, writer);
+      int scoreTotal = obj.scoreTotal;
       ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp5, writer);
-      string tmp6 = obj.nickname;
+      ProtoBuf.ProtoWriter.WriteInt32(scoreTotal, writer);
+      string nickname = obj.nickname;
       // Null and empty nicknames are both omitted. The reader then never assigns the field, so it
       // keeps whatever a new instance holds, and the two cases cannot be told apart after a round
       // trip.
-      if(tmp6 != null && tmp6 != "") {
+      if(nickname != null && nickname != "") {
           ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, writer);
-          ProtoBuf.ProtoWriter.WriteString(tmp6, writer);
+          ProtoBuf.ProtoWriter.WriteString(nickname, writer);
       }
-      string tmp7 = obj.headimg;
-      if(tmp7 != null && tmp7 != "") {
+      string headimg = obj.headimg;
+      if(headimg != null && headimg != "") {
           ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, writer);
-          ProtoBuf.ProtoWriter.WriteString(tmp7, writer);
+          ProtoBuf.ProtoWriter.WriteString(headimg, writer);
       }
       // Preserved unknown fields are re-emitted after the known ones. Protobuf readers do not
       // depend on field order, so this placement is harmless.
-      ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+      ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
   }
   /// <summary>
   /// Called both for the top-level UInfo key and for the nested u1 to u4 of evt_20305, so a change
@@ -191,7 +191,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
               }
               default: {
                   if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PBMessage.EVT.evt_20305_UInfo(), reader);
-                  reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                  reader.AppendExtensionData(obj);
                   break;
               }
           }
@@ -204,16 +204,16 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   /// </summary>
   static void Write(PBMessage.EVT.evt_20306 obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20306)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20306), obj.GetType());
-      int tmp0 = obj.userid;
+      int userid = obj.userid;
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
-      int tmp1 = obj.fishId;
+      ProtoBuf.ProtoWriter.WriteInt32(userid, writer);
+      int fishId = obj.fishId;
       ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
-      bool tmp2 = obj.capture;
+      ProtoBuf.ProtoWriter.WriteInt32(fishId, writer);
+      bool capture = obj.capture;
       ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteBoolean(tmp2, writer);
-      ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+      ProtoBuf.ProtoWriter.WriteBoolean(capture, writer);
+      ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
   }
   static PBMessage.EVT.evt_20306 Read(PBMessage.EVT.evt_20306 obj, ProtoBuf.ProtoReader reader) {
       int fieldNumber;
@@ -239,7 +239,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
               }
               default: {
                   if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PBMessage.EVT.evt_20306(), reader);
-                  reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                  reader.AppendExtensionData(obj);
                   break;
               }
           }
@@ -249,15 +249,15 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   }
   static void Write(PBMessage.EVT.evt_20307 obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20307)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20307), obj.GetType());
-      int tmp0 = obj.userid;
+      int userid = obj.userid;
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
+      ProtoBuf.ProtoWriter.WriteInt32(userid, writer);
       // Rotation goes out as a plain int32 varint, not zigzag. A value of 90 takes one byte, but
       // any negative value is sign-extended and takes ten bytes.
-      int tmp1 = obj.rotation;
+      int rotation = obj.rotation;
       ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
-      ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+      ProtoBuf.ProtoWriter.WriteInt32(rotation, writer);
+      ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
   }
   static PBMessage.EVT.evt_20307 Read(PBMessage.EVT.evt_20307 obj, ProtoBuf.ProtoReader reader) {
       int fieldNumber;
@@ -277,7 +277,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
               }
               default: {
                   if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PBMessage.EVT.evt_20307(), reader);
-                  reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                  reader.AppendExtensionData(obj);
                   break;
               }
           }
@@ -287,23 +287,23 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   }
   static void Write(PBMessage.EVT.evt_20401 obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20401)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20401), obj.GetType());
-      int tmp0 = obj.stats;
+      int stats = obj.stats;
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
+      ProtoBuf.ProtoWriter.WriteInt32(stats, writer);
       // Each Goods is written as its own length-delimited field 2 record, not as a packed block. A
       // null list and an empty list both write nothing, so a reader cannot distinguish them.
-      List<PBMessage.EVT.evt_20401_Goods> tmp1 = obj.goods;
-      if (tmp1 != null) {
-          foreach(PBMessage.EVT.evt_20401_Goods tmp2 in tmp1) {
+      List<PBMessage.EVT.evt_20401_Goods> goods = obj.goods;
+      if (goods != null) {
+          foreach(PBMessage.EVT.evt_20401_Goods item in goods) {
               ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
               // StartSubItem reserves the length prefix, and EndSubItem fills it in once the
               // item's size is known. The two calls must stay paired around Write.
-              ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(tmp2, writer);
-              Write(tmp2, writer);
+              ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+              Write(item, writer);
               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
           }
       }
-      ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+      ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
   }
   static PBMessage.EVT.evt_20401 Read(PBMessage.EVT.evt_20401 obj, ProtoBuf.ProtoReader reader) {
       int fieldNumber;
@@ -339,7 +339,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
               }
               default: {
                   if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PBMessage.EVT.evt_20401(), reader);
-                  reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                  reader.AppendExtensionData(obj);
                   break;
               }
           }
@@ -353,28 +353,28 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   /// </summary>
   static void Write(PBMessage.EVT.evt_20401_Goods obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20401_Goods)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20401_Goods), obj.GetType());
-      int tmp0 = obj.no;
+      int no = obj.no;
       // When no is 0 nothing is sent, so on read the field keeps the new instance's initial value.
-      if(tmp0 != default(int)) {
+      if(no != default(int)) {
           ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-          ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
+          ProtoBuf.ProtoWriter.WriteInt32(no, writer);
       }
-      int tmp1 = obj.num;
-      if(tmp1 != default(int)) {
+      int num = obj.num;
+      if(num != default(int)) {
           ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-          ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
+          ProtoBuf.ProtoWriter.WriteInt32(num, writer);
       }
-      int tmp2 = obj.total;
-      if(tmp2 != default(int)) {
+      int total = obj.total;
+      if(total != default(int)) {
           ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-          ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
+          ProtoBuf.ProtoWriter.WriteInt32(total, writer);
       }
-      int tmp3 = obj.limit;
-      if(tmp3 != default(int)) {
+      int limit = obj.limit;
+      if(limit != default(int)) {
           ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-          ProtoBuf.ProtoWriter.WriteInt32(tmp3, writer);
+          ProtoBuf.ProtoWriter.WriteInt32(limit, writer);
       }
-      ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+      ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
   }
   /// <summary>
   /// Fields absent from the wire are never assigned here, which matters because Write skips every
@@ -410,7 +410,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
               }
               default: {
                   if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PBMessage.EVT.evt_20401_Goods(), reader);
-                  reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                  reader.AppendExtensionData(obj);
                   break;
               }
           }
@@ -420,10 +420,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   }
   static void Write(PBMessage.EVT.evt_20402 obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_20402)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20402), obj.GetType());
-      int tmp0 = obj.stats;
+      int stats = obj.stats;
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
-      ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+      ProtoBuf.ProtoWriter.WriteInt32(stats, writer);
+      ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
   }
   static PBMessage.EVT.evt_20402 Read(PBMessage.EVT.evt_20402 obj, ProtoBuf.ProtoReader reader) {
       int fieldNumber;
@@ -437,7 +437,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
               }
               default: {
                   if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PBMessage.EVT.evt_20402(), reader);
-                  reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                  reader.AppendExtensionData(obj);
                   break;
               }
           }
@@ -451,16 +451,16 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
   /// </summary>
   static void Write(PBMessage.EVT.evt_XYZ obj, ProtoBuf.ProtoWriter writer) {
       if (obj.GetType() != typeof(PBMessage.EVT.evt_XYZ)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_XYZ), obj.GetType());
-      int tmp0 = obj.x;
+      int x = obj.x;
       ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp0, writer);
-      int tmp1 = obj.y;
+      ProtoBuf.ProtoWriter.WriteInt32(x, writer);
+      int y = obj.y;
       ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp1, writer);
-      int tmp2 = obj.z;
+      ProtoBuf.ProtoWriter.WriteInt32(y, writer);
+      int z = obj.z;
       ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-      ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
-      ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)obj, writer);
+      ProtoBuf.ProtoWriter.WriteInt32(z, writer);
+      ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
   }
   static PBMessage.EVT.evt_XYZ Read(PBMessage.EVT.evt_XYZ obj, ProtoBuf.ProtoReader reader) {
       int fieldNumber;
@@ -486,7 +486,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
               }
               default: {
                   if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new PBMessage.EVT.evt_XYZ(), reader);
-                  reader.AppendExtensionData((ProtoBuf.IExtensible)obj);
+                  reader.AppendExtensionData(obj);
                   break;
               }
           }

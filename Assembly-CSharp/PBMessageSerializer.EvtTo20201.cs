@@ -15,7 +15,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if(value.GetType() != typeof(PBMessage.EVT)) ThrowUnexpectedSubtype(typeof(PBMessage.EVT), value.GetType());
         // evt
         {
-            global::System.Int32 val = (global::System.Int32)value.evt;
+            global::System.Int32 val = value.evt;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             // WriteInt32 sign-extends negative numbers to 64 bits before varint encoding. A
             // negative value therefore always costs 10 bytes, while a value from 0 to 127 costs 1.
@@ -23,27 +23,27 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         }
         // code
         {
-            global::System.Int32 val = (global::System.Int32)value.code;
+            global::System.Int32 val = value.code;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         // servicetime
         if (value.servicetime != null)
         {
-            global::System.String val = (global::System.String)value.servicetime;
+            global::System.String val = value.servicetime;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.ProtoWriter.WriteString(val, writer);
         }
         // clienttime
-        if (value.clienttime != null && value.clienttime != (global::System.String)"")
+        if (value.clienttime != null && value.clienttime != "")
         {
-            global::System.String val = (global::System.String)value.clienttime;
+            global::System.String val = value.clienttime;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.ProtoWriter.WriteString(val, writer);
         }
         // uniqueid
         {
-            global::System.Int32 val = (global::System.Int32)value.uniqueid;
+            global::System.Int32 val = value.uniqueid;
             // A uniqueid of 0 is omitted from the output. On read the field is then never
             // assigned, so 0 and "not sent" cannot be told apart on the wire.
             if(val != default(global::System.Int32))
@@ -270,7 +270,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                     }
                     // evt
                     {
-                        global::System.Int32 val = (global::System.Int32)reader.ReadInt32();
+                        global::System.Int32 val = reader.ReadInt32();
                         value.evt = val;
                     }
                     break;
@@ -284,7 +284,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                     }
                     // code
                     {
-                        global::System.Int32 val = (global::System.Int32)reader.ReadInt32();
+                        global::System.Int32 val = reader.ReadInt32();
                         value.code = val;
                     }
                     break;
@@ -300,7 +300,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                     {
                         // A null from ReadString leaves the existing value untouched instead of
                         // clearing it.
-                        global::System.String val = (global::System.String)reader.ReadString();
+                        global::System.String val = reader.ReadString();
                         if(val != null) value.servicetime = val;
                     }
                     break;
@@ -314,7 +314,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                     }
                     // clienttime
                     {
-                        global::System.String val = (global::System.String)reader.ReadString();
+                        global::System.String val = reader.ReadString();
                         if(val != null) value.clienttime = val;
                     }
                     break;
@@ -328,7 +328,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                     }
                     // uniqueid
                     {
-                        global::System.Int32 val = (global::System.Int32)reader.ReadInt32();
+                        global::System.Int32 val = reader.ReadInt32();
                         value.uniqueid = val;
                     }
                     break;
@@ -768,7 +768,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if(value.GetType() != typeof(PBMessage.EVT.evt_20102)) ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20102), value.GetType());
         // stats
         {
-            global::System.Int32 val = (global::System.Int32)value.stats;
+            global::System.Int32 val = value.stats;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
@@ -792,7 +792,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                     }
                     // stats
                     {
-                        global::System.Int32 val = (global::System.Int32)reader.ReadInt32();
+                        global::System.Int32 val = reader.ReadInt32();
                         value.stats = val;
                     }
                     break;
@@ -825,19 +825,19 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         if(value.GetType() != typeof(PBMessage.EVT.evt_20201)) ThrowUnexpectedSubtype(typeof(PBMessage.EVT.evt_20201), value.GetType());
         // userid
         {
-            global::System.Int32 val = (global::System.Int32)value.userid;
+            global::System.Int32 val = value.userid;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         // place
         {
-            global::System.Int32 val = (global::System.Int32)value.place;
+            global::System.Int32 val = value.place;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, writer);
         }
         // master
         {
-            global::System.Int32 val = (global::System.Int32)value.master;
+            global::System.Int32 val = value.master;
             // A master value of 0 is omitted, and a reader that sees no field 3 leaves master
             // unassigned. Only non-zero values actually travel.
             if(val != default(global::System.Int32))
@@ -847,16 +847,16 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             }
         }
         // nickname
-        if (value.nickname != null && value.nickname != (global::System.String)"")
+        if (value.nickname != null && value.nickname != "")
         {
-            global::System.String val = (global::System.String)value.nickname;
+            global::System.String val = value.nickname;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.ProtoWriter.WriteString(val, writer);
         }
         // headimg
-        if (value.headimg != null && value.headimg != (global::System.String)"")
+        if (value.headimg != null && value.headimg != "")
         {
-            global::System.String val = (global::System.String)value.headimg;
+            global::System.String val = value.headimg;
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
             global::ProtoBuf.ProtoWriter.WriteString(val, writer);
         }
