@@ -12,7 +12,7 @@ namespace Stats
 {
     internal class RestClient : IDisposable
     {
-        private readonly Timer Time;
+        private readonly Timer timer;
 
         internal RestClient(int appId, string appKey, string devNo, string gateway, string baseUrl, string version)
         {
@@ -29,9 +29,9 @@ namespace Stats
 
             // WS连接时间稍微滞后于http，这里Timestamp先设置小1分钟
             Timestamp = (DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000 - 60000;
-            Time = new Timer(200); // set up the timer 
-            Time.AutoReset = true;
-            Time.Elapsed += (sender, e) => { Interlocked.Add(ref timestamp, 200); };
+            timer = new Timer(200); // set up the timer 
+            timer.AutoReset = true;
+            timer.Elapsed += (sender, e) => { Interlocked.Add(ref timestamp, 200); };
         }
 
         private int AppId { get; }
@@ -86,7 +86,7 @@ namespace Stats
                     Debug.LogErrorFormat("GetIdleServer is error - {0},{1}", url, request.error);
                     action(false);
 
-                    Time.Start();
+                    timer.Start();
                 }
                 else
                 {
@@ -99,15 +99,15 @@ namespace Stats
 
                     action(true);
 
-                    Time.Start();
+                    timer.Start();
                 }
             }
         }
 
         public void Dispose()
         {
-            Time.Stop();
-            Time.Dispose();
+            timer.Stop();
+            timer.Dispose();
         }
 
         private IEnumerator GetIdleServer()
@@ -158,10 +158,10 @@ namespace Stats
                     var outVo = JsonUtility.FromJson<GetTimestampOutVo>(request.downloadHandler.text);
                     var endTime = (DateTime.Now.ToUniversalTime().Ticks - 621355968000000000) / 10000;
 
-                    var ss = long.Parse(outVo.timestamp) - (endTime - long.Parse(outVo.starttime)) / 2;
+                    var current = long.Parse(outVo.timestamp) - (endTime - long.Parse(outVo.starttime)) / 2;
 
-                    Debug.LogFormat("GetTimestamp is ok - {0}", ss);
-                    Timestamp = ss;
+                    Debug.LogFormat("GetTimestamp is ok - {0}", current);
+                    Timestamp = current;
                 }
             }
         }

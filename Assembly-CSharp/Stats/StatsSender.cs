@@ -225,8 +225,8 @@ namespace Stats
                 str.Append(line);
             }
 
-            string str2 = string.Format("{0}_{1}_{2}", str.ToString(), AppId, AppKey);
-            string md5 = StatsUtils.Md5(str2);
+            string signText = string.Format("{0}_{1}_{2}", str.ToString(), AppId, AppKey);
+            string md5 = StatsUtils.Md5(signText);
             if (sign != md5)
             {
                 Debug.LogErrorFormat("StatsSender checkFile fail - sign is error");
@@ -244,8 +244,8 @@ namespace Stats
                 str.Append(line);
             }
 
-            string str2 = string.Format("{0}_{1}_{2}", str.ToString(), AppId, AppKey);
-            var sign = StatsUtils.Md5(str2);
+            string signText = string.Format("{0}_{1}_{2}", str.ToString(), AppId, AppKey);
+            var sign = StatsUtils.Md5(signText);
             File.WriteAllText(SignFilePath, sign);
         }
     }
