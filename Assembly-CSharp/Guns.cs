@@ -16,7 +16,7 @@ public class Guns : FlappyEventView
 
     private float far;//相机的视角长度
     private RaycastHit hit;//射线投射命中对象
-    private Ray r;
+    private Ray ray;
 
     private Transform currentGunTransform;//炮台Body的transform
     private Transform currentGunBody;//炮台Body的transform
@@ -61,12 +61,12 @@ public class Guns : FlappyEventView
     /// </summary>
     public void Init()//初始化炮台
     {
-        int num = 0;
+        int childIndex = 0;
         foreach (var item in GameConfig.Bullet_Dictionary)
         {
             if (!gunDictionary.ContainsKey(item.Key))
             {
-                Transform gunTransform = transform.GetChild(num++).transform;//获取炮台transform
+                Transform gunTransform = transform.GetChild(childIndex++).transform;//获取炮台transform
                 Transform gunBody = gunTransform.GetChild(0).transform;//获取炮台GunBody的transform
                 Transform gunPoint = gunBody.GetChild(0).transform;//获取炮口的transform
                 Gun gun = gunTransform.GetComponent<Gun>();//炮台上的gun脚本
@@ -114,8 +114,8 @@ public class Guns : FlappyEventView
             currentGunBody.LookAt(EndPoint);//炮台看向射线点（这一步的目的是调整射击方向）
             // Zeroes roll after LookAt so the barrel does not tilt around its own axis.
             currentGunBody.localRotation = Quaternion.Euler(new Vector3(currentGunBody.localEulerAngles.x, currentGunBody.localEulerAngles.y, 0));
-            r = new Ray(currentGunPoint.position, currentGunPoint.forward);//根据射线发射点的position和forward初始化r
-            if (Physics.Raycast(r, out hit))//检测是否命中
+            ray = new Ray(currentGunPoint.position, currentGunPoint.forward);//根据射线发射点的position和forward初始化r
+            if (Physics.Raycast(ray, out hit))//检测是否命中
             {
                 if (hit.collider.transform.tag.Equals("fish"))//如果物体的碰撞体是鱼
                     hit.collider.transform.GetComponent<Fish>().BeHit(hit.point);//调用命中的鱼的BeHit方法，传进去的参数是射线在碰撞器上的点
@@ -301,28 +301,28 @@ public class Guns : FlappyEventView
     /// </summary>
     private bool CheckRemain(int remain)
     {
-        int num = 0;
+        int left = 0;
         switch (bulletId)
         {
             case 1:
-                num = remain - 1;
+                left = remain - 1;
                 break;
             case 2:
-                num = remain - 3;
+                left = remain - 3;
                 break;
             case 3:
-                num = remain - 3;
+                left = remain - 3;
                 break;
             case 4:
-                num = remain - 3;
+                left = remain - 3;
                 break;
             case 5:
-                num = remain - 5;
+                left = remain - 5;
                 break;
             default:
                 break;
         }
 
-        return num >= 0;
+        return left >= 0;
     }
 }
