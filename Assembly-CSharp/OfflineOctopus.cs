@@ -9,14 +9,14 @@ using SWS;
 public class OfflineOctopus : OfflineFish
 {
     private BossAttackState attackState;
-    public override void Create(int Speed, int TotalLifeValue, int Price, int FishId, int FishLife, PathManager path,
+    public override void Create(int speed, int totalLifeValue, int price, int fishId, int fishLife, PathManager path,
         float BirthTime, BoolReactiveProperty isShowDetail, StateID state, Transition transition)
     {
         // AddTo ties the timer to this object, so a boss destroyed before 30 seconds never runs
         // base.Create. The given state and transition are ignored in favour of Init.
         Observable.Timer(TimeSpan.FromSeconds(30)).Subscribe(_ =>
         {
-            base.Create(Speed, TotalLifeValue, Price, FishId, FishLife, path, BirthTime,isShowDetail,StateID.Init, Transition.Init);
+            base.Create(speed, totalLifeValue, price, fishId, fishLife, path, BirthTime,isShowDetail,StateID.Init, Transition.Init);
             attackState = GetComponentInChildren<BossAttackState>();
             attackState.StopAttack();
 
