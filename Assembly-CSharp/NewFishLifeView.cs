@@ -14,7 +14,7 @@ public class NewFishLifeView : ReuseableObject
     /// <summary>
     /// 血条的trigger,这个触发器用来读取血量信
     /// </summary>
-    private Transform Fish;
+    private Transform fishTransform;
     /// <summary>
     ///血量 
     /// </summary>
@@ -39,7 +39,7 @@ public class NewFishLifeView : ReuseableObject
     /// </summary>
     public override void BeforeHideObject()
     {
-        Fish = null;
+        fishTransform = null;
         fish = null;
         Hide();
     }
@@ -55,7 +55,7 @@ public class NewFishLifeView : ReuseableObject
     void Update()
     {
         // Floats 30 units above the fish's screen position while it is bound.
-        if (Fish != null && fish != null)
+        if (fishTransform != null && fish != null)
             transform.position = fish.ScreenPos + new Vector3(0, 30, 0);
     }
 
@@ -64,7 +64,7 @@ public class NewFishLifeView : ReuseableObject
     /// </summary>
     public void Init(Transform  trigger, float life)     //初始化
     {
-        Fish = trigger;
+        fishTransform = trigger;
         fish = trigger.GetComponentInChildren<OfflineFish>();
     }
 

@@ -16,13 +16,13 @@ public class NewFishPriceView : ReuseableObject
     /// <summary>
     /// 当前鱼的位置
     /// </summary>
-    private Transform Fish;
+    private Transform fishTransform;
     private OfflineFish fish;
     private bool isShowPrice;
 
     void Update()
     {
-        if (Fish != null && fish != null)
+        if (fishTransform != null && fish != null)
             transform.position = fish.ScreenPos + new Vector3(0, 30, 0);
     }
 
@@ -48,14 +48,14 @@ public class NewFishPriceView : ReuseableObject
     /// <summary>
     /// BeforeGetObject must have run first, since it fills PriceText.
     /// </summary>
-    public void Init(Transform trigger, int Price1, bool isShowDetails)
+    public void Init(Transform trigger, int price, bool isShowDetails)
     {
-        Fish = trigger;
+        fishTransform = trigger;
         fish = trigger.GetComponentInChildren<OfflineFish>();
         SwitchInfo(isShowDetails);
 
         // N0 adds group separators and no decimals, e.g. 12500 becomes 12,500 in an en-US culture.
-        PriceText.text = string.Format("{0:N0}", Price1);
+        PriceText.text = string.Format("{0:N0}", price);
     }
 
     public override void BeforeGetObject()
@@ -66,7 +66,7 @@ public class NewFishPriceView : ReuseableObject
 
     public override void BeforeHideObject()
     {
-        Fish = null;
+        fishTransform = null;
         fish = null;
         SwitchInfo(false);
     }
