@@ -23,14 +23,12 @@ public class GoodsModel
 
         var goodInfo_Cannon = new GoodsInfo();
         goodInfo_Cannon.No = 0;
-        int goodInfo_Cannon_num = PlayerPrefs.GetInt(GoodsKey + goodInfo_Cannon.No, 0);
-        goodInfo_Cannon.Num.Value = goodInfo_Cannon_num;
+        goodInfo_Cannon.Num.Value = PlayerPrefs.GetInt(GoodsKey + goodInfo_Cannon.No, 0);
         AddGoodsInfo(goodInfo_Cannon.No, goodInfo_Cannon);
 
         var goodInfo_skill = new GoodsInfo();
         goodInfo_skill.No = 1;
-        int goodInfo_Skill_num = PlayerPrefs.GetInt(GoodsKey + goodInfo_skill.No, 0);
-        goodInfo_skill.Num.Value = goodInfo_Skill_num;
+        goodInfo_skill.Num.Value = PlayerPrefs.GetInt(GoodsKey + goodInfo_skill.No, 0);
         AddGoodsInfo(goodInfo_skill.No, goodInfo_skill);
 
         // A UniRx ReactiveProperty emits its current value on subscribe, so Save already runs here

@@ -13,7 +13,6 @@ public class LoadSceneService
     /// </summary>
     public void AsyncLoadScene(string sceneName)
     {
-        AsyncOperation op = SceneManager.LoadSceneAsync(sceneName);
-        FlappyUIPage.ShowPage<UILoadScene>(op);
+        FlappyUIPage.ShowPage<UILoadScene>(SceneManager.LoadSceneAsync(sceneName));
     }
 }

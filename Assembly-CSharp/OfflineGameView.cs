@@ -105,8 +105,7 @@ public class OfflineGameView : View
         // added.
         OfflineGameStartSignal.Dispatch();
 
-        float soundValue = PlayerPrefs.GetFloat("SceneSoundVolume", 1.0f);
-        ChangeSceneAudoSource(soundValue);
+        ChangeSceneAudoSource(PlayerPrefs.GetFloat("SceneSoundVolume", 1.0f));
 
         // An SfxFlag of 0 means scene sound is on.
         var sceneSound = AppSettingInfo.SfxFlag == 0 ? true : false;
