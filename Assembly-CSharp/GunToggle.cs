@@ -5,8 +5,8 @@ public class GunToggle : MonoBehaviour
 {
     private Toggle toggle;//Toggle组件
     private Image image;//Image组件
-    private Color color0;//颜色0
-    private Color color1;//颜色1
+    private Color unselectedColor;//颜色0
+    private Color selectedColor;//颜色1
     public int ID;//子弹Id
     private Vector3 TriggerPosition;//触发的的位置（图片）
     private Vector3 originalPosition;//原始位置（图片）
@@ -19,9 +19,9 @@ public class GunToggle : MonoBehaviour
         image = transform.GetComponent<Image>();//获取Image组件
         toggle = transform.GetComponent<Toggle>();//获取Toggle组件
         toggle.onValueChanged.AddListener(OnToggle);
-        color1 = new Color(1, 1, 1, 1);//设置颜色为纯白
+        selectedColor = new Color(1, 1, 1, 1);//设置颜色为纯白
         // Half-transparent white marks an unselected gun.
-        color0 = new Color(1, 1, 1, 0.5f);//不透明 不是纯白 为了更好看
+        unselectedColor = new Color(1, 1, 1, 0.5f);//不透明 不是纯白 为了更好看
         if (toggle.isOn)//如果Toggle组件的isOn属性为true（是否选取）
         {
             TriggerPosition = transform.localPosition;//设置触发坐标为原始坐标
@@ -42,13 +42,13 @@ public class GunToggle : MonoBehaviour
     {
         if (isOn)//如果Toggle组件的isOn属性为true（是否选取）
         {
-            image.color = color1;//Image的颜色复制为颜色1
+            image.color = selectedColor;//Image的颜色复制为颜色1
             transform.localPosition = TriggerPosition;//Toggle组件的位置赋值为触发位置（上调了15单位）
             GunIndex.instance.OnClick(ID);//调动GunIndex的OnClick方法 参数是子弹Id
         }
         else
         {
-            image.color = color0;//Image的颜色复制为颜色0
+            image.color = unselectedColor;//Image的颜色复制为颜色0
             transform.localPosition = originalPosition;//Toggle组件的位置赋值为原始位置（下调了15单位）
         }
     }
