@@ -24,12 +24,12 @@ public class HttpHandlerMgr
 
     public void Handle(string evt, int stats)
     {
-        IHandler _httpHandler = _httpHandlerFactory.Create(evt, string.Empty, string.Empty, "Handler");
-        if (_httpHandler != null)
+        IHandler handler = _httpHandlerFactory.Create(evt, string.Empty, string.Empty, "Handler");
+        if (handler != null)
         {
 
-            _httpHandler.Execute(stats);
-            _httpHandler.Reset();
+            handler.Execute(stats);
+            handler.Reset();
 
         }
     }
