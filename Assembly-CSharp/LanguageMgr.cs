@@ -78,8 +78,8 @@ public class LanguageMgr : MonoBehaviour
 		// Each entry in Languages needs a Key and a column named after the enum, e.g.
 		// "ChineseSimplified".
 		TextAsset TextAsset = Resources.Load<TextAsset>("3DFishingLocalization");
-		var json1 = JsonMapper.ToObject(TextAsset.ToString());
-		JsonData json = json1["Languages"];
+		var localization = JsonMapper.ToObject(TextAsset.ToString());
+		JsonData json = localization["Languages"];
 		LanguageDictionary.Clear();
 		var languageKey = language.ToString();
 
