@@ -24,16 +24,16 @@ namespace Talberex.Controller.Handler
 		{
 			UnityEngine.Debug.Log("CreateRoomResult");
 			var param = data as EVT;
-			var PCBroadcast_1_SevicesPart_2_CreateDeleteRoomPart_1_CreateRoom = param.param_20206;
+			var result = param.param_20206;
 			// param_20206 is read without a null check, so data must be an EVT holding this
 			// message.
-			switch (PCBroadcast_1_SevicesPart_2_CreateDeleteRoomPart_1_CreateRoom.status)
+			switch (result.status)
 			{
 				case 0:	
 					
 					UnityEngine.Debug.Log("创建成功");
 					
-					HandleStaus0(PCBroadcast_1_SevicesPart_2_CreateDeleteRoomPart_1_CreateRoom);
+					HandleStaus0(result);
 					break;
 				case 1:
 					UnityEngine.Debug.Log("珍珠不足");
