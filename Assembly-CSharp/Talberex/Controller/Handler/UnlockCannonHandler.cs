@@ -30,12 +30,11 @@ namespace Talberex.Controller.Handler
             }
 
             // Each cannon has one bit, e.g. index 3 sets 8; OR keeps earlier unlocks.
-            int NewWealth=1<<index;
+            int unlockData=1<<index;
 
-            int data1=SubmarineModel.UnlockData;
-            NewWealth |=data1;
+            unlockData |=SubmarineModel.UnlockData;
 
-            SubmarineModel.UnlockData = NewWealth;
+            SubmarineModel.UnlockData = unlockData;
 
             // Coins are taken only after the price check above, so the balance never goes below
             // zero here.
