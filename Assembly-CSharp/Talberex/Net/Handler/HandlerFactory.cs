@@ -27,16 +27,13 @@ namespace Talberex.Net.Handler
             string fullname = prefix + evtID + postfix;
             int pos = fullname.LastIndexOf('.');
             string name = pos == -1 ? fullname : fullname.Substring(pos + 1);
-            string path = _handlerNamespace + ".";
-            string args = ("" + name + handlerStr + "," + _handlerAssembly);
-            string className = path + args;
+            string className = _handlerNamespace + "." + name + handlerStr + "," + _handlerAssembly;
            
             // One instance per class name is created and then reused. Whatever ReflectionUtil
             // returns is stored, a null included, so a name is looked up only once.
             if (!_handlers.ContainsKey(className))
             {
-                T tempHandler = ReflectionUtil.Create<T>(className);
-                _handlers.Add(className, tempHandler);
+                _handlers.Add(className, ReflectionUtil.Create<T>(className));
             }
             return _handlers[className];
         }
