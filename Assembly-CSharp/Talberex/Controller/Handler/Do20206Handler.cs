@@ -96,8 +96,7 @@ namespace Talberex.Controller.Handler
 			AppPlayerData.uinfo = RoomModel.Users.U1;
 				
 			
-			var fishInfoList = param.fish.ToFishInfo();
-			RoomModel.InitFishs(fishInfoList);
+			RoomModel.InitFishs(param.fish.ToFishInfo());
 			// initBullet is stored before fishing starts, so a quick game sees the new value.
 			GameConfig.initBullet = param.initBullet;
 			

@@ -89,8 +89,7 @@ namespace Talberex.Controller.Handler
 
             // The fish list is initialised before any scene change, so the game scene finds the
             // fish already in the model.
-            List<FishInfo> fisIinfos = param.list.ToFishInfo();
-            RoomModel.InitFishs(fisIinfos);
+            RoomModel.InitFishs(param.list.ToFishInfo());
 
             GameConfig.initBullet = param.initBullet;
             int count = param.count; //总局数 
