@@ -88,8 +88,7 @@ namespace Talberex.NetWork
         /// <returns>The10 time stamp.</returns>
         public virtual int Get10TimeStamp()
         {
-            int timestamp10 = (int)(timestamp / 1000);
-            return timestamp10;
+            return (int)(timestamp / 1000);
         }
         public virtual string Get13TimeStamp()
         {

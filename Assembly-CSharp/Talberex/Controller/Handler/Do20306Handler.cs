@@ -23,8 +23,7 @@ namespace Talberex.Controller.Handler
 
             if (Fishs.instance == null) return;
 
-            var isFind = Fishs.instance.fishDictionary.ContainsKey(param.fishId);
-            if (isFind)
+            if (Fishs.instance.fishDictionary.ContainsKey(param.fishId))
             {
                 var fish = Fishs.instance.fishDictionary[param.fishId];
                 // Hits on fish out of view are dropped, as there is no screen position to animate

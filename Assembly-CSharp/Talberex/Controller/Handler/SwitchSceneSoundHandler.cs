@@ -19,8 +19,7 @@ namespace Talberex.Controller.Handler
         public override void Execute(object data)
         {
             bool isOn = (bool)data;
-            var dict = AudioSourceSystem.AudioSourceDict;
-            foreach (var item in dict)
+            foreach (var item in AudioSourceSystem.AudioSourceDict)
             {
                 if (item.Key != SourceType.BGM)
                 {

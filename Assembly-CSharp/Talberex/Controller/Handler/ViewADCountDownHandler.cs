@@ -23,8 +23,7 @@ namespace Talberex.Controller.Handler
         public override void Execute(object data)
         {
              Debug.Log("ViewADCountDownHandler:");
-            var time = (int)data;
-            RecordTime(TimeSpan.FromSeconds(time));
+            RecordTime(TimeSpan.FromSeconds((int)data));
         }
         /// <summary>
         /// Shows the time at once, then counts it down by one second per tick until it reaches
