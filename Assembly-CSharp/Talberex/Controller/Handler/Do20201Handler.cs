@@ -33,24 +33,24 @@ namespace Talberex.Controller.Handler
             int place = obj.place;
             // Copies matching fields from the push into a new UInfo, so the model does not hold
             // the push object.
-            UInfo p = CopyInfoTools.CopyProperty<UInfo, EVT.evt_20201>(new UInfo(), obj);
+            UInfo user = CopyInfoTools.CopyProperty<UInfo, EVT.evt_20201>(new UInfo(), obj);
             switch (place)
             {
                 case 1:
-                    RoomModel.Users.U1 = p;
+                    RoomModel.Users.U1 = user;
                     FlappyUIPage.CallPageMethod<UIRoom>("PlayerJoin", 1, RoomModel.Users.U1);
 
                     break;
                 case 2:
-                    RoomModel.Users.U2 = p;
+                    RoomModel.Users.U2 = user;
                     FlappyUIPage.CallPageMethod<UIRoom>("PlayerJoin", 2, RoomModel.Users.U2);
                     break;
                 case 3:
-                    RoomModel.Users.U3 = p;
+                    RoomModel.Users.U3 = user;
                     FlappyUIPage.CallPageMethod<UIRoom>("PlayerJoin", 3, RoomModel.Users.U3);
                     break;
                 case 4:
-                    RoomModel.Users.U4 = p;
+                    RoomModel.Users.U4 = user;
                     FlappyUIPage.CallPageMethod<UIRoom>("PlayerJoin", 4, RoomModel.Users.U4);
                     break;
                 // Places outside 1 to 4 are only logged; no slot changes and the room page is not
