@@ -36,12 +36,12 @@ internal class FishBeHitHandler : HandlerBase
 
 		FishsActor fishsActor = ActorModel.GetActor<FishsActor>();
 
-		bool fishHinted = fishsActor.fishDictionary.ContainsKey(args.FishID);
+		bool fishFound = fishsActor.fishDictionary.ContainsKey(args.FishID);
 		CannonsActor cannonActor = ActorModel.GetActor<CannonsActor>();
 		
 		
 		// A fish already removed is skipped, so a late hit costs no bullets.
-		if(fishHinted)
+		if(fishFound)
 		{
 			OfflineFish fish = fishsActor.fishDictionary[args.FishID];
 			
