@@ -14,7 +14,7 @@ public class UILoad : FlappyUIPage
 
     Text icpText;
     // 自增值
-    float a = 0f;
+    float alpha = 0f;
     private Text Version;
     private Animator anim;
     private AnimatorStateInfo info;
@@ -54,9 +54,9 @@ public class UILoad : FlappyUIPage
                 yield break;
             }
             // Alpha rises by 2/255 per frame, so the text is opaque after about 128 frames.
-            // Because a is never reset, a second Refresh starts from the alpha already reached.
-            a += 2f;
-            icpText.color = new Color(0, 0, 0, a / 255);
+            // Because alpha is never reset, a second Refresh starts from the alpha already reached.
+            alpha += 2f;
+            icpText.color = new Color(0, 0, 0, alpha / 255);
             yield return null;
         }
     }
