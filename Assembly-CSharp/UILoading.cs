@@ -6,15 +6,15 @@ using UnityEngine;
 /// </summary>
 public class UILoading : FlappyUIPage
 {
-    Transform t;
+    Transform spinner;
     ObjectRotate objRotate;
 
     public UILoading() : base(UIType.PopUp, UIMode.DoNothing, UICollider.None) { }
 
     public override void Awake(GameObject go)
     {
-        t = transform.GetChild(0).transform;
-        objRotate = t.GetComponent<ObjectRotate>();
+        spinner = transform.GetChild(0).transform;
+        objRotate = spinner.GetComponent<ObjectRotate>();
     }
 
     public override void Refresh()
