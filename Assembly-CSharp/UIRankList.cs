@@ -71,10 +71,10 @@ public class UIRankList : FlappyUIPage
             }
         }
         // Rows are filled by rank, not by seat, so row 1 always shows the richest player.
-        int num = 1;
+        int rank = 1;
         foreach (var uinfo in userList)
         {
-            this.infoDictionary[num++].UpdateRankInfo(uinfo);
+            this.infoDictionary[rank++].UpdateRankInfo(uinfo);
         }
     }
 
