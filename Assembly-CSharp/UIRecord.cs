@@ -73,14 +73,14 @@ public class UIRecord : FlappyUIPage
         }
     }
 
-    private void OnContent(Vector2 arg0)
+    private void OnContent(Vector2 normalizedPosition)
     {
         // getInfo blocks new requests until Init has handled the last reply, so one drag cannot
         // trigger several page loads.
         if (getInfo)
         {
             // Dragging past the top (y >= 1) loads the previous page, but not before page 0.
-            if (arg0.y >= 1 && Model.Page > 0)
+            if (normalizedPosition.y >= 1 && Model.Page > 0)
             {
                 getInfo = false;
                 Debug.Log("获取上一页的信息");
@@ -89,7 +89,7 @@ public class UIRecord : FlappyUIPage
             }
             // The last page is the page count less one: with 25 records and 10 per page pages 0
             // to 2 can be reached, and with 20 records pages 0 and 1.
-            if (arg0.y < 0 && Model.Page < Mathf.CeilToInt((float)Model.TotalCount / Model.Count) - 1)
+            if (normalizedPosition.y < 0 && Model.Page < Mathf.CeilToInt((float)Model.TotalCount / Model.Count) - 1)
             {
                 getInfo = false;
                 Debug.Log("获取下一页的信息");
