@@ -39,10 +39,10 @@ public class UICreateRoom : FlappyUIPage {
 
     private void OnButtonConfirm() {
         int count = roomSet.GetCount();
-        bool b = roomSet.GetARState();
-        RoomModel.isAR = b;
+        bool isAR = roomSet.GetARState();
+        RoomModel.isAR = isAR;
         CreateRoomArgs args = new CreateRoomArgs() {
-            AR = b ? 1 : 0,
+            AR = isAR ? 1 : 0,
             Count = count
         };
 
@@ -51,7 +51,7 @@ public class UICreateRoom : FlappyUIPage {
         CreateRoomSignal.Dispatch(args);
 
         FlappyUIPage.ShowPage<UIRoom>();
-        FlappyUIPage.CallPageMethod<UIRoom>("InitRoomSet", count, b);
+        FlappyUIPage.CallPageMethod<UIRoom>("InitRoomSet", count, isAR);
         Hide();
     }
 }
