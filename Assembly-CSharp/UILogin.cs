@@ -51,12 +51,12 @@ public class UILogin : FlappyUIPage
     Queue<Dropdown.OptionData> GetUsernameRecord(params string[] keys)
     {
         var records = new Queue<Dropdown.OptionData>();
-        foreach (var item in keys)
+        foreach (var key in keys)
         {
-            var str = PlayerPrefs.GetString(item);
+            var username = PlayerPrefs.GetString(key);
             // PlayerPrefs returns an empty string for a missing key, so unset slots are skipped.
-            if (str != string.Empty)
-                records.Enqueue(new Dropdown.OptionData(str));
+            if (username != string.Empty)
+                records.Enqueue(new Dropdown.OptionData(username));
         }
         return records;
     }
@@ -78,9 +78,9 @@ public class UILogin : FlappyUIPage
         // The name is saved when the request is sent, before the result is known.
         SaveNewRecord(InputFieldNickname.text);
     }
-    void OnPasswordStateChange(bool b)
+    void OnPasswordStateChange(bool isOn)
     {
-        if (b)
+        if (isOn)
         {
             // Toggle on shows the password as plain text. ForceLabelUpdate redraws it in the new
             // mode.
