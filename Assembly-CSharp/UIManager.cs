@@ -14,9 +14,9 @@ public class UIManager : MonoBehaviour {
 	/// Hides through alpha and raycast blocking rather than deactivating, so the object keeps
 	/// running.
 	/// </summary>
-	public void DisplayState(bool b)
+	public void DisplayState(bool display)
 	{
-		if (b)
+		if (display)
 		{
 			canvasGroup.alpha = 1;
 			canvasGroup.interactable = true;
