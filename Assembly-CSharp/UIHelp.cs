@@ -15,11 +15,11 @@ public class UIHelp : FlappyUIBaseAdaptivePage
     {
         Close = transform.Find("Image/ButtonClose").GetComponent<UnityEngine.UI.Button>();
         Close.onClick.AddListener(Hide);
-        var togls1 = transform.Find("Image/Buttons/tgl_SceneIntroduced").GetComponent<UnityEngine.UI.Toggle>();
+        var tgl_SceneIntroduced = transform.Find("Image/Buttons/tgl_SceneIntroduced").GetComponent<UnityEngine.UI.Toggle>();
         // The handler runs only for the toggle turning on, so the tab turning off does nothing and
         // each switch acts once.
-        togls1.onValueChanged.AddListener(b=> {
-            if (b)
+        tgl_SceneIntroduced.onValueChanged.AddListener(isOn=> {
+            if (isOn)
             {
                 _state = 0;
                 ShowPage<UISceneIntroduced>();
@@ -28,10 +28,10 @@ public class UIHelp : FlappyUIBaseAdaptivePage
             }
         });
 
-        var togls2 = transform.Find("Image/Buttons/tgl_GunProperties").GetComponent<UnityEngine.UI.Toggle>();
-        togls2.onValueChanged.AddListener(b =>
+        var tgl_GunProperties = transform.Find("Image/Buttons/tgl_GunProperties").GetComponent<UnityEngine.UI.Toggle>();
+        tgl_GunProperties.onValueChanged.AddListener(isOn =>
         {
-            if (b)
+            if (isOn)
             {
                 _state = 1;
                 ShowPage<UIGunProperties>();
@@ -40,10 +40,10 @@ public class UIHelp : FlappyUIBaseAdaptivePage
             }
         });
 
-        var togls3 = transform.Find("Image/Buttons/tgl_GameRule").GetComponent<UnityEngine.UI.Toggle>();
-        togls3.onValueChanged.AddListener(b =>
+        var tgl_GameRule = transform.Find("Image/Buttons/tgl_GameRule").GetComponent<UnityEngine.UI.Toggle>();
+        tgl_GameRule.onValueChanged.AddListener(isOn =>
         {
-            if (b)
+            if (isOn)
             {
                 _state = 2;
                 ShowPage<UIGameRule>();
