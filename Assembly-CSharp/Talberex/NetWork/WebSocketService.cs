@@ -28,7 +28,7 @@ namespace Talberex.NetWork
         protected long HeartBeatTimeoutTime = 21000;
         protected int SendHeartBeatInterval = 2000;
         protected WaitForSeconds WaitReConnectTime = new WaitForSeconds(16);
-        PBMessage.CMD cm = new PBMessage.CMD();
+        PBMessage.CMD heartBeatMsg = new PBMessage.CMD();
         #endregion
 
         #region Connect
@@ -124,8 +124,7 @@ namespace Talberex.NetWork
 
         private void StartAsyncHeartBeat()
         {
-            Action action = new Action(this.AsyncHeartBeat);
-            System.Threading.Tasks.Task.Run(action).ContinueWith(this.AsyncHeartBeatCallback);
+            System.Threading.Tasks.Task.Run(new Action(this.AsyncHeartBeat)).ContinueWith(this.AsyncHeartBeatCallback);
         }
 
         private void AsyncHeartBeatCallback(IAsyncResult result)
@@ -145,10 +144,10 @@ namespace Talberex.NetWork
 
         private void SendHeartBeat()
         {
-            cm.cmd = heartBeatCMD;
-            cm.timestamp = TalberexTools.instance.Get13TimeStamp();
+            heartBeatMsg.cmd = heartBeatCMD;
+            heartBeatMsg.timestamp = TalberexTools.instance.Get13TimeStamp();
 
-            byte[] body = this.Serialize(cm);
+            byte[] body = this.Serialize(heartBeatMsg);
 
             WS.Send (JointBytes (TalberexTools.instance.GetBytesMD5 (JointBytes (AppBaseData.passwordBytes, body)), body));
         }
@@ -207,9 +206,9 @@ namespace Talberex.NetWork
             }
 
             if (dns != null && dns [0].AddressFamily == AddressFamily.InterNetworkV6 &&!AppBaseData.ip_port.Contains("::")) {
-                string[] _temp1 = AppBaseData.ip_port.Split (':');
-                string[] _temp2 =dns [0].ToString().Split (new string[]{"::"}, StringSplitOptions.RemoveEmptyEntries );
-                AppBaseData.ip_port = string.Format ("[{0}::{1}]:{2}", _temp2[0], _temp1 [0], _temp1 [1]);
+                string[] ipAndPort = AppBaseData.ip_port.Split (':');
+                string[] ipv6Parts =dns [0].ToString().Split (new string[]{"::"}, StringSplitOptions.RemoveEmptyEntries );
+                AppBaseData.ip_port = string.Format ("[{0}::{1}]:{2}", ipv6Parts[0], ipAndPort [0], ipAndPort [1]);
             }
 
             string timestamp = TalberexTools.instance.Get13TimeStamp();
