@@ -24,14 +24,12 @@ public class UILoadAssetTips : FlappyUIPage
         // null.
         if (data != null)
         {
-            var index = data as string;
-            txt_CurrnetIndex.text = index;
+            txt_CurrnetIndex.text = data as string;
         }
     }
 
     public void ShowTips(string key)
     {
-        var value = LanguageMgr.instance.GetText(key);
-        txt_Tips.text = value; 
+        txt_Tips.text = LanguageMgr.instance.GetText(key);
     }
 }
