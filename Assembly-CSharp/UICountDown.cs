@@ -15,8 +15,7 @@ public class UICountDown : FlappyUIPage {
 	public override void Refresh() {
 		// data must be a boxed int; any other type throws here. Zero or negative hides at once
 		// without showing a number.
-		int time = (int)this.data;
-		_updateMono.StartCoroutine(IECountTime(time));
+		_updateMono.StartCoroutine(IECountTime((int)this.data));
 	}
 
 	private IEnumerator IECountTime(int time) {
