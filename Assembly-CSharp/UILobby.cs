@@ -50,12 +50,10 @@ public class UILobby : FlappyUIPage
     {
         RoomModel.QuickGameFlag = false;
         // The server arguments take AR as 0 or 1 rather than a bool.
-        var AR = RoomModel.isAR ? 1 : 0;
-        var round = RoomModel.RoundCount;
         var args = new CreateRoomArgs
         {
-            AR = AR,
-            Count = round
+            AR = RoomModel.isAR ? 1 : 0,
+            Count = RoomModel.RoundCount
         };
         CreateRoomSignal.Dispatch(args);
     }
