@@ -29,8 +29,7 @@ public class UIGunsPage : FlappyUIEventPage
 
     public override void Refresh()
     {
-        var data = base.data as List<BulletItem>;
-        GunInfo1.Init(data);
+        GunInfo1.Init(data as List<BulletItem>);
     }
     public void UpdateLock(int index,bool isOn)
     {
