@@ -25,8 +25,7 @@ public class UIRealTimeRank : FlappyUIPage
 
     public override void Refresh()
     {
-        List<UInfo> list = data as List<UInfo>;
-        this.UpdateRank(list);
+        this.UpdateRank(data as List<UInfo>);
     }
 
     /// <summary>
