@@ -13,7 +13,6 @@ public class ToggleTrigger : MonoBehaviour, IPointerClickHandler
 			return;
         }
 		Toggle toggle = GetComponent<Toggle>();
-		bool isOn = toggle.isOn;
-		toggle.isOn = !isOn;
+		toggle.isOn = !toggle.isOn;
 	}
 }
