@@ -25,7 +25,6 @@ public class ToggleChangeImageColor : MonoBehaviour
 
     public void OnToggleClick(bool isOn)
     {
-        int index = isOn ? 0 : 1;
-        SetIndex(index);
+        SetIndex(isOn ? 0 : 1);
     }
 }
