@@ -44,7 +44,7 @@ public class UIJoinRoomWithKeyboard : FlappyUIPage
             {
                 // An event name not in the dictionary throws KeyNotFoundException, so button names
                 // must be InputNumber, Reset or Backspace.
-                InputEventDict[eventName]((object)args);
+                InputEventDict[eventName](args);
             };
         }
 
@@ -56,8 +56,7 @@ public class UIJoinRoomWithKeyboard : FlappyUIPage
 
     void InputNumber(object args)
     {
-        var key = args as string;
-        inputNumber.SetNumber(key);
+        inputNumber.SetNumber(args as string);
     }
 
     void Reset(object args)
