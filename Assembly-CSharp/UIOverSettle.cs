@@ -32,12 +32,12 @@ public class UIOverSettle : FlappyUIEventPage
         this.btn_Comfirm = this.transform.Find("Image/btn_Back").GetComponent<Button>();
         this.btn_Comfirm.onClick.AddListener(OnConfirmClick);
 
-        var info = this.transform.Find("Image/SettleInfos").transform;
+        var settleInfos = this.transform.Find("Image/SettleInfos").transform;
         // One entry per child of SettleInfos; the number of rows is set by the prefab, not by the
         // player count.
-        for (int i = 0; i < info.transform.childCount; i++)
+        for (int i = 0; i < settleInfos.transform.childCount; i++)
         {
-            this.infoDictionary.Add(i, info.GetChild(i).GetComponent<OfflineSettlePlayerInfo>());
+            this.infoDictionary.Add(i, settleInfos.GetChild(i).GetComponent<OfflineSettlePlayerInfo>());
         }
     }
 
