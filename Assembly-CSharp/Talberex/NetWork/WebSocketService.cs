@@ -184,14 +184,14 @@ namespace Talberex.NetWork
             this.headCache = this.SplitBytes (msg, 32, out this.bodyCache);
             this.sign = TalberexTools.instance.GetStringMD5(JointBytes (AppBaseData.passwordBytes, this.bodyCache));
 
-            PBMessage.EVT _tempEVT = this.DeSerialize<PBMessage.EVT> (bodyCache);
-            if (_tempEVT == null) {
+            PBMessage.EVT evt = this.DeSerialize<PBMessage.EVT> (bodyCache);
+            if (evt == null) {
                 return;
             }
 
-            if (Encoding.Default.GetString (this.headCache).Equals (this.sign) || _tempEVT.evt==this.errorEvt) {
+            if (Encoding.Default.GetString (this.headCache).Equals (this.sign) || evt.evt==this.errorEvt) {
                 
-                this.DataReceived (_tempEVT.evt, _tempEVT);
+                this.DataReceived (evt.evt, evt);
             }
         }
         #endregion
