@@ -14,11 +14,11 @@ public class FishBeHitSoundManager : MonoBehaviour {
     /// </summary>
     int[] GrilFishs = new int[] { 6, 10, 11, 14, 18 };
     List<int> GrilFishList = new List<int>();
-    private int[] arr1 = new int[] { 5, 6, 7, 8, 9 };
-    private int[] arr2 = new int[] { 0, 1, 2, 3, 7, 8, 9 };
-    private int[] arr3 = new int[] { 4, 7, 8, 9};
-    private int[] arr4 = new int[] { 0, 1, 7, 8, 9 };
-    int r;
+    private int[] chineseGirlVoices = new int[] { 5, 6, 7, 8, 9 };
+    private int[] chineseVoices = new int[] { 0, 1, 2, 3, 7, 8, 9 };
+    private int[] otherGirlVoices = new int[] { 4, 7, 8, 9};
+    private int[] otherVoices = new int[] { 0, 1, 7, 8, 9 };
+    int voiceIndex;
     private void Awake()
     {
         instance = this;
@@ -27,7 +27,7 @@ public class FishBeHitSoundManager : MonoBehaviour {
         Fish = this.transform.Find("Fish").transform;
         for (int i = 0; i < Fish.childCount; i++)
         {
-            // Keys are child indices of Fish, so every index in arr1 to arr4 must be below its
+            // Keys are child indices of Fish, so every index in the four voice lists must be below its
             // child count.
             fishAudios.Add(i, Fish.GetChild(i).transform.GetComponent<AudioSource>());
         }
@@ -36,29 +36,29 @@ public class FishBeHitSoundManager : MonoBehaviour {
 
     public void PlayFishVoice(int fishConfID)
     {
-        // Simplified Chinese uses arr1 and arr2; every other language uses arr3 and arr4.
+        // Simplified Chinese uses the chinese voice lists; every other language uses the other two.
         if (AppSettingInfo.systemLanguage.Equals(SystemLanguage.ChineseSimplified))
         {
             if (GrilFishList.Contains(fishConfID))
-                RandomPlayFishSound(arr1);
-            else RandomPlayFishSound(arr2);
+                RandomPlayFishSound(chineseGirlVoices);
+            else RandomPlayFishSound(chineseVoices);
         }
         else
         {
             if (GrilFishList.Contains(fishConfID))
-                RandomPlayFishSound(arr3);
-            else RandomPlayFishSound(arr4);
+                RandomPlayFishSound(otherGirlVoices);
+            else RandomPlayFishSound(otherVoices);
         }
     }
 
-    void RandomPlayFishSound(int[] arr)
+    void RandomPlayFishSound(int[] voices)
     {
-        r = UnityEngine.Random.Range(0, arr.Length);
+        voiceIndex = UnityEngine.Random.Range(0, voices.Length);
         // A disabled source is skipped, and a clip that is already playing is not restarted.
-        if (fishAudios[arr[r]].enabled && !fishAudios[arr[r]].isPlaying)
+        if (fishAudios[voices[voiceIndex]].enabled && !fishAudios[voices[voiceIndex]].isPlaying)
         {
-            fishAudios[arr[r]].enabled = true;
-            fishAudios[arr[r]].Play();
+            fishAudios[voices[voiceIndex]].enabled = true;
+            fishAudios[voices[voiceIndex]].Play();
         }
     }
 }
