@@ -29,8 +29,8 @@ public class Fish : BaseFish
 	protected PathManager _path;
 	private GameObject routeObj;
 	protected bool isRecovery = false;
-	protected float a;
-	protected float b;
+	protected float tanLimitY;
+	protected float tanLimitX;
 	protected Rect screenRect = new Rect(-150, -150, Screen.width + 300, Screen.height + 300);
 	protected bool isGet = true;
 	protected bool isIn;
@@ -63,8 +63,8 @@ public class Fish : BaseFish
 	protected void Start()
 	{
 		((CrossContext)Context.firstContext).injectionBinder.injector.Inject(this);
-		a = Mathf.Tan(SmaterView.instance.limitY / 180 * Mathf.PI);
-		b = Mathf.Tan(SmaterView.instance.limitX / 180 * Mathf.PI);
+		tanLimitY = Mathf.Tan(SmaterView.instance.limitY / 180 * Mathf.PI);
+		tanLimitX = Mathf.Tan(SmaterView.instance.limitX / 180 * Mathf.PI);
 		place = this.RoomModel.myPlace;
 		glass = Fishs.instance.glassFar;
 	}
