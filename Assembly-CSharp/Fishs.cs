@@ -35,15 +35,15 @@ public class Fishs : MonoBehaviour
 		((CrossContext)Context.firstContext).injectionBinder.injector.Inject(this);
 		for (int i = 0; i < transform.childCount; i++)
 		{
-			List<Fish> temp = new List<Fish>();
+			List<Fish> pool = new List<Fish>();
 			for (int j = 0; j < transform.GetChild(i).transform.childCount; j++)
 			{
-				temp.Add(transform.GetChild(i).GetChild(j).GetComponent<Fish>());
+				pool.Add(transform.GetChild(i).GetChild(j).GetComponent<Fish>());
 			}
 			// Children are keyed by their parsed name, unlike FishModels, which keys by order.
 			int confId = int.Parse(transform.GetChild(i).transform.name);
 			parentDictionary.Add(confId, transform.GetChild(i).GetChild(0).gameObject);
-			fishObjectPool.Add(confId, temp);
+			fishObjectPool.Add(confId, pool);
 		}
 	}
 
@@ -145,12 +145,12 @@ public class Fishs : MonoBehaviour
 
 		// When every pooled fish is busy, a copy of the type's first child is created and kept in
 		// the pool.
-		GameObject GO = this.parentDictionary[fishConfId];
-		Transform newTran = transform.Find(fishConfId.ToString()).transform;
-		GameObject newObj = GameObject.Instantiate(GO, newTran);
-		Fish item = newObj.GetComponent<Fish>();
-		this.fishObjectPool[fishConfId].Add(item);
-		return item;
+		GameObject prefab = this.parentDictionary[fishConfId];
+		Transform parent = transform.Find(fishConfId.ToString()).transform;
+		GameObject newObj = GameObject.Instantiate(prefab, parent);
+		Fish fish = newObj.GetComponent<Fish>();
+		this.fishObjectPool[fishConfId].Add(fish);
+		return fish;
 	}
 
 	public void Init()
