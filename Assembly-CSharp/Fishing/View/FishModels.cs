@@ -20,13 +20,13 @@ namespace Fishing.View
 				fishParentDictionary.Add(i + 1, transform.GetChild(i).transform);
 				// The first child of each type parent is the template for new copies.
 				originalDictionary.Add(i + 1, transform.GetChild(i).GetChild(0).gameObject);
-				List<FishModel> temp = new List<FishModel>();
+				List<FishModel> models = new List<FishModel>();
 				for (int j = 0; j < transform.GetChild(i).transform.childCount; j++)
 				{
-					temp.Add(transform.GetChild(i).GetChild(j).transform.GetComponent<FishModel>());
+					models.Add(transform.GetChild(i).GetChild(j).transform.GetComponent<FishModel>());
 				}
 
-				fishModelDictionary.Add(i + 1, temp);
+				fishModelDictionary.Add(i + 1, models);
 			}
 		}
 
@@ -40,8 +40,8 @@ namespace Fishing.View
 				}
 			}
 			// The type parent is also found by name, so it must be named by its id as a number.
-			Transform trans = transform.Find(fishConfId.ToString()).transform;
-			GameObject newObj = GameObject.Instantiate(originalDictionary[fishConfId], trans);
+			Transform parent = transform.Find(fishConfId.ToString()).transform;
+			GameObject newObj = GameObject.Instantiate(originalDictionary[fishConfId], parent);
 			FishModel fishItem = newObj.transform.GetComponent<FishModel>();
 			fishModelDictionary[fishConfId].Add(fishItem);
 			return fishItem;
