@@ -44,8 +44,6 @@ public class FishsActor : EventActor
     {
         for (int i = 0; i < fishsTransform.childCount; i++)
         {
-            List<OfflineFish> l = new List<OfflineFish>();
-
             int key = int.Parse(fishsTransform.GetChild(i).transform.name);
             parentDictionary.Add(key, fishsTransform.GetChild(i).GetChild(0).gameObject);
 
@@ -53,7 +51,7 @@ public class FishsActor : EventActor
             // thrown for it.
             if (!fishObjectPool.ContainsKey(key))
             {
-                fishObjectPool.Add(key, l);
+                fishObjectPool.Add(key, new List<OfflineFish>());
             }
         }
 
@@ -163,11 +161,11 @@ public class FishsActor : EventActor
     /// </summary>
     public void ClearFishs()
     {
-        foreach (List<OfflineFish> item in fishObjectPool.Values)
+        foreach (List<OfflineFish> fishList in fishObjectPool.Values)
         {
-            foreach (OfflineFish item1 in item)
+            foreach (OfflineFish fish in fishList)
             {
-                item1.Clear();
+                fish.Clear();
             }
         }
 
@@ -216,20 +214,20 @@ public class FishsActor : EventActor
     public static Vector3 GetCenterPosition(int randomDir)
     {
         // An index outside 0 to 3 returns the origin.
-        Vector3 post = Vector3.zero;
+        Vector3 position = Vector3.zero;
         switch (randomDir)
         {
             case 0:
-                post = new Vector3(-20, 0, 20); break;
+                position = new Vector3(-20, 0, 20); break;
             case 1:
-                post = new Vector3(20, 0, 20); break;
+                position = new Vector3(20, 0, 20); break;
             case 2:
-                post = new Vector3(20, 0, -20); break;
+                position = new Vector3(20, 0, -20); break;
             case 3:
-                post = new Vector3(-20, 0, -20); break;
+                position = new Vector3(-20, 0, -20); break;
             default:
                 break;
         }
-        return post;
+        return position;
     }
 }
