@@ -14,8 +14,8 @@ public class FishRoutes : MonoBehaviour
 		for (int i = 0; i < routeList.Count; i++)
 		{
 			int id = routeList[i].id;
-			R quaternion = routeList[i].r;
-			this._rotationDictionary.Add(id, new XYZ(quaternion.x, quaternion.y, quaternion.z));
+			R rotation = routeList[i].r;
+			this._rotationDictionary.Add(id, new XYZ(rotation.x, rotation.y, rotation.z));
 			// Route id n uses child n - 1, so children must be ordered by id starting at 1.
 			this.routeDictionary.Add(id, transform.GetChild(id - 1).transform);
 		}
@@ -30,10 +30,8 @@ public class FishRoutes : MonoBehaviour
 			routeObj.transform.GetChild(i).localEulerAngles = Vector3.zero;
 		}
 		//旋转整个线路
-		int ry = rotationY;
-		routeObj.transform.localEulerAngles = new Vector3(0, ry, 0);
-		PathManager path = routeObj.GetComponent<PathManager>();
+		routeObj.transform.localEulerAngles = new Vector3(0, rotationY, 0);
 
-		return path;
+		return routeObj.GetComponent<PathManager>();
 	}
 }
