@@ -17,15 +17,11 @@ public class FishBeHitSignalCommand : Command
     /// </summary>
     public override void Execute()
     {
-        int roomID = FishBeHitSignalArgs.RoomID;
-        int bulletID = FishBeHitSignalArgs.BulletID;
-        int fishID = FishBeHitSignalArgs.FishID;
-
         var cmd_10301 = new PBMessage_CMD.cmd_10301
         {
-            roomid = roomID,
-            bulletId = bulletID,//bullet　id
-            fishId = fishID//fish　id
+            roomid = FishBeHitSignalArgs.RoomID,
+            bulletId = FishBeHitSignalArgs.BulletID,//bullet　id
+            fishId = FishBeHitSignalArgs.FishID//fish　id
         };
 
         var pbMsg = new PBMessage_CMD
