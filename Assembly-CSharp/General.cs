@@ -95,11 +95,11 @@ public class General : MonoBehaviour {
 				if (www.error == null)
 				{
 					//解析当前获得数据
-					JsonData j = JsonMapper.ToObject(www.text);
-					int code = int.Parse(j["code"].ToString());
+					JsonData json = JsonMapper.ToObject(www.text);
+					int code = int.Parse(json["code"].ToString());
 					if (code == 0)
 					{
-						AppBaseData.ip_port = string.Format("{0}", j["host"].ToString());
+						AppBaseData.ip_port = string.Format("{0}", json["host"].ToString());
 						AppPlayerData.MyHost = string.Format("http://{0}/{1}", AppBaseData.ip_port, AppPlayerData.path);
 						print("获取空闲服务器成功" + AppPlayerData.MyHost);
 						yield return StartCoroutine(GetTimeStamp());
@@ -159,15 +159,15 @@ public class General : MonoBehaviour {
 			if (www.error == null)
 			{
 				//解析当前获得数据
-				JsonData j1 = JsonMapper.ToObject(www.text);
-				int code = int.Parse(j1["code"].ToString());
+				JsonData json = JsonMapper.ToObject(www.text);
+				int code = int.Parse(json["code"].ToString());
 				if (code == 0)
 				{
-					string timestamp = j1["timestamp"].ToString();
-					string starttime = j1["starttime"].ToString();
-					long temp= (long.Parse(timestamp) + (long.Parse(TalberexTools.instance.GetNowTimeStamp()) - long.Parse(starttime)) / 2);
+					string timestamp = json["timestamp"].ToString();
+					string starttime = json["starttime"].ToString();
+					long serverNow= (long.Parse(timestamp) + (long.Parse(TalberexTools.instance.GetNowTimeStamp()) - long.Parse(starttime)) / 2);
 
-					TalberexTools.instance.offsetTimestamp = temp - long.Parse(TalberexTools.instance.GetNowTimeStamp());
+					TalberexTools.instance.offsetTimestamp = serverNow - long.Parse(TalberexTools.instance.GetNowTimeStamp());
 					print("获取服务器时间成功！");
 				}
 				else
@@ -195,15 +195,15 @@ public class General : MonoBehaviour {
 			if (www.error == null)
 			{
 				//解析当前获得数据
-				JsonData j1 = JsonMapper.ToObject(www.text);
-				int code = int.Parse(j1["code"].ToString());
+				JsonData json = JsonMapper.ToObject(www.text);
+				int code = int.Parse(json["code"].ToString());
 				if (code == 0)
 				{
-					JsonData j2 = j1["content"];
-					byte[] bytes = new byte[j2.Count];
+					JsonData content = json["content"];
+					byte[] bytes = new byte[content.Count];
 					for (int i = 0; i < bytes.Length; i++)
 					{
-						bytes[i] = (byte)(int)j2[i];
+						bytes[i] = (byte)(int)content[i];
 					}
 					AppPlayerData.PublicKey = Encoding.UTF8.GetString(bytes);
 					print("获取RSA公钥成功！");
@@ -233,15 +233,15 @@ public class General : MonoBehaviour {
 			if (www.error == null)
 			{
 				//解析当前获得数据
-				JsonData j1 = JsonMapper.ToObject(www.text);
-				int code = int.Parse(j1["code"].ToString());
+				JsonData json = JsonMapper.ToObject(www.text);
+				int code = int.Parse(json["code"].ToString());
 				if (code == 0)
 				{
-					JsonData j2 = j1["content"];
-					byte[] bytes = new byte[j2.Count];
+					JsonData content = json["content"];
+					byte[] bytes = new byte[content.Count];
 					for (int i = 0; i < bytes.Length; i++)
 					{
-						bytes[i] = (byte)(int)j2[i];
+						bytes[i] = (byte)(int)content[i];
 					}
 					AppPlayerData.Proto = Encoding.UTF8.GetString(bytes);
 					print("获取PROTO协议成功！");
@@ -271,15 +271,15 @@ public class General : MonoBehaviour {
 			if (www.error == null)
 			{
 				//解析当前获得数据
-				JsonData j1 = JsonMapper.ToObject(www.text);
-				int code = int.Parse(j1["code"].ToString());
+				JsonData json = JsonMapper.ToObject(www.text);
+				int code = int.Parse(json["code"].ToString());
 				if (code == 0)
 				{
-					JsonData j2 = j1["content"];
-					byte[] bytes = new byte[j2.Count];
+					JsonData content = json["content"];
+					byte[] bytes = new byte[content.Count];
 					for (int i = 0; i < bytes.Length; i++)
 					{
-						bytes[i] = (byte)(int)j2[i];
+						bytes[i] = (byte)(int)content[i];
 					}
 
 					GameConfig.AnalysisConfig(Encoding.UTF8.GetString(bytes));
@@ -317,8 +317,8 @@ public class General : MonoBehaviour {
 			if (www.error == null)
 			{
 				//解析当前获得数据
-				JsonData j1 = JsonMapper.ToObject(www.text);
-				int code = int.Parse(j1["code"].ToString());
+				JsonData json = JsonMapper.ToObject(www.text);
+				int code = int.Parse(json["code"].ToString());
 				if (code == 0)
 				{
 					print("获取静态资源地址成功！");
@@ -339,14 +339,14 @@ public class General : MonoBehaviour {
 
     IEnumerator GetUnity3dRes()
     {
-        JsonData MyStr = new JsonData();
-        MyStr["version"] = AppBaseData.AppVersion.Replace(".", string.Empty);
-        MyStr["platform"] = 1;
-        byte[] postBytes = Encoding.UTF8.GetBytes(MyStr.ToJson());
+        JsonData data = new JsonData();
+        data["version"] = AppBaseData.AppVersion.Replace(".", string.Empty);
+        data["platform"] = 1;
+        byte[] postBytes = Encoding.UTF8.GetBytes(data.ToJson());
 
-        Dictionary<string, string> Header = TalberexTools.instance.GetHeaders();
+        Dictionary<string, string> headers = TalberexTools.instance.GetHeaders();
         string url = string.Format("{0}/general/getUnity3dRes", AppPlayerData.MyHost);
-        using (WWW ww = new WWW(url, postBytes, Header))
+        using (WWW ww = new WWW(url, postBytes, headers))
         {
             while (!ww.isDone)
             {
