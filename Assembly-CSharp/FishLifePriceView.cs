@@ -12,7 +12,7 @@ public class FishLifePriceView : MonoBehaviour
 	private Transform Price;									//父类
 	private Text PriceText;										//价格
 	private FishLifeView FishLifeView;							//生命值
-	private Transform Fish;
+	private Transform fishTransform;
 	private Fish fish;
 	public bool isUsed = false;
 
@@ -26,7 +26,7 @@ public class FishLifePriceView : MonoBehaviour
 	private void Update()
 	{
 		//更新位置
-		if (this.Fish != null && fish != null && fish.InView && fish.isUsed)
+		if (this.fishTransform != null && fish != null && fish.InView && fish.isUsed)
 		{
 			transform.position = fish.screenPos + new Vector3(0, 30, 0);
 		}
@@ -51,7 +51,7 @@ public class FishLifePriceView : MonoBehaviour
 	/// </summary>
 	public void OnExit()
 	{
-		Fish = null;
+		fishTransform = null;
 		fish = null;
 		isUsed = false;
 		FishLifeView.Hide();
@@ -87,7 +87,7 @@ public class FishLifePriceView : MonoBehaviour
 		this.isUsed = true;
 		if (isDetailed) { SwitchInfo(true); }
 		else { SwitchInfo(false); }
-		this.Fish = trigger;
+		this.fishTransform = trigger;
 		this.fish = trigger.GetComponent<Fish>();
 		FishLifeView.Show();
 		UpdateLife(life);

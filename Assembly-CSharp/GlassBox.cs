@@ -10,7 +10,7 @@ public class GlassBox : MonoBehaviour
     /// </summary>
     private Rect bigFishscreenRect = new Rect(0, 0, Screen.width, Screen.height);//创建坐标矩形
     private Camera mainCamera;
-    private Transform Fish;
+    private Transform fishTransform;
     public static GlassBox instance;//本脚本静态实例
     private bool hasEffet = true;
 
@@ -29,14 +29,14 @@ public class GlassBox : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter(Collider obj)//当进入物体的碰撞器时
     {
-        Fish = obj.transform;//获取进入物体的碰撞器的transform
-        if (Fish.tag.Equals("fish"))//如果物体的碰撞器的标签是“Fish”
+        fishTransform = obj.transform;//获取进入物体的碰撞器的transform
+        if (fishTransform.tag.Equals("fish"))//如果物体的碰撞器的标签是“Fish”
         {
-            Fish fish = Fish.GetComponent<Fish>();//获取物体的碰撞器上的Fish脚本
+            Fish fish = fishTransform.GetComponent<Fish>();//获取物体的碰撞器上的Fish脚本
             // The first dot product is positive when the fish lies on this object's forward side;
             // the second is positive when the fish faces back toward this object.
-            if (fish.isUsed && Vector3.Dot(transform.forward, Fish.transform.position - transform.position) > 0//如果脚本启用且面向物体
-            && Vector3.Dot(Fish.transform.forward, transform.position - Fish.transform.position) > 0//并且鱼朝向本物体
+            if (fish.isUsed && Vector3.Dot(transform.forward, fishTransform.transform.position - transform.position) > 0//如果脚本启用且面向物体
+            && Vector3.Dot(fishTransform.transform.forward, transform.position - fishTransform.transform.position) > 0//并且鱼朝向本物体
             && bigFishscreenRect.Contains(fish.screenPos) && hasEffet && AppSettingInfo.QualityFlag != 2)
             {
                 // Clears hasEffet for 2 seconds, so hits inside that window are ignored.

@@ -9,7 +9,7 @@ public class GlassBoxActor : EventActor
 {
     AudioSource AudioGlassBoom;
     Camera mainCamera;
-    Transform Fish;
+    Transform fishTransform;
 
     /// <summary> Screen area </summary>
     Rect bigFishscreenRect = new Rect(0, 0, Screen.width, Screen.height);
@@ -24,11 +24,11 @@ public class GlassBoxActor : EventActor
     {
         // Only objects tagged "fish" count. They must have an OfflineFish on themselves or a
         // child, or fishbase is null and the access below throws.
-        Fish = obj.transform;
+        fishTransform = obj.transform;
 
-        if (Fish.tag.Equals("fish"))
+        if (fishTransform.tag.Equals("fish"))
         {
-            var fishbase = Fish.GetComponentInChildren<OfflineFish>();
+            var fishbase = fishTransform.GetComponentInChildren<OfflineFish>();
 
             // Effective fish
             if (fishbase.isUsed == true)
@@ -37,13 +37,13 @@ public class GlassBoxActor : EventActor
                 if (!fishbase.InView)
                 {
                     // Left
-                    if (Vector3.Angle(transform.right, Fish.transform.position - transform.position
+                    if (Vector3.Angle(transform.right, fishTransform.transform.position - transform.position
                         ) < 90)
                     {
                         FlappyUIPage.CallPageMethod<UIBeHit>("Show", new object[] { true, 2 });
                     }
                     // Right
-                    else if (Vector3.Angle(-transform.right, Fish.transform.position - 
+                    else if (Vector3.Angle(-transform.right, fishTransform.transform.position - 
                       transform.position) < 90)
                     {
                         FlappyUIPage.CallPageMethod<UIBeHit>("Show", new object[] { false,2 });
