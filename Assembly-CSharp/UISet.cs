@@ -29,11 +29,11 @@ public class UISet : FlappyUIEventPage
         BGM.onValueChanged.AddListener(OnBGM);
         BGMSlider = transform.Find("Set/BGM/Slider").transform.GetComponent<Slider>();
         // The stored volume defaults to 1 (full) when the key has never been written.
-        var bGMSlider = PlayerPrefs.GetFloat("SceneBGMVolume", 1);
+        var bgmVolume = PlayerPrefs.GetFloat("SceneBGMVolume", 1);
         // The listener is added before the value is set, so assigning the stored value also pushes
         // it to the audio handler and writes it back.
         BGMSlider.onValueChanged.AddListener(OnSliderBGM);
-        BGMSlider.value = bGMSlider;
+        BGMSlider.value = bgmVolume;
         // The flag is inverted: 0 means on, 1 means off.
         BGM.isOn = AppSettingInfo.BgmFlag == 0 ? true : false;
         // Called by hand because setting isOn to its current value raises no change event, so the
@@ -42,9 +42,9 @@ public class UISet : FlappyUIEventPage
         SFX = transform.Find("Set/SFX").transform.GetComponent<Toggle>();
         SFX.onValueChanged.AddListener(OnSFX);
         SFXSlider = transform.Find("Set/SFX/Slider").transform.GetComponent<Slider>();
-        var sFXSlider = PlayerPrefs.GetFloat("SceneSoundVolume", 1);
+        var sfxVolume = PlayerPrefs.GetFloat("SceneSoundVolume", 1);
         SFXSlider.onValueChanged.AddListener(OnSliderSFX);
-        SFXSlider.value = sFXSlider;
+        SFXSlider.value = sfxVolume;
         SFX.isOn = AppSettingInfo.SfxFlag == 0 ? true : false;
         OnSFX(SFX.isOn);
 
@@ -55,11 +55,11 @@ public class UISet : FlappyUIEventPage
             // Copy of the loop index so each closure captures its own value instead of the shared
             // loop variable.
             int j = i;
-            toggleShock[i].onValueChanged.AddListener((arg0) =>
+            toggleShock[i].onValueChanged.AddListener((isOn) =>
             {
                 // Only the toggle being switched on acts; the one switched off in the same group
                 // is ignored.
-                if (arg0)
+                if (isOn)
                 {
                     OnTogggleShock(j);
                 }
@@ -72,9 +72,9 @@ public class UISet : FlappyUIEventPage
         for (int i = 0; i < toggleQuality.Length; i++)
         {
             int j = i;
-            toggleQuality[i].onValueChanged.AddListener((arg0) =>
+            toggleQuality[i].onValueChanged.AddListener((isOn) =>
             {
-                if (arg0)
+                if (isOn)
                 {
                     OnToggleQuality(j);
                 }
