@@ -361,8 +361,7 @@ public class User : MonoBehaviour
                                 date = int.Parse(listArr[i][j]["date"].ToString());
                             }
                             int consuming = int.Parse(listArr[i][j]["consuming"].ToString());
-                            Battle battle = new Battle(users, date, consuming);
-                            battlelist.Add(battle);
+                            battlelist.Add(new Battle(users, date, consuming));
                         }
                         battlelistList.Add(battlelist);
                     }
@@ -400,9 +399,9 @@ public class User : MonoBehaviour
     {
         FlappyUIPage.ShowPage<UILoading>();
         string url = string.Format("{0}/user/weixinLogin", AppPlayerData.MyHost);
-        JsonData date = new JsonData();
-        date["ciphertext"] = ciphertext;
-        byte[] postBytes = Encoding.UTF8.GetBytes(date.ToJson());
+        JsonData data = new JsonData();
+        data["ciphertext"] = ciphertext;
+        byte[] postBytes = Encoding.UTF8.GetBytes(data.ToJson());
         Dictionary<string, string> headers = TalberexTools.instance.GetHeaders();
         using (WWW www = new WWW(url, postBytes, headers))
         {
@@ -421,8 +420,7 @@ public class User : MonoBehaviour
                     {
                         if (jsonData.ContainsKey("token"))
                         {
-                            string token = jsonData["token"].ToString();
-                            AppBaseData.Token = token;
+                            AppBaseData.Token = jsonData["token"].ToString();
                             StartGetUserInfo(LoginSucSignal.Dispatch);
                         }
                     }
@@ -591,9 +589,9 @@ public class User : MonoBehaviour
     {
         FlappyUIPage.ShowPage<UILoading>();
         string url = string.Format("{0}/user/fbLogin", AppPlayerData.MyHost);
-        JsonData date = new JsonData();
-        date["ciphertext"] = ciphertext;
-        byte[] postBytes = Encoding.UTF8.GetBytes(date.ToJson());
+        JsonData data = new JsonData();
+        data["ciphertext"] = ciphertext;
+        byte[] postBytes = Encoding.UTF8.GetBytes(data.ToJson());
         Dictionary<string, string> headers = TalberexTools.instance.GetHeaders();
         using (WWW www = new WWW(url, postBytes, headers))
         {
@@ -614,8 +612,7 @@ public class User : MonoBehaviour
                     {
                         if (jsonData.ContainsKey("token"))
                         {
-                            string token = jsonData["token"].ToString();
-                            AppBaseData.Token = token;
+                            AppBaseData.Token = jsonData["token"].ToString();
                             StartGetUserInfo(LoginSucSignal.Dispatch);
                         }
                     }
