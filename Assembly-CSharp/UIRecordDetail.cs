@@ -38,8 +38,7 @@ public class UIRecordDetail : FlappyUIPage
     {
         base.Refresh();
 
-        List<Battle> battleList = data as List<Battle>;
-        this.Init(battleList);
+        this.Init(data as List<Battle>);
     }
 
     public void Init(List<Battle> battleList)

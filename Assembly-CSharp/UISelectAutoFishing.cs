@@ -87,15 +87,13 @@ public class UISelectAutoFishing : FlappyUIEventPage
             }
         }
 
-        SelectAutoFishArgs args = new SelectAutoFishArgs() { IsSelect = isOn, FishConfigID = fishConfigID };
-        this.Handle("SelectAutoFish", args);
+        this.Handle("SelectAutoFish", new SelectAutoFishArgs() { IsSelect = isOn, FishConfigID = fishConfigID });
     }
 
     void Select(int configID, bool isOn)
     {
         // Throws if no item has this config id.
-        var item = infoItems.Find(item2 => item2.confId == configID);
-        item.Toggle.isOn = isOn;
+        infoItems.Find(item => item.confId == configID).Toggle.isOn = isOn;
     }
 
     void OnToggleAll(bool isOn)

@@ -15,8 +15,7 @@ public class UITipMessage : FlappyUIPage
 
     public override void Refresh()
     {
-        string tipText = data as string;
-        _txt_Content.text = tipText;
+        _txt_Content.text = data as string;
 
         // A new Updater is added on every Refresh; each one hides the page on a click.
         Updater _updater = gameObject.AddComponent<Updater>();

@@ -19,9 +19,8 @@ public class UITipsKey : FlappyUIPage
 
     public override void Refresh()
     {
-        string value = data as string;
         // data is used as a text key, so the shown text comes from the language table.
-        _txt_Tip.text = string.Format("{0}", LanguageMgr.instance.GetText(value));
+        _txt_Tip.text = string.Format("{0}", LanguageMgr.instance.GetText(data as string));
         // Restarting the timer means each new tip stays up for a full 2 seconds.
         _restltTimeMono.StopAllCoroutines();
         _restltTimeMono.StartCoroutine(RestltTime());

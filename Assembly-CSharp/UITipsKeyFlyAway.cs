@@ -37,8 +37,7 @@ public class UITipsKeyFlyAway : FlappyUIPage
 
     public override void Refresh()
     {
-        var str = data as string;
-        _txt_Tip.text = $"{LanguageMgr.instance.GetText(str)}";
+        _txt_Tip.text = $"{LanguageMgr.instance.GetText(data as string)}";
         // Hide is overridden below to start the delayed fly-away, so every Refresh ends with the
         // page closing about 3s later.
         Hide();

@@ -25,7 +25,6 @@ public class UITipsKeyStay : FlappyUIPage
     /// </summary>
     public override void Refresh()
     {
-        var str = data as string;
-        _txt_Tip.text = $"{LanguageMgr.instance.GetText(str)}";
+        _txt_Tip.text = $"{LanguageMgr.instance.GetText(data as string)}";
     }
 }

@@ -27,8 +27,7 @@ public class UIWealthRank : FlappyUIEventPage
         {
             Debug.Log("isCreate");
             // 由服务器返回
-            var list = data as List<WealthRankRecored>;
-            Create(list);
+            Create(data as List<WealthRankRecored>);
             isCreate = true;
         }
     }
