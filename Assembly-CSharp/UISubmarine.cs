@@ -45,8 +45,8 @@ public class UISubmarine : FlappyUIEventPage
         }
         string submarineIndex = submarineID.ToString();
         // Pads the id to four digits, so 42 shows as "0042"; longer ids are left as they are.
-        int surplus = 4 - submarineIndex.Length;
-        for (int i = 0; i < surplus; i++)
+        int missingDigits = 4 - submarineIndex.Length;
+        for (int i = 0; i < missingDigits; i++)
         {
             submarineIndex = "0" + submarineIndex;
         }
