@@ -55,12 +55,11 @@ public class WealthRankModel
                 string nickName = PlayerPrefs.GetString(nickNameKey + index, string.Empty);
                 string dateTimeStr = PlayerPrefs.GetString(dateTimeKey + index, string.Empty);
 
-                WealthRankRecored wealthRankRecored = new WealthRankRecored
+                WealthRankRecoreds.Add(new WealthRankRecored
                 {
                     Wealth = wealth, NickName = nickName, DateTimeStr = dateTimeStr, 
                     UserID = userID
-                };
-                WealthRankRecoreds.Add(wealthRankRecored);
+                });
             }
         }
     }
@@ -97,14 +96,13 @@ public class WealthRankModel
         //新用户 直接添加
         foreach (var user in users)
         {
-            WealthRankRecored wealthRankRecored = new WealthRankRecored
+            WealthRankRecoreds.Add(new WealthRankRecored
             {
                 NickName = user.Nickname,
                 Wealth = user.Wealth,
                 DateTimeStr = timeStr,
                 UserID = user.Userid
-            };
-            WealthRankRecoreds.Add(wealthRankRecored);
+            });
         }
 
 
