@@ -55,13 +55,13 @@ public class OfflineSettlePlayerInfo : FlappyEventView
     {
         // Shows the surplus before this round's wealth and score, floored at 0. WaitShowSurplus
         // puts the full value back after 5 seconds.
-        int wealth = uInfo.Surplus - uInfo.Wealth - uInfo.Score;
-        if (wealth < 0)
+        int surplusBefore = uInfo.Surplus - uInfo.Wealth - uInfo.Score;
+        if (surplusBefore < 0)
         {
-            wealth = 0;
+            surplusBefore = 0;
         }
 
-        txt_Surplus.text = ToK(wealth);
+        txt_Surplus.text = ToK(surplusBefore);
         base.StartCoroutine(WaitShowSurplus(uInfo));
 
         CoinAnim();
@@ -105,16 +105,16 @@ public class OfflineSettlePlayerInfo : FlappyEventView
     /// </summary>
     private string ToK(int surplus)
     {
-        int num = surplus;
+        int value = surplus;
         string showStr = string.Empty;
-        if (num > 9999)
+        if (value > 9999)
         {
-            num = num / 1000;
-            showStr = num + "K";
+            value = value / 1000;
+            showStr = value + "K";
         }
         else
         {
-            showStr = num.ToString();
+            showStr = value.ToString();
         }
         return showStr;
     }
