@@ -17,8 +17,8 @@ public class PanelLock : MonoBehaviour {
     private Transform LockImage,LockAnimator;
     private Animator anim;
     private AudioSource aud;
-    private Color color = new Color(0, 0, 0, 0);
-    private Color color1 = new Color(1, 1, 1, 0.5f);
+    private Color searchColor = new Color(0, 0, 0, 0);
+    private Color lockedColor = new Color(1, 1, 1, 0.5f);
     private RaycastHit hit;
     private Ray ray;
     private Transform trigger;
@@ -112,7 +112,7 @@ public class PanelLock : MonoBehaviour {
                 transform.localScale = UnityConstant.v3One;
                 LockAnimator.transform.localScale = UnityConstant.v3One;
                 anim.enabled = true;
-                image.color = color;
+                image.color = searchColor;
                 if (aud.enabled) {
                     aud.Play();
                 }
@@ -147,7 +147,7 @@ public class PanelLock : MonoBehaviour {
         }
         LockAnimator.transform.localScale = Vector3.zero;
         anim.enabled = false;
-        image.color = color1;
+        image.color = lockedColor;
     }
 
     /// <summary>
@@ -163,7 +163,7 @@ public class PanelLock : MonoBehaviour {
         LockImage.transform.localScale = Vector3.zero;
         LockAnimator.transform.localScale = Vector3.one;
         anim.enabled = true;
-        image.color = color;
+        image.color = searchColor;
         SingletonMonoBehavioure<TalberexTools>.instance.UIDisplayMgr(Tips, true);
     }
 }

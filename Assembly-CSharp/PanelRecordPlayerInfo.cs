@@ -26,9 +26,9 @@ public class PanelRecordPlayerInfo : MonoBehaviour {
     private Button ButtonDetailed;
     private List<Battle> battleList;
     private DateTime startTime;
-    private Color color = new Color(1, 1, 1, 1);
-    private Color color0 = new Color(1, 1, 1, 0.07f);
-    private Color color1 = new Color(1, 1, 1, 0.23f);
+    private Color usedSlotColor = new Color(1, 1, 1, 1);
+    private Color emptyMaskColor = new Color(1, 1, 1, 0.07f);
+    private Color emptyHeadColor = new Color(1, 1, 1, 0.23f);
 
     void Awake () {
         Headimgs = transform.Find("Headimgs").transform;
@@ -89,11 +89,11 @@ public class PanelRecordPlayerInfo : MonoBehaviour {
         // Unused slots are dimmed (mask 0.07, avatar 0.23 alpha) rather than hidden.
         for (int i = 1; i <= RawImageDictionary.Count; i++) {
             if (i <= userInfo.Count) {
-                MaskDictionary[i].GetComponent<Image>().color = color;
-                RawImageDictionary[i].color = color;
+                MaskDictionary[i].GetComponent<Image>().color = usedSlotColor;
+                RawImageDictionary[i].color = usedSlotColor;
             } else {
-                MaskDictionary[i].GetComponent<Image>().color = color0;
-                RawImageDictionary[i].color = color1;
+                MaskDictionary[i].GetComponent<Image>().color = emptyMaskColor;
+                RawImageDictionary[i].color = emptyHeadColor;
             }
         }
         transform.localScale = Vector3.one;
