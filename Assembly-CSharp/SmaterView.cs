@@ -13,13 +13,13 @@ public class SmaterView : FlappyEventView
     public bool isAR;
 	int Offset;
 	Vector3 angle;
-	float t;
+	float lerpFactor;
 	Quaternion rotation1;
 	Quaternion rotation2;
 	Quaternion rotation0;
 	[SerializeField]
     Button btn_ResetAttitude;
-    int flag = 0;
+    int countdown = 0;
     public Text text;
     public static SmaterView instance;
 
@@ -58,9 +58,9 @@ public class SmaterView : FlappyEventView
         gyro = Input.gyro;
         gyro.enabled = true;
         btn_ResetAttitude.onClick.AddListener(ResetAngle);
-        // t is fixed from the deltaTime at Start, so the countdown lerps use a constant factor,
-        // e.g. 0.016 s gives t = 0.032.
-        t = Time.deltaTime * 2;
+        // lerpFactor is fixed from the deltaTime at Start, so the countdown lerps use a constant factor,
+        // e.g. 0.016 s gives lerpFactor = 0.032.
+        lerpFactor = Time.deltaTime * 2;
 
         // Sends the yaw once a second, but only when its integer value has changed.
         InvokeRepeating("SendRotation", 0, 1); 
@@ -85,22 +85,22 @@ public class SmaterView : FlappyEventView
     }
 
     /// <summary>
-    /// During the countdown, flags 1 to 3 swing the camera left, then right, then back to centre in
-    /// FixedUpdate. Flag 0 hands control to the player and fires GameStartCountdown.
+    /// During the countdown, steps 1 to 3 swing the camera left, then right, then back to centre in
+    /// FixedUpdate. Step 0 hands control to the player and fires GameStartCountdown.
     /// </summary>
     IEnumerator FullScreen()
     {
-        flag = 1;
-        text.text = $"{flag}";
+        countdown = 1;
+        text.text = $"{countdown}";
         yield return UnityConstant.wait1s;
 
-        flag = 2;
-        text.text = $"{flag}";
+        countdown = 2;
+        text.text = $"{countdown}";
         yield return UnityConstant.wait1s;
-        flag = 3;
-        text.text = $"{flag}";
+        countdown = 3;
+        text.text = $"{countdown}";
         yield return UnityConstant.wait1s;
-        flag = 0;
+        countdown = 0;
         text.text = string.Empty;
         Handle("GameStartCountdown");
     }
@@ -138,7 +138,7 @@ public class SmaterView : FlappyEventView
 
     void FixedUpdate()
     {
-        if (flag == 0)
+        if (countdown == 0)
         {
             if ((isGyor && gyro.enabled) || simulation)
             {
@@ -182,25 +182,24 @@ public class SmaterView : FlappyEventView
                 {
                     if (transform.localEulerAngles.x <= limitX)
                     {
-                        Vector3 v3 = UnityConstant.v3One * (1+transform.localEulerAngles.x / limitX);
-                        FlappyUIPage.CallPageMethod<UIGame>("SetFirePointScale", new object[] { v3 });
+                        FlappyUIPage.CallPageMethod<UIGame>("SetFirePointScale", new object[] { UnityConstant.v3One * (1+transform.localEulerAngles.x / limitX) });
                     }
                 }
 
 
             }
         }
-        else if (flag == 1)
+        else if (countdown == 1)
         {
-            transform.localRotation = Quaternion.Lerp(transform.localRotation, rotation1, t);
+            transform.localRotation = Quaternion.Lerp(transform.localRotation, rotation1, lerpFactor);
         }
-        else if (flag == 2)
+        else if (countdown == 2)
         {
-            transform.localRotation = Quaternion.Lerp(transform.localRotation, rotation2, t);
+            transform.localRotation = Quaternion.Lerp(transform.localRotation, rotation2, lerpFactor);
         }
-        else if (flag == 3)
+        else if (countdown == 3)
         {
-            transform.localRotation = Quaternion.Lerp(transform.localRotation, rotation0, 1.2f * t);
+            transform.localRotation = Quaternion.Lerp(transform.localRotation, rotation0, 1.2f * lerpFactor);
         }
         // The map gets the negated yaw every step, including during the countdown.
         Flappy.UI.FlappyUIPage.CallPageMethod<UIMap>(UIMap.UPDATE_SELF_VIEW, new object[] { -(int)transform.localEulerAngles.y });
