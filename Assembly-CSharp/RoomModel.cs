@@ -183,8 +183,7 @@ public class RoomModel
         }
         set
         {
-            int code = value ? 1 : 0;
-            PlayerPrefs.SetInt("quickGameFlag", code);
+            PlayerPrefs.SetInt("quickGameFlag", value ? 1 : 0);
         }
     }
 

@@ -26,7 +26,6 @@ public class Routes : MonoBehaviour
 	{
 		GameObject go = Instantiate(routeDictionary[routeConfId].gameObject, transform);
 		go.transform.localEulerAngles = new Vector3(0,rotation.y - rotationDictionary[routeConfId].y / 2 + rotationY * 90,0);
-		PathManager pathManager = go.GetComponent<PathManager>();
-		return pathManager;
+		return go.GetComponent<PathManager>();
 	}
 }

@@ -32,8 +32,7 @@ public class ShowUILoadCompletedCommand : Command
         }
         else
         {
-            Action action = () => { General.instance.GetAssetUrlDownload(); };
-            General.instance.StartGetIdleServer(action);
+            General.instance.StartGetIdleServer(() => { General.instance.GetAssetUrlDownload(); });
         }
     }
 

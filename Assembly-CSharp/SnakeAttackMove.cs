@@ -12,8 +12,7 @@ public class SnakeAttackMove : AttackMove {
 		transform.LookAt(target);
 		originEulerAngles = transform.eulerAngles;
 		originPosition = transform.position;
-		int n = Random.Range(0, 2);
-		if (n == 1)
+		if (Random.Range(0, 2) == 1)
 		{
 			direction = -1;
 		}
