@@ -12,8 +12,8 @@ public class SignCompletedCommand : Command
         FlappyUIPage.ClosePage<UILoadAssets>();
         // Reads true once the guide has been shown, so the lobby guide appears only on the first
         // entry.
-        bool isFirstjoinGame = PlayerPrefs.GetInt("hasShowLobbyGuide", 0) == 1;
-        if (!isFirstjoinGame)
+        bool hasShownGuide = PlayerPrefs.GetInt("hasShowLobbyGuide", 0) == 1;
+        if (!hasShownGuide)
         {
             FlappyUIPage.ShowPage<UILobbyGuide>();
             PlayerPrefs.SetInt("hasShowLobbyGuide", 1);
