@@ -18,9 +18,9 @@ public class SettlePlayerInfo : MonoBehaviour {
 
 	Text ScoreTotal;
 
-	private Transform state1;
+	private Transform readyMark;
 
-	private Transform state0;
+	private Transform notReadyMark;
 
 	private int initBullet;
 
@@ -34,8 +34,8 @@ public class SettlePlayerInfo : MonoBehaviour {
 		Score = transform.Find("img_Score_bg/Score").GetComponent<Text>();
 		ScoreTotal = transform.Find("img_ScoreTotal_bg/ScoreTotal").GetComponent<Text>();
 		initBullet = OfflineGameConfig.initBullet;
-		state1 = Status.Find("1").transform;
-		state0 = Status.Find("0").transform;
+		readyMark = Status.Find("1").transform;
+		notReadyMark = Status.Find("0").transform;
 	}
 	
 
@@ -75,13 +75,13 @@ public class SettlePlayerInfo : MonoBehaviour {
     {
 		if (state)
         {
-			state1.transform.localScale = Vector3.one;
-			state0.transform.localScale = Vector3.zero;
+			readyMark.transform.localScale = Vector3.one;
+			notReadyMark.transform.localScale = Vector3.zero;
 		}
 		else
         {
-			state1.transform.localScale = Vector3.zero;
-			state0.transform.localScale = Vector3.one;
+			readyMark.transform.localScale = Vector3.zero;
+			notReadyMark.transform.localScale = Vector3.one;
 		}
 	}
 }
