@@ -15,15 +15,15 @@ public class PanelGuide : MonoBehaviour
     /// Step 1 is assumed to be visible already, so the first click reveals step 2.
     /// </summary>
     private int index = 1;
-    private Transform t;
+    private Transform steps;
     // Use this for initialization
     void Start()
     {
-        t = transform.Find("GameObject");
-        count = t.childCount;
+        steps = transform.Find("GameObject");
+        count = steps.childCount;
         for (int i = 0; i < count; i++)
         {
-            dictionary.Add(i+1, t.GetChild(i).transform);
+            dictionary.Add(i+1, steps.GetChild(i).transform);
         }
 
         skip = transform.Find("Image/ButtonSkip").GetComponent<Button>();

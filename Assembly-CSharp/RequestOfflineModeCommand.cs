@@ -76,17 +76,17 @@ public class RequestOfflineModeCommand : Command
 
     private void InitAI()
     {
-        var str = LanguageMgr.instance.GetText("other6");
+        var nicknamePrefix = LanguageMgr.instance.GetText("other6");
         // Three distinct IDs are drawn for seats U2 to U4; all three share one localized nickname
         // prefix, and the ID is appended to it.
         List<int> AIIDList = Flappy.Framework.Tools.RandomExtention.RandomDifferent(3, 3, 80);
         AIUserModel.ClearAIUser();
         AIUserModel.SetAIUser(AIIDList[0]);
-        RoomModel.Users.U2 = ToAIUserToUser(AIIDList[0], str);
+        RoomModel.Users.U2 = ToAIUserToUser(AIIDList[0], nicknamePrefix);
         AIUserModel.SetAIUser(AIIDList[1]);
-        RoomModel.Users.U3 = ToAIUserToUser(AIIDList[1], str);
+        RoomModel.Users.U3 = ToAIUserToUser(AIIDList[1], nicknamePrefix);
         AIUserModel.SetAIUser(AIIDList[2]);
-        RoomModel.Users.U4 = ToAIUserToUser(AIIDList[2], str);
+        RoomModel.Users.U4 = ToAIUserToUser(AIIDList[2], nicknamePrefix);
     }
 
     /// <summary>
@@ -111,8 +111,8 @@ public class RequestOfflineModeCommand : Command
             SubmarineModel.Pearl.Value -= cost;
 
             // Seconds since the Unix epoch, truncated to int.
-            var t = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            var timeStamp = (int)t.TotalSeconds;
+            var sinceEpoch = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            var timeStamp = (int)sinceEpoch.TotalSeconds;
             StatsSDK.GameStart(TalberexTools.Identifier, timeStamp);
             Release();
         }

@@ -95,8 +95,8 @@ public class SmaterViewActor : EventActor
             }
 
             // Limit the vertical viewing angle
-            float temp = Mathf.Clamp(this.eulerAngles.x, -60, 30);
-            eulerAngles = new Vector3(temp, this.eulerAngles.y, this.eulerAngles.z);
+            float pitch = Mathf.Clamp(this.eulerAngles.x, -60, 30);
+            eulerAngles = new Vector3(pitch, this.eulerAngles.y, this.eulerAngles.z);
         }
 
         // Roll is always forced to zero.
