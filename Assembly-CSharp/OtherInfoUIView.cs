@@ -30,7 +30,7 @@ public class OtherInfoUIView : MonoBehaviour
 
     public void UpdateWealth(int wealth)
     {
-        numAnim.RollUpdate((long)wealth);
+        numAnim.RollUpdate(wealth);
     }
 
     /// <summary>
