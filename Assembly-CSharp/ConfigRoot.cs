@@ -25,7 +25,7 @@ public class FishItem
 }
 
 [System.Serializable]
-public class P
+public class RoutePosition
 {
 	public int x;
 	public int y;
@@ -33,7 +33,7 @@ public class P
 }
 
 [System.Serializable]
-public class R
+public class RouteRotation
 {
 	public int x;
 	public int y;
@@ -41,33 +41,33 @@ public class R
 }
 
 [System.Serializable]
-public class X
+public class ScaleRangeX
 {
 	public int max;
 	public int min;
 }
 
 [System.Serializable]
-public class Z
+public class ScaleRangeZ
 {
 	public int max;
 	public int min;
 }
 
 [System.Serializable]
-public class S
+public class RouteScale
 {
-	public X x;
-	public Z z;
+	public ScaleRangeX x;
+	public ScaleRangeZ z;
 }
 
 [System.Serializable]
 public class RouteItem
 {
 	public int id;
-	public P p;
-	public R r;
-	public S s;
+	public RoutePosition p;
+	public RouteRotation r;
+	public RouteScale s;
 }
 
 [System.Serializable]

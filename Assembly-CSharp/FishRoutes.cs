@@ -14,7 +14,7 @@ public class FishRoutes : MonoBehaviour
 		for (int i = 0; i < routeList.Count; i++)
 		{
 			int id = routeList[i].id;
-			R rotation = routeList[i].r;
+			RouteRotation rotation = routeList[i].r;
 			this._rotationDictionary.Add(id, new XYZ(rotation.x, rotation.y, rotation.z));
 			// Route id n uses child n - 1, so children must be ordered by id starting at 1.
 			this.routeDictionary.Add(id, transform.GetChild(id - 1).transform);

@@ -471,7 +471,7 @@ public class OfflineTests
         UnityEngine.GameObject route = new UnityEngine.GameObject("1");
         route.AddComponent<SWS.PathManager>();
         route.transform.SetParent(routes.transform);
-        routes.Init(new List<RouteItem> { new RouteItem { id = 1, r = new R() } });
+        routes.Init(new List<RouteItem> { new RouteItem { id = 1, r = new RouteRotation() } });
         Assert.Equal(90f, routes.GetPath(new XYZ(), new XYZ(), new XYZ(), 90, 1).transform.localEulerAngles.y, 2);
     }
 }
