@@ -17,7 +17,7 @@ public class AIActor : EventActor
 
     public override void Initialize()
     {
-        Init(AIUserModel.UserIDAIUserIDDict);
+        Init(AIUserModel.UserIDAIUserConfigDict);
     }
 
     public void GameStart()

@@ -5,7 +5,7 @@ using UnityEngine;
 public class AIUserModel
 {
     private OfflineRoundConfigs _configs;
-    public Dictionary<int, AIUserConfig> UserIDAIUserIDDict = new Dictionary<int, AIUserConfig>();
+    public Dictionary<int, AIUserConfig> UserIDAIUserConfigDict = new Dictionary<int, AIUserConfig>();
 
     public AIUserModel()
     {
@@ -17,7 +17,7 @@ public class AIUserModel
 
     public void ClearAIUser()
     {
-        UserIDAIUserIDDict.Clear();
+        UserIDAIUserConfigDict.Clear();
     }
 
     public int Round { get; set; }
@@ -30,13 +30,13 @@ public class AIUserModel
     public void SetAIUserID(int roundID, int userID)
     {
         var aIUserConfigArray = GetAIUsers(roundID);
-        var aIUserID = SelectAIUser(aIUserConfigArray);
-        aIUserID.ID = userID;
+        var aiUserConfig = SelectAIUser(aIUserConfigArray);
+        aiUserConfig.ID = userID;
 
         // If a userID is already mapped, its first mapping is kept.
-        if (!UserIDAIUserIDDict.ContainsKey(userID))
+        if (!UserIDAIUserConfigDict.ContainsKey(userID))
         {
-            UserIDAIUserIDDict.Add(userID, aIUserID);
+            UserIDAIUserConfigDict.Add(userID, aiUserConfig);
         }
     }
 
@@ -46,8 +46,8 @@ public class AIUserModel
         // Picks the last entry, in array order, whose RoundID is strictly below roundID. With
         // RoundIDs 0, 3, 6: round 4 gets the RoundID 3 entry, and round 3 gets the RoundID 0
         // entry.
-        var firstOrDefault = reverse.FirstOrDefault(r => roundID > r.RoundID);
-        return firstOrDefault.AIUserConfigs;
+        var roundConfig = reverse.FirstOrDefault(r => roundID > r.RoundID);
+        return roundConfig.AIUserConfigs;
     }
 
     private AIUserConfig SelectAIUser(AIUserConfig[] aIUserConfigs)
@@ -69,8 +69,8 @@ public class AIUserModel
     {
         foreach (var aIUserConfig in aIUserConfigs)
         {
-            var randomIndex = Random.Range(0, 101);
-            if (randomIndex < aIUserConfig.Probability)
+            var roll = Random.Range(0, 101);
+            if (roll < aIUserConfig.Probability)
             {
                 return aIUserConfig;
             }
