@@ -10,7 +10,7 @@ public class AttackState : FSMState
     /// <summary> start position </summary>
     Vector3 originPosition;
     float distance;
-    OfflineFish newFish;
+    OfflineFish fish;
     float incline = 30;
 
     public AttackState(FSMSystem fsm, GameObject self) : base(fsm, self)
@@ -20,7 +20,7 @@ public class AttackState : FSMState
         // The camera position is captured once, so later camera moves are not followed.
         _target = Camera.main.transform.position;
 
-        newFish = self.GetComponent<OfflineFish>();
+        fish = self.GetComponent<OfflineFish>();
     }
 
     public override void DoBeforeEntering()
@@ -30,15 +30,15 @@ public class AttackState : FSMState
         // Reset on each entry, so a fish that returns and attacks again starts its weave from
         // zero.
         incline = 30;
-        newFish.SplineMove.Stop();
+        fish.SplineMove.Stop();
 
         //Look directly at the target
         transform.LookAt(_target);
         originEulerAngles = transform.eulerAngles;
 
-        if (newFish.FishAttackStateView)
+        if (fish.FishAttackStateView)
         {
-            newFish.FishAttackStateView.SwitchAttackState(true);
+            fish.FishAttackStateView.SwitchAttackState(true);
         }
     }
 
@@ -48,7 +48,7 @@ public class AttackState : FSMState
         distance = (transform.position - this._target).sqrMagnitude;
 
         // Attack mode adjustment Angle, the AI will adjust the Angle, a direct attack of players
-        switch (newFish.AttackMoveState)
+        switch (fish.AttackMoveState)
         {
             case AttackMoveState.Line:
                 transform.LookAt(_target); break;
@@ -73,7 +73,7 @@ public class AttackState : FSMState
         }
 
         // Handling the forward
-        var dir = transform.forward * newFish.Speed * Time.deltaTime;
+        var dir = transform.forward * fish.Speed * Time.deltaTime;
         transform.position += dir;
     }
 

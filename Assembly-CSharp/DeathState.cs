@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class DeathState : FSMState
 {
-    OfflineFish newFish;
+    OfflineFish fish;
 
     public DeathState(FSMSystem fsm, GameObject self) : base(fsm, self)
     {
@@ -12,21 +12,21 @@ public class DeathState : FSMState
 
     public override void DoBeforeEntering()
     {
-        newFish = self.GetComponent<OfflineFish>();
+        fish = self.GetComponent<OfflineFish>();
 
         if (AppSettingInfo.QualityFlag == 0)
         {
-            FishDieEffects.instance.Used(newFish.ScreenPos);
+            FishDieEffects.instance.Used(fish.ScreenPos);
         }
 
         // The fish is hidden by zero scale and moved to the origin instead of being destroyed, so
         // the pool can reuse it.
-        newFish.transform.localScale = Vector3.zero;
+        fish.transform.localScale = Vector3.zero;
 
         // 去除AI的拖影
-        newFish.transform.position = Vector3.zero;
+        fish.transform.position = Vector3.zero;
 
-        newFish.SplineMove.Stop();
+        fish.SplineMove.Stop();
     }
 
     public override void Act()
