@@ -42,8 +42,8 @@ public class CannonsActor : EventActor
             {
                 // Children are mapped to bullet IDs in config order, so child order must match the
                 // config list.
-                Transform t = transform.GetChild(i++).transform;
-                Cannon cannon = t.GetComponent<Cannon>();
+                Transform child = transform.GetChild(i++).transform;
+                Cannon cannon = child.GetComponent<Cannon>();
                 cannonDictionary.Add(item.id, cannon);
             }
         }
@@ -126,44 +126,44 @@ public class CannonsActor : EventActor
         currentCannon.IsLock = false;
     }
 
-    private int rotateJs;
+    private int runningSwitches;
 
     public void ChangeCannonAnim(int bulletId)
     {
         // Signed step count, e.g. switching from 1 to 3 gives 2 and turns the other way when
         // negative.
-        int js = bulletId - this.bulletId;
-        if (js == 0)
+        int steps = bulletId - this.bulletId;
+        if (steps == 0)
         {
             return;
         }
-        StartCoroutine(IEChangeGunAnim(js));
+        StartCoroutine(IEChangeGunAnim(steps));
     }
 
-    private int MycurrentVactor;
+    private int currentAngle;
 
-    IEnumerator IEChangeGunAnim(int js)
+    IEnumerator IEChangeGunAnim(int steps)
     {
-        rotateJs += 1;
+        runningSwitches += 1;
         // Each switch adds 72 degrees per step over 9 frames; the counter tracks overlapping
         // switches.
         for (int i = 0; i < 9; i++)
         {
-            transform.localRotation = Quaternion.Euler(new Vector3(0, 0, MycurrentVactor += 8 * js));
+            transform.localRotation = Quaternion.Euler(new Vector3(0, 0, currentAngle += 8 * steps));
             yield return null;
         }
-        rotateJs -= 1;
+        runningSwitches -= 1;
         // The overshoot-and-return wobble only plays when the last running switch finishes.
-        if (rotateJs == 0)
+        if (runningSwitches == 0)
         {
             for (int i = 0; i < 5; i++)
             {
-                transform.localRotation = Quaternion.Euler(new Vector3(0, 0, MycurrentVactor += js));
+                transform.localRotation = Quaternion.Euler(new Vector3(0, 0, currentAngle += steps));
                 yield return null;
             }
             for (int i = 0; i < 5; i++)
             {
-                transform.localRotation = Quaternion.Euler(new Vector3(0, 0, MycurrentVactor -= js));
+                transform.localRotation = Quaternion.Euler(new Vector3(0, 0, currentAngle -= steps));
                 yield return null;
             }
         }
