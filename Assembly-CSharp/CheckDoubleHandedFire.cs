@@ -7,29 +7,24 @@ public static class CheckDoubleHandedFire
     static LayerMask layer = LayerMask.GetMask("Cannon");
     public static bool PCCheck()
     {
-        Vector3 mousePosition;
-        mousePosition = Input.mousePosition;
-        Ray ray = Camera.main.ScreenPointToRay(mousePosition);
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit;
-        bool isCollider = Physics.Raycast(ray, out hit, 1000f, layer);
-        return isCollider;
+        return Physics.Raycast(ray, out hit, 1000f, layer);
     }
     public static bool PhoneCheck()
     {
-        bool flag = false;
         // Any touch over the cannon is enough; the loop returns at the first one that hits.
         for (int i = 0; i < Input.touchCount; i++)
         {
             Vector2 touchPos = Input.GetTouch(i).position;
             Ray ray = Camera.main.ScreenPointToRay(touchPos);
             RaycastHit hit;
-            bool isCollider = Physics.Raycast(ray, out hit, 1000f, layer);
-            if (isCollider)
+            if (Physics.Raycast(ray, out hit, 1000f, layer))
             {
                 return true;
             }
         }
-        return flag;
+        return false;
     }
     public static bool CheckCanFire()
     {
