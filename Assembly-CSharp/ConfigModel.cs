@@ -15,21 +15,21 @@ public class ConfigModel
     /// </summary>
     public void Initialize()
     {
-        var path = Path.Combine("Config", "OfflineRoundConfig");
-        OfflineRoundConfigs offlineRoundConfigs = LoadJson<OfflineRoundConfigs>(path);
+        var roundConfigPath = Path.Combine("Config", "OfflineRoundConfig");
+        OfflineRoundConfigs offlineRoundConfigs = LoadJson<OfflineRoundConfigs>(roundConfigPath);
         configDict.Add(offlineRoundConfigs.GetType(), offlineRoundConfigs);
 
-        var path2 = Path.Combine("Config", "Config");
-        ConfigRoot configRoot = LoadJson<ConfigRoot>(path2);
+        var configPath = Path.Combine("Config", "Config");
+        ConfigRoot configRoot = LoadJson<ConfigRoot>(configPath);
         configDict.Add(configRoot.GetType(), configRoot);
 
         // Config is read twice: once into ConfigRoot and once as raw text for GameConfig.
-        var textAsset = Resources.Load<TextAsset>(path2);
+        var textAsset = Resources.Load<TextAsset>(configPath);
 
         GameConfig.AnalysisConfig(textAsset.text);
 
-        var path3 = Path.Combine("Config", "ConstantsConfig");
-        ConstantsConfigs constantsConfigs = LoadJson<ConstantsConfigs>(path3);
+        var constantsPath = Path.Combine("Config", "ConstantsConfig");
+        ConstantsConfigs constantsConfigs = LoadJson<ConstantsConfigs>(constantsPath);
         configDict.Add(constantsConfigs.GetType(), constantsConfigs);
 
         // Entry 4 of the constants list gives the initial offline bullet count.
@@ -39,8 +39,7 @@ public class ConfigModel
     private static K LoadJson<K>(string path)
     {
         var textAsset = Resources.Load<TextAsset>(path);
-        K k = JsonUtility.FromJson<K>(textAsset.text);
-        return k;
+        return JsonUtility.FromJson<K>(textAsset.text);
     }
 
     /// <summary>
