@@ -59,8 +59,8 @@ public class AR : MonoBehaviour {
         var img = transform.GetChild (0).transform;
         img.GetComponent<RectTransform> ().sizeDelta = new Vector2 (Screen.width, Screen.height);
 
-        var minLock = transform.parent.Find ("shader").transform;
-        minLock.GetComponent<RectTransform> ().sizeDelta = new Vector2 (Screen.width, Screen.height);
+        var shader = transform.parent.Find ("shader").transform;
+        shader.GetComponent<RectTransform> ().sizeDelta = new Vector2 (Screen.width, Screen.height);
 
         Tips360 = GameObject.Find("Canvas/360Tips").transform.GetChild(0).gameObject;
         // Rotating by -90 degrees turns the camera feed upright, and the swapped sizeDelta set

@@ -21,12 +21,12 @@ public class ARActor : EventActor
         image = transform.GetComponent<Image>();
         // Width and height are swapped because the image is rotated -90 degrees below.
         transform.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.height, Screen.width);
-        Transform shader = transform.GetChild(0).transform;
-        shader.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
+        Transform picture = transform.GetChild(0).transform;
+        picture.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
 
         // Requires a sibling named "shader"; Find returns null otherwise.
-        Transform shader1 = transform.parent.Find("shader").transform;
-        shader1.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
+        Transform shader = transform.parent.Find("shader").transform;
+        shader.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
         image.transform.localEulerAngles = new Vector3(0, 0, -90);
     }
 
