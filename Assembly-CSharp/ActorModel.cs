@@ -44,12 +44,12 @@ public class ActorModel
         {
             for (int i = 0; i < actorList.Count; i++)
             {
-                T o = actorList[i] as T; 
-                if (o != null)
+                T actor = actorList[i] as T; 
+                if (actor != null)
                 {
                     actorDict.Add(type, actorList[i]);
                     actorList.RemoveAt(i);
-                    return o;
+                    return actor;
                 }
             }
             return null;

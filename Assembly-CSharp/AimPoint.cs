@@ -12,8 +12,8 @@ public class AimPoint : MonoBehaviour
 		SetFirePointScale(Vector3.one / 2);
 	}
 
-	public void SetFirePointScale(Vector3 vector3)
+	public void SetFirePointScale(Vector3 scale)
 	{
-		_firePoint.localScale = vector3;
+		_firePoint.localScale = scale;
 	}
 }

@@ -45,11 +45,11 @@ public class AppInit : MonoBehaviour
         // this same key.
         var defaultLanguage = SystemLanguage.ChineseTraditional.ToString();
 
-        var getLanguge = PlayerPrefs.GetString("3DFishing_Languge", defaultLanguage);
+        var storedLanguage = PlayerPrefs.GetString("3DFishing_Languge", defaultLanguage);
 
         // Enum.Parse throws if the stored string is not a SystemLanguage name, and the match is
         // case-sensitive.
-        AppSettingInfo.systemLanguage = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), getLanguge, false);
+        AppSettingInfo.systemLanguage = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), storedLanguage, false);
     }
 
     private void OnDestroy()

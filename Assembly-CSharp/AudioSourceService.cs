@@ -76,8 +76,8 @@ public class AudioSourceService
         // Each call adds a new TimerTools component, timed from clip.length alone.
         if (endCallback != null)
         {
-            TimerTools tt = AudioSourceRoot.AddComponent<TimerTools>();
-            tt.AddCallback(clip.length, endCallback);
+            TimerTools timer = AudioSourceRoot.AddComponent<TimerTools>();
+            timer.AddCallback(clip.length, endCallback);
         }
         AudioSource audioSource;
         if (AudioSourceDict.ContainsKey(type))

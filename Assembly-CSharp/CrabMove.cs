@@ -18,10 +18,10 @@ public class CrabMove : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
-        // PingPong moves v back and forth between 0 and length; with speed 2 and length 1 it takes
+        // PingPong moves offset back and forth between 0 and length; with speed 2 and length 1 it takes
         // 0.5 s each way.
-        float v = Mathf.PingPong(Time.time * speed, length);
+        float offset = Mathf.PingPong(Time.time * speed, length);
 
-        transform.localPosition = originPos + new Vector3(v, 0, 0);
+        transform.localPosition = originPos + new Vector3(offset, 0, 0);
 	}
 }
