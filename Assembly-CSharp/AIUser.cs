@@ -61,8 +61,7 @@ public class AIUser:MonoBehaviour
         if (fishList != null && fishList.Count > 0)
         {
             int randomFishIndex = UnityEngine.Random.Range(0, fishList.Count);
-            Transform target = fishList[randomFishIndex];
-            return target;
+            return fishList[randomFishIndex];
         }
         else
         {

@@ -14,8 +14,7 @@ public class AutoFishInfoItem : MonoBehaviour {
         Name = transform.Find("Name").GetComponent<Text>();
         Price = transform.Find("Value").GetComponent<Text>();
 
-        var font = LanguageMgr.instance.SystemFont;
-        Name.font = Price.font = font;
+        Name.font = Price.font = LanguageMgr.instance.SystemFont;
         image = transform.Find("FishImageAuto").GetComponent<Image>();
     }
     public void OnSelect(bool isOn) {
@@ -28,8 +27,7 @@ public class AutoFishInfoItem : MonoBehaviour {
         // The name is set through a registered action so it can be rewritten whenever the language
         // changes.
         Action action = () => {
-            string text = string.Format("{0}", LanguageMgr.instance.GetText("fishName" + confId));
-            Name.text = text;
+            Name.text = string.Format("{0}", LanguageMgr.instance.GetText("fishName" + confId));
         };
         LanguageMgr.instance.AddAction(action, Scene.Game);
         // N2 shows the price with group separators and two decimals, e.g. 1234.5 shows as
