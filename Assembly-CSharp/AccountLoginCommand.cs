@@ -59,20 +59,20 @@ public class AccountLoginCommand : Command
         yield return www;
         if (www.error == null)
         {
-            JsonData jda = JsonMapper.ToObject(www.text);
+            JsonData response = JsonMapper.ToObject(www.text);
             // code is the transport-level result and status is the login result; both are parsed
             // from their string form, so any value that is not a number throws.
-            int loginCode = int.Parse(jda["code"].ToString());
+            int loginCode = int.Parse(response["code"].ToString());
             if (loginCode == 0)
             {
-                int loginResult = int.Parse(jda["status"].ToString());
+                int loginResult = int.Parse(response["status"].ToString());
                 if (loginResult == 0)
                 {
                     //登录成功
                     Debug.Log("HTTP登录成功！");
-                    if (jda.ContainsKey("token"))
+                    if (response.ContainsKey("token"))
                     {
-                        AppBaseData.Token = jda["token"].ToString();
+                        AppBaseData.Token = response["token"].ToString();
                     }
                     // Only the MD5 of the password is kept, never the plain text.
                     AppBaseData.password = TalberexTools.instance.GetMD5NoPassword(args.Password);
