@@ -9,7 +9,7 @@ namespace Assets.Framework.Tools
         /// The URL of a bundle on the resource server: "&lt;url&gt;/&lt;platform&gt;/&lt;name&gt;",
         /// e.g. ("http://res/talberex", "Android", "uiab") gives "http://res/talberex/Android/uiab".
         /// </summary>
-        public static string ToPath1(string url, string platform, string name)
+        public static string ToPath(string url, string platform, string name)
         {
             return string.Format("{0}/{1}/{2}", url.TrimEnd('/'), platform, name);
         }
