@@ -45,8 +45,7 @@ public class AggressivefishsActor : EventActor
         if (aggressiveFishList.Count < minFishNum && time % dispenseAttackFishInterval == 0)
         {
             Debug.Log("=================================aggressive attack");
-            List<OfflineFish> addFish = DispenseAttackFish();
-            aggressiveFishList.AddRange(addFish);
+            aggressiveFishList.AddRange(DispenseAttackFish());
             // A new interval is rolled after each spawn so spawns do not settle into a fixed
             // rhythm.
             dispenseAttackFishInterval = Random.Range(10, 20);

@@ -34,8 +34,7 @@ public class Cannon : FlappyEventView, ICannon
 
     protected void Fire()
     {
-        bool hited = FireRay(out RaycastHit hit);
-        if (hited)
+        if (FireRay(out RaycastHit hit))
         {
             // Points from the hit back toward the cannon.
             Vector3 direction = transform.position - hit.point;
@@ -113,9 +112,8 @@ public class Cannon : FlappyEventView, ICannon
 
     protected virtual bool FireRay(out RaycastHit hit)
     {
-        bool hited = Physics.Raycast(ray, out hit);
         // Only colliders tagged "fish" count; a hit on anything else is treated as a miss.
-        if (hited && hit.collider.transform.tag.Equals("fish"))
+        if (Physics.Raycast(ray, out hit) && hit.collider.transform.tag.Equals("fish"))
         {
             BaseFish fish = hit.collider.transform.GetComponent<BaseFish>();
             BulletHitFishArgs args = new BulletHitFishArgs
