@@ -27,7 +27,7 @@ public class Buttons : MonoBehaviour {
 		}
 	}
 
-	IEnumerator Hit()
+	IEnumerator Hide()
 	{
 		// Nothing in this class starts this coroutine.
 		yield return UnityConstant.wait2s;

@@ -127,7 +127,7 @@ public class OfflineSettlePlayerInfo : FlappyEventView
     /// <summary>
     /// Hidden by scaling to zero, so the object stays active and its coroutines keep running.
     /// </summary>
-    public void Hit()
+    public void Hide()
     {
         transform.localScale = Vector3.zero;
     }

@@ -29,7 +29,7 @@ public class RankInfo : MonoBehaviour {
         else if (uinfo.State == 2) {
             mask.transform.localScale = Vector3.one;
         }else if (uinfo.State == 3) {
-            Hit();
+            Hide();
         }
         // Fetch the avatar once; the flag is cleared when a download ends, so the next update
         // fetches again. A hidden entry (state 3) cannot run the download, so it waits for an
@@ -43,7 +43,7 @@ public class RankInfo : MonoBehaviour {
             isGetHeadimg = true;
         }
     }
-    public void Hit() {
+    public void Hide() {
         gameObject.SetActive(false);
     }
 

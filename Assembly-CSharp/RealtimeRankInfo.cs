@@ -34,7 +34,7 @@ public class RealtimeRankInfo : MonoBehaviour {
             mask.transform.localScale = Vector3.one;
         }
         else if (uinfo.State == 3) {
-            Hit();
+            Hide();
         }
         if (!string.IsNullOrEmpty(uinfo.Headimg)) {
             StartCoroutine(GetHeadimg(uinfo.Headimg));
@@ -47,7 +47,7 @@ public class RealtimeRankInfo : MonoBehaviour {
         img_Hightlight.enabled = enable;
     }
 
-    public void Hit() {
+    public void Hide() {
         gameObject.SetActive(false);
     }
 

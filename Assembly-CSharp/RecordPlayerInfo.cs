@@ -63,7 +63,7 @@ public class RecordPlayerInfo : MonoBehaviour {
         }
         transform.localScale = Vector3.one;
     }
-    public void Hit() {
+    public void Hide() {
         transform.localScale = Vector3.zero;
     }
 

@@ -53,7 +53,7 @@ public class RecordPlayerInfos : MonoBehaviour {
         }
         // Rows past the player count are hidden by zero scale.
         for (int i = userInfo.Count + 1; i <= infoDictionary.Count; i++) {
-            infoDictionary[i].Hit();
+            infoDictionary[i].Hide();
         }
     }
 }

@@ -18,7 +18,7 @@ public class RoomDetailedInfo : MonoBehaviour {
         Nickname = Info.Find("img_Nickname_bg/Nickname").GetComponent<Text>();
         ButtonInvitation = transform.Find("ButtonInvitation");
     }
-    public void Hit() {
+    public void Hide() {
         Info.localScale = Vector3.zero;
     }
 

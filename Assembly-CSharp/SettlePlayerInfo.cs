@@ -61,12 +61,12 @@ public class SettlePlayerInfo : MonoBehaviour {
 		}
 	}
 
-	public void Hit()
+	public void Hide()
     {
 		transform.localScale = Vector3.zero;
     }
 
-	public void HitState()
+	public void HideState()
     {
 		Status.gameObject.SetActive(false);
     }

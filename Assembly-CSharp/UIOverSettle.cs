@@ -78,7 +78,7 @@ public class UIOverSettle : FlappyUIEventPage
         // rows.
         for (int i = sortInfos.Count; i < this.infoDictionary.Count; i++)
         {
-            this.infoDictionary[i].Hit();
+            this.infoDictionary[i].Hide();
         }
     }
 }

@@ -93,7 +93,7 @@ public class UIRankList : FlappyUIPage
             // hidden.
             for (int i = count + 1; i <= this.infoDictionary.Count; i++)
             {
-                this.infoDictionary[i].Hit();
+                this.infoDictionary[i].Hide();
             }
             UpdateRank();
         }
@@ -160,7 +160,7 @@ public class UIRankList : FlappyUIPage
         UpdateRank();
         for (int i = this.RoomModel.GetRoomUserCount() + 1; i <= this.infoDictionary.Count; i++)
         {
-            this.infoDictionary[i].Hit();
+            this.infoDictionary[i].Hide();
         }
     }
 

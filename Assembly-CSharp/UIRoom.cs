@@ -144,7 +144,7 @@ public class UIRoom : FlappyUIPage
         this.txt_RoomId.text = string.Format(LanguageMgr.instance.GetText("title8"), this.RoomModel.RoomID);
         for (int i = 2; i <= this.infoDictionary.Count; i++)
         {
-            this.infoDictionary[i].Hit();
+            this.infoDictionary[i].Hide();
         }
         this.btn_Start.gameObject.SetActive(true);
         this.SetInteraction(true);
@@ -153,7 +153,7 @@ public class UIRoom : FlappyUIPage
 
     public void PlayerQuit(int place)
     {
-        this.infoDictionary[place].Hit();
+        this.infoDictionary[place].Hide();
     }
 
     public void PlayerJoin(int place, UInfo uInfo)
@@ -228,7 +228,7 @@ public class UIRoom : FlappyUIPage
             UInfo user = i == 1 ? users.U1 : i == 2 ? users.U2 : i == 3 ? users.U3 : users.U4;
             if (user == null || user.Userid == 0)
             {
-                this.infoDictionary[i].Hit();
+                this.infoDictionary[i].Hide();
             }
         }
     }

@@ -82,7 +82,7 @@ public class UISettle : FlappyUIEventPage
         buttonText.text = LanguageMgr.instance.GetText("Return");
         foreach (SettlePlayerInfo subInfo in infoDictionary.Values)
         {
-            subInfo.HitState();
+            subInfo.HideState();
         }
     }
 
@@ -104,7 +104,7 @@ public class UISettle : FlappyUIEventPage
         // Slots beyond the number of users are hidden.
         for (int i = userList.Count + 1; i <= infoDictionary.Count; i++)
         {
-            infoDictionary[i].Hit();
+            infoDictionary[i].Hide();
         }
         Tip.text = LanguageMgr.instance.GetText("tips3001");
         Handle("RequestPlayAudio", SourceType.Settle);

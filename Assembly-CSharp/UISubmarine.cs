@@ -54,7 +54,7 @@ public class UISubmarine : FlappyUIEventPage
         // Every seat except the creator's is hidden when the room is created.
         for (int i = 2; i <= infoDictionary.Count; i++)
         {
-            infoDictionary[i].Hit();
+            infoDictionary[i].Hide();
         }
     }
 

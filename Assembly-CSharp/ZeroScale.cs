@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ZeroScale : MonoBehaviour {
 
-    void Hit()
+    void Hide()
     {
         // Zero scale hides the object without deactivating it.
         transform.localScale = UnityConstant.v3Zero;
