@@ -385,8 +385,8 @@ public class General : MonoBehaviour {
                                 break;
                         }
 
-                        AppPlayerData.ResSceneUrl = PathExtention.ToPath(url1, platform, "sceneab");
-                        AppPlayerData.ResUIUrl = PathExtention.ToPath(url1, platform, "uiab");
+                        AppPlayerData.ResSceneUrl = PathExtention.ToPath(url1, platform, Consts.SceneAB);
+                        AppPlayerData.ResUIUrl = PathExtention.ToPath(url1, platform, Consts.UIAB);
 
                         AssetDownloader.StartDownAsset(version, AppPlayerData.ResUIUrl, AppPlayerData.ResSceneUrl);
                     }
